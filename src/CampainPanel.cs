@@ -1,0 +1,945 @@
+using Spine;
+using Spine.Unity;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DG.Tweening;
+using LitJson;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public class CampainPanel : PropertiesForPanel {
+    public GameObject bouderBooster;
+    public GameObject selectModeObj;
+    public GameObject[] lockModeObj;
+    public GameObject[] btnSelectMode;
+    public Text[] modeText;
+    public TextNeedTranslate nameMapText;
+    public Text staminaText;
+    public Text goldRewardText, expUserRewardText, expHeroRewardText, diamondRewardText;
+    public Text numberFirstRewarText;
+    public Text staminaBooster1Text, staminaBooster10Text;
+    public TextNeedTranslate[] questTexts;
+    public Image[] starObj;
+    public Image iconFirstReward, bouderFirstReward;
+    public Image BG;
+    public GameObject diamondRewardBouder, secondRewardBouder, soulRewardBouder;
+    public GameObject btnPlayCampain;
+    public GameObject warningStarReward;
+    public GameObject selectMapobj;
+    public MapManager[] mapManagers;
+
+    [HideInInspector]
+    public StarRewardPanel starRewardPanel;
+
+    public SkeletonGraphic skeletonGraphicUI;
+
+    private bool canClaimReward;
+
+    public int currentChapter;
+    public int currentMode;
+    public int currentMap;
+    public int currentLevelMap;
+    private string currentNameGate;
+    public int countStar;
+
+    public override void SetUpBegin() {
+    }
+
+    private void EndAnim(TrackEntry trackEntry) {
+        string animationName = trackEntry.Animation.Name;
+
+        if (animationName == "Box_open") {
+            string name = "Box_Loop" + (game.selectMap + 1);
+            skeletonGraphicUI.AnimationState.SetAnimation(0, name, false);
+        }
+        else if (animationName == "Gate_open1" || animationName == "Gate_open2" || animationName == "Gate_open3") {
+            Debug.LogError("endmap gate");
+            PlayAnimGate("Gate_loop" + (game.selectMap + 1), true);
+        }
+    }
+
+    private void PlayAnimGate(string name, bool loop) {
+        skeletonGraphicUI.AnimationState.SetAnimation(0, name, loop);
+    }
+
+    private void SetPosSelectMapObj() {
+        selectMapobj.transform.SetParent(mapManagers[game.selectMap].starPosGroup);
+        selectMapobj.transform.localPosition = Vector3.zero;
+        selectMapobj.transform.localScale = new Vector3(1, 1, 1);
+    }
+
+    public void CheckWarningStarReward() {
+        int numberStarToClaimCount = 0;
+
+        if (game.countMaxStarClaim < countStar && game.countMaxStarClaim < 75) {
+            numberStarToClaimCount = 0;
+            foreach (int level in game.levelRewardStarClaim) {
+                if (level <= countStar) {
+                    numberStarToClaimCount++;
+                }
+            }
+        }
+
+        if (numberStarToClaimCount > game.countMaxStarClaim) {
+            warningStarReward.SetActive(true);
+            TweenObject.To(warningStarReward).RectMove(new Vector3(61, 15), 0.1f);
+        }
+        else {
+            warningStarReward.SetActive(false);
+        }
+    }
+
+    private void ShowStarRewardPanel() {
+        if (starRewardPanel == null)
+            return;
+
+        starRewardPanel.ShowMe();
+    }
+
+    private void CountStarOfMap() {
+        countStar = 0;
+        List<LevelBouder> levelList = game.levelCurrent;
+
+        foreach (LevelBouder levelBouder in levelList) {
+            if (levelBouder.star == 3) {
+                countStar += 3;
+            }
+            else if (levelBouder.star == 2) {
+                countStar += 2;
+            }
+            else if (levelBouder.star == 1) {
+                countStar += 1;
+            }
+        }
+    }
+
+    public void BtnShowStarReward() {
+        SoundManager.instance.PlayPopUpSound();
+        ShowStarRewardPanel();
+    }
+
+    public void OpenMe() {
+        CheckWarningStarReward();
+
+        currentChapter = game.selectMap;
+        currentNameGate = "Gate_open" + (currentChapter + 1);
+
+        currentMode = 0;
+        selectModeObj.SetActive(true);
+        selectModeObj.transform.localPosition = new Vector3(85 + (280 * currentMode), -220, 0);
+
+        currentMap = game.selectMap;
+        mapManagers[currentMap].gameObject.SetActive(true);
+
+        SetPosSelectMapObj();
+        currentLevelMap = mapManagers[currentMap].levelCurrent;
+
+        DisplayLockMode();
+        DisplayInfoQuestOfLevel();
+        DisplayMap();
+
+        selectObject.SetActive(true);
+
+        UIController.instance.isPopUp = true;
+    }
+
+    public void CloseMe() {
+        if (!UIController.instance.isTransition)
+        {
+            if (game.isLanding == 1)
+            {
+                game.isLanding = 0;
+                UIController.instance.Loading(currentScreen, UIController.PANEL_NAME.OPENING_PANEL);
+            }
+            else
+            {
+                UIController.instance.Loading(currentScreen, UIController.PANEL_NAME.MENU_PANEL);
+            }
+        }
+    }
+
+    public void BtnPlay() {
+        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpen)
+            return;
+
+        SoundManager.instance.PlayClickPopUpSound();
+
+        List<LevelBouder> levelList = new List<LevelBouder>(game.levelCurrent);
+        int levelCurrent = game.chapterCurrent - 1;
+
+        for (int i = 0; i < levelList.Count; i++) {
+            if (levelCurrent >= 1 && levelCurrent < levelList.Count) {
+                if (levelList[levelCurrent].star == 0 && game.isLanding == 1) {
+                    levelCurrent -= 1;
+                }
+                else {
+                    break;
+                }
+            }
+            else {
+                levelCurrent = levelList.Count - 1;
+                break;
+            }
+        }
+
+        ClickLevel(levelCurrent);
+    }
+
+    public void ClickLevel(int level) {
+        if (game.mana >= game.manaCost[currentLevelMap]) {
+            currentLevel = level;
+            game.chapterCurrent = level + 1;
+            game.selectChapter();
+            currentLevelMap = mapManagers[currentMap].levelCurrent;
+            AudioListener audioListener;
+
+            if (GameObject.Find("Main Camera") != null &&
+                GameObject.Find("Main Camera").GetComponent<AudioListener>() != null) {
+                audioListener = GameObject.Find("Main Camera").GetComponent<AudioListener>();
+            }
+            else {
+                audioListener = FindObjectOfType<AudioListener>();
+            }
+
+            if (audioListener != null) {
+                Debug.Log("ClickedLvl " + (level + (currentLevelMap * 30)));
+                AppsFlyerManager.instance.LogContentView(level + (currentLevelMap * 30));
+            }
+            void queueAction() {
+                if (game.isFinishTutorial == 0) {
+                    if (game.tutorialProgress == 1) {
+                        UIController.instance.FadeOut(() => {
+                            game._UIController._menuController.openingPanel.progress = 6;
+                            game._UIController._menuController.openingPanel.PlayTutorial();
+                            game._UIController._menuController.openingPanel.ShowTutorial();
+                        }, 0);
+                    }
+                    else {
+                        UIController.instance.FadeOut(() => { UIController.instance.Loading(this, UIController.PANEL_NAME.TEAM_EDIT); }, 0);
+                    }
+                }
+                else {
+                    UIController.instance.FadeOut(() => { UIController.instance.Loading(this, UIController.PANEL_NAME.TEAM_EDIT); }, 0);
+                }
+            }
+
+            queueAction();
+            SoundManager.instance.PlayClickPopUpSound();
+        }
+        else {
+            game._UIController.boosterStaminaNotif.ShowNotif();
+        }
+    }
+
+    private void DisplayLockMode() {
+        int showFlag = 0;
+        if (game.chapterLock > 7)
+        {
+            showFlag = 0;
+        }
+        else if(game.chapterLock > 3)
+        {
+            showFlag = 1;
+        }
+        else
+        {
+            showFlag = 2;
+        }
+        for (int i = 0; i < 3; i++)
+        {
+                if (i > showFlag)
+                {
+                    lockModeObj[i].SetActive(true);
+                }
+                else
+                {
+                    lockModeObj[i].SetActive(false);
+                }
+        }
+}
+
+    private void DisplayInfoQuestOfLevel() {
+        modeText[0].text = game.levelLanguage[27] + "\n" + game.levelLanguage[0];
+        modeText[1].text = game.levelLanguage[28] + "\n" + game.levelLanguage[0];
+        modeText[2].text = game.levelLanguage[29] + "\n" + game.levelLanguage[0];
+
+        List<LevelBouder> levelList = game.levelCurrent;
+
+        nameMapText.textKey = levelList[0].name_quest;
+        nameMapText.TextKeyAssign();
+
+        for (int i = 0; i < questTexts.Length; i++) {
+            questTexts[i].textKey = levelList[i + (15 * currentMode)].mode;
+            questTexts[i].TextKeyAssign();
+        }
+
+        Reward1();
+
+        CountStarOfMap();
+
+        string path = "Sprite/Map/map" + (currentMap + 1) + "/icon_map" + (currentMap + 1);
+        TryGetCSVData.instance.SetSpriteImage(path, BG);
+    }
+
+    private void Reward1() {
+        if (game.chapterLock - 1 == (currentMap * 15) + (currentMode * 15))
+        {
+            if (game.claimBoosterFirstStagePro == 0 || game.claimBoosterFirstStageNoo == 0)
+            {
+                bouderBooster.SetActive(true);
+                numberFirstRewarText.gameObject.SetActive(false);
+            }
+            else
+            {
+                numberFirstRewarText.text = (int.Parse(game.firstRewardabc) + 5) + "k";
+                bouderBooster.SetActive(false);
+            }
+        }
+        else
+        {
+            string star = "";
+            switch (game.chapterLock - 1)
+            {
+                case 0:
+                    star = "50";
+                    break;
+                case 1:
+                    star = "100";
+                    break;
+                case 2:
+                    star = "200";
+                    break;
+                case 3:
+                    star = "300";
+                    break;
+                default:
+                    star = "1k";
+                    break;
+            }
+
+            numberFirstRewarText.text = star;
+            bouderBooster.SetActive(false);
+        }
+    }
+
+    private void Reward10() {
+    }
+
+    public void BtnClaimBooster1ByVideo() {
+        Debug.Log("ClaimBooster1");
+
+#if UNITY_EDITOR
+        game.claimBooster = 1;
+        UIController.instance.Save();
+        game.claimBooster = 0;
+
+        ProfileController.instance.isRewardedVideoClick = false;
+
+        for (int i = 0; i < 5; i++)
+        {
+            if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+            {
+                game.firstRewardTrungMu[i] = "0";
+            }
+        }
+
+        bool finalClaim = false;
+        if (string.Equals(game.firstRewardTrungMu[0], "0"))
+        {
+            DataController.instance.unlockHero1 = 5;
+            finalClaim = true;
+        }else if (string.Equals(game.firstRewardTrungMu[1], "0"))
+        {
+            DataController.instance.unlockHero2 = 5;
+            finalClaim = true;
+        }else if (string.Equals(game.firstRewardTrungMu[2], "0"))
+        {
+            DataController.instance.unlockHero3 = 5;
+            finalClaim = true;
+        }else if (string.Equals(game.firstRewardTrungMu[3], "0"))
+        {
+            DataController.instance.unlockHero4 = 5;
+            finalClaim = true;
+        }else if (string.Equals(game.firstRewardTrungMu[4], "0"))
+        {
+            DataController.instance.unlockHero5 = 5;
+            finalClaim = true;
+        }
+
+        if (finalClaim == true)
+        {
+            UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+        }
+
+        UIController.instance.Save();
+        bouderBooster.SetActive(false);
+        ShowStarRewardPanel();
+#elif UNITY_WEBGL
+        WebglAdv.ShowRewardedAdv((status) => {
+            game.claimBooster = 1;
+            UIController.instance.Save();
+            game.claimBooster = 0;
+
+            game.firstRewardabc = (int.Parse(game.firstRewardabc) + 5).ToString();
+            UIController.instance.Save();
+            bouderBooster.SetActive(false);
+            ShowStarRewardPanel();
+        });
+#else               
+        if (VideoMaster.instance.isAdReady(""))
+        {
+            game.claimBooster = 1;
+            UIController.instance.Save();
+            game.claimBooster = 0;
+
+            SoundManager.instance.PlayRewardSound();
+
+            for (int i = 0; i < 5; i++)
+            {
+                if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+                {
+                    game.firstRewardTrungMu[i] = "0";
+                }
+            }
+
+            bool finalClaim = false;
+            if (string.Equals(game.firstRewardTrungMu[0], "0"))
+            {
+                DataController.instance.unlockHero1 = 5;
+                finalClaim = true;
+            }
+            else if (string.Equals(game.firstRewardTrungMu[1], "0"))
+            {
+                DataController.instance.unlockHero2 = 5;
+                finalClaim = true;
+            }
+            else if (string.Equals(game.firstRewardTrungMu[2], "0"))
+            {
+                DataController.instance.unlockHero3 = 5;
+                finalClaim = true;
+            }
+            else if (string.Equals(game.firstRewardTrungMu[3], "0"))
+            {
+                DataController.instance.unlockHero4 = 5;
+                finalClaim = true;
+            }
+            else if (string.Equals(game.firstRewardTrungMu[4], "0"))
+            {
+                DataController.instance.unlockHero5 = 5;
+                finalClaim = true;
+            }
+
+            if (finalClaim == true)
+            {
+                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+            }
+
+            UIController.instance.Save();
+            bouderBooster.SetActive(false);
+
+            ShowStarRewardPanel();
+        }
+        else
+        {
+            game._UIController.boosterStaminaNotif.ShowNotif();
+        }
+#endif
+
+        StartCoroutine(game.sendUseVideoData());
+    }
+
+    public void BtnClaimBooster10ByVideo() {
+        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpen)
+            return;
+
+        Debug.Log("ClaimBooster10");
+
+#if UNITY_EDITOR
+        UIController.instance.Save();
+
+        ProfileController.instance.isRewardedVideoClick = false;
+        bool finalClaim = false;
+        for (int i = 0; i < 5; i++)
+        {
+            if(game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+            {
+                game.firstRewardTrungMu[i] = "0";
+            }
+        }
+
+        int dem = 0;
+        for (int i = 0; i < 5; i++)
+        {
+            if (string.Equals(game.firstRewardTrungMu[i], "0"))
+            {
+                switch (i)
+                {
+                    case 0:
+                        DataController.instance.unlockHero1 = 5;
+                        break;
+                    case 1:
+                        DataController.instance.unlockHero2 = 5;
+                        break;
+                    case 2:
+                        DataController.instance.unlockHero3 = 5;
+                        break;
+                    case 3:
+                        DataController.instance.unlockHero4 = 5;
+                        break;
+                    case 4:
+                        DataController.instance.unlockHero5 = 5;
+                        break;
+                }
+                dem += 1;
+            }
+            if (dem >= 5)
+            {
+                finalClaim = true;
+            }
+        }
+
+        if (finalClaim == true)
+        {
+            UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+        }
+        else
+        {
+            game.claimBooster10ByVideo = 1;
+            UIController.instance.Save();
+            game.claimBooster10ByVideo = 0;
+        }
+
+        game.firstRewardabc = (int.Parse(game.firstRewardabc) + 30).ToString();
+        UIController.instance.Save();
+
+        bouderBooster.SetActive(false);
+        ShowStarRewardPanel();
+#elif UNITY_WEBGL
+        WebglAdv.ShowRewardedAdv((status) => {
+            bool finalClaim = false;
+            for (int i = 0; i < 5; i++) {
+                if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null") {
+                    game.firstRewardTrungMu[i] = "0";
+                }
+            }
+
+            int dem = 0;
+            for (int i = 0; i < 5; i++) {
+                if (string.Equals(game.firstRewardTrungMu[i], "0")) {
+                    switch (i) {
+                        case 0:
+                            DataController.instance.unlockHero1 = 5;
+                            break;
+                        case 1:
+                            DataController.instance.unlockHero2 = 5;
+                            break;
+                        case 2:
+                            DataController.instance.unlockHero3 = 5;
+                            break;
+                        case 3:
+                            DataController.instance.unlockHero4 = 5;
+                            break;
+                        case 4:
+                            DataController.instance.unlockHero5 = 5;
+                            break;
+                    }
+                    dem += 1;
+                }
+                if (dem >= 5) {
+                    finalClaim = true;
+                }
+            }
+
+            if (finalClaim == true) {
+                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+            }
+            else {
+                game.claimBooster10ByVideo = 1;
+                UIController.instance.Save();
+                game.claimBooster10ByVideo = 0;
+            }
+
+            game.firstRewardabc = (int.Parse(game.firstRewardabc) + 30).ToString();
+            UIController.instance.Save();
+
+            bouderBooster.SetActive(false);
+            ShowStarRewardPanel();
+        });
+#else               
+        if (VideoMaster.instance.isAdReady(""))
+        {
+            UIController.instance.Save();
+
+            SoundManager.instance.PlayRewardSound();
+
+            bool finalClaim = false;
+            for (int i = 0; i < 5; i++)
+            {
+                if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+                {
+                    game.firstRewardTrungMu[i] = "0";
+                }
+            }
+
+            int dem = 0;
+            for (int i = 0; i < 5; i++)
+            {
+                if (string.Equals(game.firstRewardTrungMu[i], "0"))
+                {
+                    switch (i)
+                    {
+                        case 0:
+                            DataController.instance.unlockHero1 = 5;
+                            break;
+                        case 1:
+                            DataController.instance.unlockHero2 = 5;
+                            break;
+                        case 2:
+                            DataController.instance.unlockHero3 = 5;
+                            break;
+                        case 3:
+                            DataController.instance.unlockHero4 = 5;
+                            break;
+                        case 4:
+                            DataController.instance.unlockHero5 = 5;
+                            break;
+                    }
+                    dem += 1;
+                }
+                if (dem >= 5)
+                {
+                    finalClaim = true;
+                }
+            }
+
+            if (finalClaim == true)
+            {
+                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+            }
+            else
+            {
+                game.claimBooster10ByVideo = 1;
+                UIController.instance.Save();
+                game.claimBooster10ByVideo = 0;
+            }
+
+            game.firstRewardabc = (int.Parse(game.firstRewardabc) + 30).ToString();
+            UIController.instance.Save();
+
+            bouderBooster.SetActive(false);
+            ShowStarRewardPanel();
+        }
+        else
+        {
+            game._UIController.boosterStaminaNotif.ShowNotif();
+        }
+#endif
+
+        StartCoroutine(game.sendUseVideoData());
+    }
+
+    public void BtnClaimBooster1ByStamina() {
+        Debug.Log("ClaimBooster5");
+
+        if (game.mana >= 50) {
+            UIController.instance.Save();
+
+            game.mana -= 50;
+            game.claimBooster = 1;
+            UIController.instance.Save();
+            game.claimBooster = 0;
+            SoundManager.instance.PlayUseStamina();
+
+            for (int i = 0; i < 5; i++)
+            {
+                if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+                {
+                    game.firstRewardTrungMu[i] = "0";
+                }
+            }
+
+            bool finalClaim = false;
+            if (string.Equals(game.firstRewardTrungMu[0], "0"))
+            {
+                DataController.instance.unlockHero1 = 5;
+                finalClaim = true;
+            }
+            else if (string.Equals(game.firstRewardTrungMu[1], "0"))
+            {
+                DataController.instance.unlockHero2 = 5;
+                finalClaim = true;
+            }
+            else if (string.Equals(game.firstRewardTrungMu[2], "0"))
+            {
+                DataController.instance.unlockHero3 = 5;
+                finalClaim = true;
+            }
+            else if (string.Equals(game.firstRewardTrungMu[3], "0"))
+            {
+                DataController.instance.unlockHero4 = 5;
+                finalClaim = true;
+            }
+            else if (string.Equals(game.firstRewardTrungMu[4], "0"))
+            {
+                DataController.instance.unlockHero5 = 5;
+                finalClaim = true;
+            }
+
+            if (finalClaim == true)
+            {
+                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+            }
+
+            game.firstRewardabc = (int.Parse(game.firstRewardabc) + 5).ToString();
+
+            UIController.instance.Save();
+            bouderBooster.SetActive(false);
+            ShowStarRewardPanel();
+        }
+        else {
+            UIController.instance.boosterStaminaNotif.ShowNotif();
+        }
+    }
+
+    public void BtnClaimBooster10ByStamina() {
+        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpen)
+            return;
+
+        Debug.Log("ClaimBooster50");
+
+        if (game.mana >= 300) {
+            UIController.instance.Save();
+
+            game.mana -= 300;
+            SoundManager.instance.PlayUseStamina();
+            bool finalClaim = false;
+            for (int i = 0; i < 5; i++)
+            {
+                if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+                {
+                    game.firstRewardTrungMu[i] = "0";
+                }
+            }
+
+            int dem = 0;
+            for (int i = 0; i < 5; i++) {
+                if (string.Equals(game.firstRewardTrungMu[i], "0")) {
+                    switch(i)
+                    {
+                        case 0:
+                            DataController.instance.unlockHero1 = 5;
+                            break;
+                        case 1:
+                            DataController.instance.unlockHero2 = 5;
+                            break;
+                        case 2:
+                            DataController.instance.unlockHero3 = 5;
+                            break;
+                        case 3:
+                            DataController.instance.unlockHero4 = 5;
+                            break;
+                        case 4:
+                            DataController.instance.unlockHero5 = 5;
+                            break;
+                    }
+                    dem += 1;
+                }
+                if(dem>=5)
+                {
+                    finalClaim = true;
+                }
+            }
+
+            if (finalClaim == true)
+            {
+                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+            }
+            else
+            {
+                game.claimBooster = 1;
+                UIController.instance.Save();
+                game.claimBooster = 0;
+            }
+
+
+            game.firstRewardabc = (int.Parse(game.firstRewardabc) + 30).ToString();
+
+            UIController.instance.Save();
+            bouderBooster.SetActive(false);
+            ShowStarRewardPanel();
+        }
+        else {
+            UIController.instance.boosterStaminaNotif.ShowNotif();
+        }
+    }
+
+    private void DisplayMap() {
+        foreach (var item in mapManagers)
+            item.gameObject.SetActive(false);
+
+        int[] temStarObj = new int[75];
+
+        currentLevelMap = currentChapter == game.selectMap
+            ? game.chapterCurrent - ((game.selectMap + currentMode) * 15)
+            : mapManagers[currentChapter].NUMBERLEVEL;
+
+        if (currentLevelMap > mapManagers[currentChapter].levelCurrent) {
+            mapManagers[currentChapter].gameObject.SetActive(true);
+            for (int i = 0; i < currentLevelMap; i++) {
+                starObj[i].sprite = mapManagers[currentChapter].sliceTwoTexture;
+            }
+
+            for (int k = 0; k < starObj.Length; k++) {
+                starObj[k].SetNativeSize();
+            }
+
+            for (int x = 0; x < starObj.Length; x++) {
+                if (game.chapterCurrent - 1 > mapManagers[currentChapter].levelCurrent) {
+                    if (x >= currentLevelMap) {
+                        starObj[x].enabled = false;
+                    }
+                    else {
+                        starObj[x].enabled = true;
+                    }
+                }
+                else {
+                    if (x > currentLevelMap) {
+                        starObj[x].enabled = false;
+                    }
+                    else {
+                        starObj[x].enabled = true;
+                    }
+                }
+            }
+        }
+        else {
+            for (int x = 0; x < starObj.Length; x++) {
+                starObj[x].enabled = false;
+            }
+        }
+
+        if (game.currentLevel.Contains("_")) {
+            if (int.Parse(game.currentLevel.Split('_')[1]) == 15) {
+                if (game.levelCurrent[15 * currentMode].star == 0) {
+                    switch (currentMode) {
+                        case 0:
+                            foreach (var item in mapManagers)
+                                item.gameObject.SetActive(false);
+
+                            mapManagers[currentChapter].gameObject.SetActive(true);
+                            break;
+                        case 1 or 2:
+                            if (game.mode2LevelUnlockStamp[currentMap]) {
+                                foreach (var item in mapManagers)
+                                    item.gameObject.SetActive(false);
+
+                                mapManagers[currentChapter].gameObject.SetActive(true);
+                            }
+                            else {
+                                for (int i = 0; i < 15; i++) {
+                                    temStarObj[i] = 0;
+                                }
+                            }
+
+                            break;
+                    }
+                }
+            }
+            else {
+                for (int i = 0; i < 15; i++) {
+                    switch (currentMode) {
+                        case 0:
+                            temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i].star, 3);
+                            break;
+                        case 1 or 2:
+                            if (game.mode2LevelUnlockStamp[currentMap]) {
+                                temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i + (15 * currentMode)].star, 3);
+                            }
+                            else {
+                                temStarObj[i] = 0;
+                            }
+
+                            break;
+                    }
+                }
+            }
+        }
+
+        foreach (int item in temStarObj) {
+            if (item == 1)
+                countStar += 1;
+            else if (item == 2)
+                countStar += 2;
+            else if (item == 3)
+                countStar += 3;
+        }
+    }
+
+    public void BtnChangeMap(bool next) {
+        if (!next && currentMap == 0) return;
+
+        if (next && currentMap == 2) return;
+
+        mapManagers[currentMap].gameObject.SetActive(false);
+
+        int changingMap = next ? 1 : -1;
+
+        currentMap += changingMap;
+
+        SetPosSelectMapObj();
+
+        LoadMap();
+    }
+
+    public void BtnSelectMode(int mode) {
+        if (mode >= 1 && mode <= 2) {
+            int i = 0;
+            int numberUnlock = 0;
+            i = -1 * ((game.selectMap + 1) * 15);
+            switch (mode) {
+                case 1:
+                    i += 45;
+                    break;
+                case 2:
+                    i += 90;
+                    break;
+            }
+
+            if (mode >= 1 && mode <= 2) {
+                for (int j = i; j < i + 15; j++) {
+                    if (game.chapterLock == j && mode == 1) {
+                        numberUnlock = 1;
+                        break;
+                    }
+                    else if (game.chapterLock == j + 1 && mode == 2) {
+                        numberUnlock = 2;
+                        break;
+                    }
+                }
+
+                if (numberUnlock == 1) {
+                    UIController.instance.messageNotif.ShowNotif("UNLOCK MODE 2 DOING LEVEL 15 IN MODE 1!");
+                    return;
+                }
+                if (numberUnlock == 2) {
+                    UIController.instance.messageNotif.ShowNotif("UNLOCK MODE 3 DOING LEVEL 15 IN MODE 2!");
+                    return;
+                }
+            }
+        }
+
+        currentMode = mode;
+        selectModeObj.transform.localPosition = new Vector3(85 + (280 * currentMode), -220, 0);
+        DisplayInfoQuestOfLevel();
+        DisplayMap();
+    }
+
+    public void LoadMap() {
+        DisplayLockMode();
+        DisplayInfoQuestOfLevel();
+        DisplayMap();
+    }
+}

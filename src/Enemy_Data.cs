@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Uses the same menu entry as EnemyData; Unity shows only one of them under that path.
+/// </summary>
+[CreateAssetMenu(menuName = "SO_FILE/EnemyData",fileName = "EnemyData")]
+public class Enemy_Data : ScriptableObject
+{
+   [System.Serializable]
+   public class InfoEnemy
+   {
+       /// <summary>
+       /// Hidden in the Inspector, so Level can only be set from code.
+       /// </summary>
+       [HideInInspector] public int Level;
+       public double Hp;
+       public double SpeedMove;
+       public double Damage;
+       public double Def;
+       public double Attack_speed;
+       public double Critical_rate;
+       public double Critical_damage;
+   }
+
+   [System.Serializable]
+   public class TypeEnemy
+   {
+      public List<InfoEnemy> inforEnemy;
+   }
+
+   public List<TypeEnemy> enemy_Easy;
+}

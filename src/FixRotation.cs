@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// This component is the helper that keeps its object's rotation fixed.
+/// </summary>
+public class FixRotation : MonoBehaviour
+{
+    private Quaternion rotation;
+
+    private void Awake() {
+    }
+
+    /// <summary>
+    /// LateUpdate runs after every Update in the frame.
+    /// </summary>
+    private void LateUpdate() {
+    }
+
+    public void FalseObj() {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace I2.Loc
+{
+	public class I2CustomPersistentStorage : I2BasePersistentStorage
+	{
+	}
+}

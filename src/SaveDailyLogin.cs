@@ -1,0 +1,6 @@
+public class SaveDailyLogin
+{
+    public int type;
+    public int number;
+    public int videoBonus;
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Collections.Generic;
+
+public class SaveDailyQuest
+{
+    public List<InfoDailyQuest> infoDailyQuest;
+    [System.Serializable]
+    public class InfoDailyQuest
+    {
+        public int index;
+        public int currentProcess;
+        public int maxProcess;
+        public int numberPointReward;
+        public bool claim;
+        public bool done;
+        public string Name;
+    }
+    public List<InfoRewardDailyQuestPoint> infoRewardDailyQuestPoint;
+    [System.Serializable]
+    public class InfoRewardDailyQuestPoint
+    {
+        public bool claim;
+        public bool done;
+    }
+    public int totalPoint;
+}

@@ -1,0 +1,4 @@
+public enum StateGame
+{
+    begin, pause, win, lose
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Waiting panel that relies entirely on behaviour inherited from PropertiesForPopUp.
+/// </summary>
+public class WaitDataPanel : PropertiesForPopUp
+{
+}
