@@ -22,6 +22,11 @@ public class SoundController : MonoBehaviour
 	{
 	}
 
+	private void Awake()
+	{
+		SoundController.instance = this;
+	}
+
 	private void Start()
 	{
 	}

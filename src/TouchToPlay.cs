@@ -7,10 +7,20 @@ public class TouchToPlay : MonoBehaviour
 {
 	private void Start()
 	{
+		_dataController = DataController.instance;
+		_soundController = SoundController.instance;
+		loadingPanel.gameObject.SetActive(false);
+		btnTouchToPlay.SetActive(true);
 	}
 
+	/// <summary>
+	/// Goes on to the menu, build index 1, through the loading panel.
+	/// </summary>
 	public void BtnTouchToPlay()
 	{
+		_soundController.PlaySoundBtn(0);
+		btnTouchToPlay.SetActive(false);
+		loadingPanel.SetProcessPanel(1);
 	}
 
 	private DataController _dataController;

@@ -1,0 +1,135 @@
+// The typed commands of the start:
+//   click Type.Method [args]  calls a button handler on the active component of that type
+//   wait SECONDS              runs frames
+//   key CODE                  presses a key for one frame
+//   touch X Y                 touches the world at (X, Y): OnMouseDown on what is there
+//   joystick X Y              holds the joystick at (X, Y) in [-1, 1]; joystick 0 0 lets go
+//   show [Type]               prints the screen: active texts, shown images and buttons
+//   quit
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+namespace Example
+{
+    public static class Commands
+    {
+        /// <summary>Runs one command line; false when the run should end.</summary>
+        public static bool Run(string line)
+        {
+            string[] parts = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0) return true;
+            Console.WriteLine("> " + line.Trim());
+            try
+            {
+                switch (parts[0])
+                {
+                    case "quit": return false;
+                    case "wait": EngineHost.Run(Float(parts[1])); break;
+                    case "key":
+                        Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), parts[1], true));
+                        EngineHost.Frame();
+                        break;
+                    case "click": Click(parts[1], parts.Skip(2).ToArray()); break;
+                    case "touch": Touch(new Vector2(Float(parts[1]), Float(parts[2]))); break;
+                    case "joystick": Joystick(new Vector2(Float(parts[1]), Float(parts[2]))); break;
+                    case "show": Console.Write(Screen.Show(parts.Length > 1 ? parts[1] : null)); break;
+                    default: Console.WriteLine("unknown command: " + parts[0]); break;
+                }
+            }
+            catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+            {
+                Console.WriteLine("bad command: " + e.Message);
+            }
+            return true;
+        }
+
+        static float Float(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        /// <summary>The active, enabled components whose class (or a base class) has this name.</summary>
+        public static List<MonoBehaviour> Active(string typeName)
+        {
+            return UnityEngine.Object.FindObjectsOfType<MonoBehaviour>()
+                .Where(c => Names(c.GetType()).Contains(typeName)).ToList();
+        }
+
+        static IEnumerable<string> Names(Type t)
+        {
+            for (; t != null; t = t.BaseType) yield return t.Name;
+        }
+
+        /// <summary>As the button's onClick listener would: the handler on the active component, then a frame.</summary>
+        public static void Click(string target, string[] args)
+        {
+            int dot = target.LastIndexOf('.');
+            string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
+            MonoBehaviour component = Active(typeName).FirstOrDefault();
+            if (component == null)
+            {
+                Console.WriteLine("no active " + typeName);
+                return;
+            }
+            MethodInfo method = null;
+            for (Type t = component.GetType(); t != null && method == null; t = t.BaseType)
+                method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
+            if (method == null)
+            {
+                Console.WriteLine("no " + methodName + " with " + args.Length + " argument(s) on " + typeName);
+                return;
+            }
+            object[] values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+            try { method.Invoke(component, values); }
+            catch (TargetInvocationException e) { EngineHost.Errors.Add(e.InnerException); Debug.LogException(e.InnerException); }
+            EngineHost.Frame();
+        }
+
+        static object Convert(string value, Type type)
+        {
+            if (type == typeof(string)) return value;
+            if (type.IsEnum) return Enum.Parse(type, value, true);
+            return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        }
+
+        static void Touch(Vector2 point)
+        {
+            Collider2D hit = Physics2D.OverlapCircle(point, 0.01f);
+            if (hit == null)
+            {
+                Console.WriteLine("nothing at " + point);
+                return;
+            }
+            hit.gameObject.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
+            EngineHost.Frame();
+        }
+
+        /// <summary>Holds the on-screen joystick as a finger would: pointer down and drag, or up at (0, 0).</summary>
+        static void Joystick(Vector2 direction)
+        {
+            MonoBehaviour stick = Active("Joystick").FirstOrDefault();
+            if (stick == null)
+            {
+                Console.WriteLine("no active Joystick");
+                return;
+            }
+            var data = new PointerEventData(EventSystem.current) { position = direction };
+            if (direction == Vector2.zero) Call(stick, "OnPointerUp", data);
+            else
+            {
+                Call(stick, "OnPointerDown", data);
+                Call(stick, "OnDrag", data);
+            }
+            EngineHost.Frame();
+        }
+
+        static void Call(MonoBehaviour target, string name, object arg)
+        {
+            MethodInfo m = target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            m?.Invoke(target, new[] { arg });
+        }
+    }
+}
