@@ -1,7 +1,8 @@
 // Blank placeholders for what the scene or prefab file would hold and the builders don't set:
 // each serialized engine field of the game's components that is still empty (and not hidden from
 // the Inspector) gets a child object of that name with that component, or blank art named after
-// the field, so a panel's texts and images exist.
+// the field, so a panel's texts and images exist. The game's own text component, TextNeedTranslate,
+// counts as one of them.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -36,9 +37,9 @@ namespace Example
         {
             if (type == typeof(Sprite) || type == typeof(AudioClip) || type == typeof(Material))
                 return Activator.CreateInstance(type) is UnityEngine.Object art ? Named(art, name) : null;
-            if (type.Assembly != engine || !(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) || type.IsAbstract)
+            if (type != typeof(TextNeedTranslate) && (type.Assembly != engine || !(type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)) || type.IsAbstract))
                 return null;
-            var child = new GameObject(name);
+            var child = owner.transform is RectTransform || typeof(RectTransform).IsAssignableFrom(type) ? new GameObject(name, typeof(RectTransform)) : new GameObject(name);
             child.transform.SetParent(owner.transform, false);
             if (type == typeof(GameObject)) return child;
             if (typeof(Transform).IsAssignableFrom(type)) return child.transform;

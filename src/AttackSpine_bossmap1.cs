@@ -1,4 +1,3 @@
-using MIRONIX;
 using UnityEngine;
 
 public class AttackSpine_bossmap1 : UnitParent
@@ -15,6 +14,7 @@ public class AttackSpine_bossmap1 : UnitParent
 
     private void OnEnable()
     {
+        Init();
     }
 
     void Init(){
@@ -46,14 +46,18 @@ public class AttackSpine_bossmap1 : UnitParent
 
     public void EventFalse(int _statusAttack)
     {
-        // A value of 1 returns the unit to Idle and 2 marks the attack as failed. Other values
-        // change nothing.
+        // A value of 1 returns the boss to idle and 2 marks the attack as failed, which shocks
+        // the boss. Other values change nothing. The piece is then put away.
         if(_statusAttack == 1)
         {
-            state.SetState(eCharacterState.Idle);
+            Boss_Map1.instance.isAttack = false;
         }
         if (_statusAttack == 2)
-            state.SetState(eCharacterState.BossAtkFail);
+        {
+            Boss_Map1.instance.isShocked = true;
+            Boss_Map1.instance.timeShock = 2;
+        }
+        gameObject.SetActive(false);
     }
 
     public void SetEventBoxAtk()
@@ -67,30 +71,37 @@ public class AttackSpine_bossmap1 : UnitParent
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.tag == GameData.instance._TagPlayer)
+        if (other.tag == "Hero")
         {
             if (typeAttack == TypeAttackBossMap1.Type_0)
             {
-                Character2DController.instance.SetEventBossMap1(damageBl, transform, _typeEnemy);
+                AttackHero(other, damageBl, boxAttack);
             }
             else if (typeAttack == TypeAttackBossMap1.Type_1)
             {
-                Character2DController.instance.SetEventBossMap1(damageBl, transform, _typeEnemy);
+                AttackHero(other, damageBl, boxAttack);
             }
         }
     }
 
     public void SetInssEnemyRandom()
     {
-        // The monster is looked up once and cached, and later calls reuse the first list entry.
+        // The monster of this attack's kind (Enemy1 or Enemy2) is looked up once and cached.
         if (enemy == null) {
-            enemy = GameData.instance.mapData.LoadMonsterBossMap1(typeAttack)[0];
+            enemy = Resources.Load<GameObject>("Enemy/Enemy" + _typeEnemy).GetComponent<UnitParent>();
         }
 
         var _spon = transform.position;
 
-        // Spawns only while this object's own active flag is set.
+        // Spawns only while this object's own active flag is set. The summon (typeSummon 1) joins
+        // the enemies on screen and the wave's count, so the wave waits for it too.
         if (gameObject.activeSelf)
-            Instantiate(enemy.gameObject, _spon, transform.rotation);
+        {
+            UnitParent summon = Instantiate(enemy.gameObject, _spon, transform.rotation).GetComponent<UnitParent>();
+            summon.LoadBaseDataEnemy(_typeEnemy - 1, 0, false, 1);
+            Mapcontroller.instance.allEnemySummon.Add(summon);
+            Mapcontroller.instance.allEnemyNormal += 1;
+            Mapcontroller.instance.numberEnemySummon += 1;
+        }
     }
 }

@@ -1,4 +1,3 @@
-using MIRONIX;
 using UnityEngine;
 using UnityEngine.Playables;
 
@@ -13,7 +12,7 @@ public class AttackSpine_bossmap2 : UnitParent
 
     void Start()
     {
-       
+        _unitparent = gameObject;
     }
 
     void Update()
@@ -41,13 +40,18 @@ public class AttackSpine_bossmap2 : UnitParent
         speedMove = _speedMove;
     }
 
+    /// <summary>
+    /// The attack failed: the boss is shocked.
+    /// </summary>
     public void EventFalse()
 	{
-		state.SetState (eCharacterState.BossAtkFail);
+		Boss_Map2.instance.isShocked = true;
+		Boss_Map2.instance.timeShock = 2;
 	}
 
     public void SoundRock()
     {
+        Gamecontroller.instance._musicgameplay.Boss2_rock();
     }
 
     public void SetEventBoxAtk()
@@ -61,19 +65,17 @@ public class AttackSpine_bossmap2 : UnitParent
 
 	void OnTriggerEnter2D(Collider2D other)
     {
-		if (other.tag == "Player")
+		if (other.tag == "Hero")
         {
             if (typeAttack == TypeAttackBossMap2.Type_0)
             {
-                // The last argument is 0 for Type_0 and 1 for Type_1. Other attack types deal no
-                // damage.
-                int st = 0;
-                Character2DController.instance.SetTakeDame(damageBl, transform.position, st);
+                // A falling rock hurts only through its box; a flying one with its body. Other
+                // attack types deal no damage.
+                AttackHero(other, damageBl, boxCollision.GetComponent<Collider2D>());
             }
             else if (typeAttack == TypeAttackBossMap2.Type_1)
             {
-                int st = 1;
-                Character2DController.instance.SetTakeDame(damageBl, transform.position, st);
+                AttackHero(other, damageBl);
             }
         }
 
@@ -82,19 +84,17 @@ public class AttackSpine_bossmap2 : UnitParent
         if (other.tag == "Effect_FireAtk")
         {
             other.gameObject.SetActive(false);
-            Instantiate(GameData.instance.mapData.ReturnEffectFireBoss().gameObject, transform.position , transform.rotation);
-			if (gameObject.activeSelf)
-				GetComponent<TweenGgameobject> ().InitTween (8.0f);
+            Instantiate(Resources.Load<GameObject>("Enemy/EffectFireBoss"), transform.position , transform.rotation);
             gameObject.SetActive(false);
         }
     }
 
     public void InssPolosion()
     {
-        // A shock wave of 25 is sent to the player before the effect spawns and this piece
-        // disables itself.
-        Character2DController.instance.SetEventShockWave(25, gameObject.transform, "beetle");
-        Instantiate(GameData.instance.mapData.ReturnShockWave().gameObject, transform.position, transform.rotation);
+        // A shock wave of 25 reaches the hero within the rock's box before the effect spawns and
+        // this piece disables itself.
+        AttackHero(Mapcontroller.instance.targetHero.GetComponent<Collider2D>(), 25, boxCollision.GetComponent<Collider2D>());
+        Instantiate(Resources.Load<GameObject>("Enemy/ShockWave"), transform.position, transform.rotation);
         gameObject.SetActive(false);
     }
 }

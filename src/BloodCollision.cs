@@ -24,18 +24,19 @@ public class BloodCollision : MonoBehaviour
         {
             direction = new Vector2(-1, 1);
         }
-        GameObject bloodDisplay = EffectController.instance.SpawnEffect(objBlood, new Vector3(pos.x, pos.y, 0));
+        objBlood = Resources.Load<GameObject>("Effect/BloodDisplay");
+        GameObject bloodDisplay = Instantiate(objBlood, new Vector3(pos.x, pos.y, 0), Quaternion.identity);
         // Scale x of -1 mirrors the effect horizontally, and the Vector2 sets scale z to 0.
         bloodDisplay.transform.localScale = direction;
     }
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        // Colliders without BodyColliderForUnit, and units already dead, get no blood.
-        BodyColliderForUnit unitParent = other.GetComponent<BodyColliderForUnit>();
+        // Colliders without a unit, and units already dead, get no blood.
+        UnitParent unitParent = other.GetComponent<UnitParent>();
         if (unitParent != null)
         {
-            if (!unitParent.unitParent.isDie)
+            if (!unitParent.isDie)
             {
                 InssBloodDisplay();
             }

@@ -18,7 +18,7 @@ public class BloodDisplay : MonoBehaviour
 
         if (Gamecontroller.instance == null)
             return;
-        if (Gamecontroller.instance._currectMode == Mode.Jump)
+        if (Gamecontroller.instance.CheckSetMode == 2)
         {
             // The three xCamPositon values 1, 0 and -1 each pick a sorting layer and order range;
             // any other value leaves the mask unchanged.
@@ -66,7 +66,7 @@ public class BloodDisplay : MonoBehaviour
     {
         if (Gamecontroller.instance == null)
             return;
-        if (Gamecontroller.instance._currectMode == Mode.Jump)
+        if (Gamecontroller.instance.CheckSetMode == 2)
         {
             if (JumpCharacter.xCamPositon != -1)
             {

@@ -27,6 +27,10 @@ public class Boss_Data : ScriptableObject
    public class TypeBoss
    {
       public List<InfoBoss> inforBoss;
+      /// <summary>
+      /// The boss text assets hold each entry as a JSON string; LoadDataIngame parses them.
+      /// </summary>
+      public List<string> infoBoss;
    }
 
    public List<TypeBoss> boss_Easy;

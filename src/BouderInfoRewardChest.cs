@@ -15,7 +15,7 @@ public class BouderInfoRewardChest : UIBouder
 	{
 		// Track 1 is cleared and the skin reapplied when the animation fires "show_reward";
 		// Update(0.1f) advances the skeleton so the new skin is drawn.
-		if (e.Data.Name.ContainsIn("show_reward"))
+		if (e.Data.Name.Contains("show_reward"))
 		{
 			this.anim.AnimationState.ClearTrack(1);
 			this.anim.Skeleton.SetSkin(this.skin);
@@ -42,7 +42,8 @@ public class BouderInfoRewardChest : UIBouder
 		this.anim.AnimationState.SetAnimation(0, this.anim.startingAnimation, false);
 		this.anim.Skeleton.SetSkin(this.skin);
 		this.anim.Update(0.1f);
-		this.numberText.text = "x" + ResourceManager.Instance.amoutClaim.ConvertCurrency();
+		// A chest roll gives one item.
+		this.numberText.text = "x1";
 		this.numberText.gameObject.SetActive(true);
 		this.anim.gameObject.SetActive(true);
 	}

@@ -11,7 +11,7 @@ public class BouderPackShop : MonoBehaviour
 	/// </summary>
 	public void Display()
 	{
-		this.priceText.text = this.myTab.dataPackShop[this.index].priceIOS;
+		this.priceText.text = this.myTab.dataPackShop.Price[this.index].ToString();
 		for (int i = 0; i < this.iconRewards.Length; i++)
 		{
 			this.iconRewards[i].enabled = false;
@@ -36,11 +36,11 @@ public class BouderPackShop : MonoBehaviour
 		{
 			this.totalRewardTexts[n].text = string.Empty;
 		}
-		this.nameBundleText.myKeyString = this.myTab.dataPackShop[this.index].nameBundle;
+		this.nameBundleText.myKeyString = this.myTab.dataPackShop.Name[this.index];
 		this.nameBundleText.TranslateMe(0);
-		// Sprite index 0, 1 and 2 of the bouder icon arrays stand for gem, gold and event points;
-		// the gold amount is compared as a double.
-		if (this.myTab.dataPackShop[this.index].gemReward > 0)
+		// Sprite index 0, 1 and 2 of the bouder icon arrays stand for gem, gold and keys (ShopData
+		// Type_items 1, 0, and 2 or 3).
+		if (this.myTab.dataPackShop.Type_items[this.index] == 1)
 		{
 			for (int num = 0; num < this.iconRewards.Length; num++)
 			{
@@ -48,7 +48,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.iconRewards[num].enabled = true;
 					this.iconRewards[num].sprite = this.bouderIconRewards[0].sprite;
-					this.numberRewardTexts[num].text = this.myTab.dataPackShop[this.index].gemReward.ConvertCurrency();
+					this.numberRewardTexts[num].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Value[this.index].ToString());
 					break;
 				}
 			}
@@ -58,7 +58,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.dailyRewards[num2].enabled = true;
 					this.dailyRewards[num2].sprite = this.bouderIconDailyRewards[0].sprite;
-					this.dailyRewardTexts[num2].text = this.myTab.dataPackShop[this.index].gemRewardInDayEachDay.ConvertCurrency();
+					this.dailyRewardTexts[num2].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Daily_value[this.index].ToString());
 					break;
 				}
 			}
@@ -68,12 +68,12 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.totalRewards[num3].enabled = true;
 					this.totalRewards[num3].sprite = this.bouderIconTotalRewards[0].sprite;
-					this.totalRewardTexts[num3].text = this.myTab.dataPackShop[this.index].gemRewardInTotalDay.ConvertCurrency();
+					this.totalRewardTexts[num3].text = DataParam.ParseChuoi((this.myTab.dataPackShop.Daily_value[this.index] * ShopPanel.DAYDAILYPACK).ToString());
 					break;
 				}
 			}
 		}
-		if (this.myTab.dataPackShop[this.index].goldReward > 0.0)
+		if (this.myTab.dataPackShop.Type_items[this.index] == 0)
 		{
 			for (int num4 = 0; num4 < this.iconRewards.Length; num4++)
 			{
@@ -81,7 +81,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.iconRewards[num4].enabled = true;
 					this.iconRewards[num4].sprite = this.bouderIconRewards[1].sprite;
-					this.numberRewardTexts[num4].text = this.myTab.dataPackShop[this.index].goldReward.ConvertCurrency();
+					this.numberRewardTexts[num4].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Value[this.index].ToString());
 					break;
 				}
 			}
@@ -91,7 +91,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.dailyRewards[num5].enabled = true;
 					this.dailyRewards[num5].sprite = this.bouderIconDailyRewards[1].sprite;
-					this.dailyRewardTexts[num5].text = this.myTab.dataPackShop[this.index].goldRewardInDayEachDay.ConvertCurrency();
+					this.dailyRewardTexts[num5].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Daily_value[this.index].ToString());
 					break;
 				}
 			}
@@ -101,12 +101,12 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.totalRewards[num6].enabled = true;
 					this.totalRewards[num6].sprite = this.bouderIconTotalRewards[1].sprite;
-					this.totalRewardTexts[num6].text = this.myTab.dataPackShop[this.index].goldRewardInTotalDay.ConvertCurrency();
+					this.totalRewardTexts[num6].text = DataParam.ParseChuoi((this.myTab.dataPackShop.Daily_value[this.index] * ShopPanel.DAYDAILYPACK).ToString());
 					break;
 				}
 			}
 		}
-		if (this.myTab.dataPackShop[this.index].eventPointReward > 0)
+		if (this.myTab.dataPackShop.Type_items[this.index] >= 2)
 		{
 			for (int num7 = 0; num7 < this.iconRewards.Length; num7++)
 			{
@@ -114,7 +114,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.iconRewards[num7].enabled = true;
 					this.iconRewards[num7].sprite = this.bouderIconRewards[2].sprite;
-					this.numberRewardTexts[num7].text = this.myTab.dataPackShop[this.index].eventPointReward.ConvertCurrency();
+					this.numberRewardTexts[num7].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Value[this.index].ToString());
 					break;
 				}
 			}
@@ -124,7 +124,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.dailyRewards[num8].enabled = true;
 					this.dailyRewards[num8].sprite = this.bouderIconDailyRewards[2].sprite;
-					this.dailyRewardTexts[num8].text = this.myTab.dataPackShop[this.index].eventPointRewardEachDay.ConvertCurrency();
+					this.dailyRewardTexts[num8].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Daily_value[this.index].ToString());
 					break;
 				}
 			}
@@ -134,26 +134,26 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.totalRewards[num9].enabled = true;
 					this.totalRewards[num9].sprite = this.bouderIconTotalRewards[2].sprite;
-					this.totalRewardTexts[num9].text = this.myTab.dataPackShop[this.index].eventPointRewardInTotalDay.ConvertCurrency();
+					this.totalRewardTexts[num9].text = DataParam.ParseChuoi((this.myTab.dataPackShop.Daily_value[this.index] * ShopPanel.DAYDAILYPACK).ToString());
 					break;
 				}
 			}
 		}
 		// DateTime.MinValue in the tracker means the daily pack was never bought, so the days-left
 		// label is blank.
-		if (ShopPanel.GetInstance().dailyPackTracker[this.index] == DateTime.MinValue)
+		if (DataController.instance.saveShop.infoShop[this.myTab.firstPack + this.index].timeBuy == DateTime.MinValue)
 		{
 			this.leftdayText.myKeyString = string.Empty;
 			this.leftdayText.TranslateMe(0);
 		}
 		else
 		{
-			this.leftdayText.myKeyString = LanguageManager.GetInstance().getIngame("dayleft", this.myTab.dataPackShop[this.index].totalNumDayZone, 0, 0, false);
+			this.leftdayText.myKeyString = string.Format("dayleft".GetText(true), ShopPanel.GetInstance().GetDailyRewardPackDayLeft(this.myTab.firstPack + this.index));
 			this.leftdayText.TranslateMe(0);
 		}
 		// Without an active daily reward pack only the buy button shows; otherwise it is replaced
 		// by the countdown and bonus.
-		if (!ShopPanel.GetInstance().IsActiveDailyRewardPack(this.index))
+		if (!ShopPanel.GetInstance().IsActiveDailyRewardPack(this.myTab.firstPack + this.index))
 		{
 			this.btnBuy.SetActive(true);
 			this.bouderTimeCountDown.SetActive(false);
@@ -169,7 +169,7 @@ public class BouderPackShop : MonoBehaviour
 
 	public void DisplayCountDownText()
 	{
-		int num = ShopPanel.GetInstance().GetDailyRewardPackTimeLeft(this.index);
+		int num = ShopPanel.GetInstance().GetDailyRewardPackTimeLeft(this.myTab.firstPack + this.index);
 		string empty = string.Empty;
 		string empty2 = "0";
 		// Seconds become hours and minutes. Minutes are only computed at 3660 or more, so 3600 to
@@ -188,19 +188,19 @@ public class BouderPackShop : MonoBehaviour
 			empty = "0";
 			empty2 = (num / 60).ToString();
 		}
-		this.timeCountDownText.myKeyString = LanguageManager.GetInstance().getIngame("hourminuteleft", int.Parse(empty), int.Parse(empty2), 0, false);
+		this.timeCountDownText.myKeyString = string.Format("hourminuteleft".GetText(true), int.Parse(empty), int.Parse(empty2));
 		this.timeCountDownText.TranslateMe(0);
 	}
 
 	public void DisplayBonus()
 	{
-		// A zero in isFirstBoughtPack, or a pack whose originalPackageProductID equals the app's
-		// package id, shows the bonus badge.
-		if (ShopPanel.GetInstance().isFirstBoughtPack[this.index] == 0)
+		// A pack in its first purchase, or a pack whose store product id equals the app's package
+		// id, shows the bonus badge.
+		if (DataController.instance.saveShop.infoShop[this.myTab.firstPack + this.index].countBuy == 1)
 		{
 			this.bouderBonus.SetActive(true);
 		}
-		else if (this.myTab.dataPackShop[this.index].originalPackageProductID.Equals(DatabaseLion.AppPackageProductID))
+		else if (this.myTab.dataPackShop.Id_buy[this.index].Equals(Application.identifier))
 		{
 			this.bouderBonus.SetActive(true);
 		}
@@ -208,14 +208,14 @@ public class BouderPackShop : MonoBehaviour
 		{
 			this.bouderBonus.SetActive(false);
 		}
-		int gemReward = this.myTab.dataPackShop[this.index].gemReward;
+		int gemReward = this.myTab.dataPackShop.Type_items[this.index] == 1 ? this.myTab.dataPackShop.Value[this.index] : 0;
 		if (gemReward > 0)
 		{
-			this.DisplayCountBuy(this.myTab.dataPackShop[this.index].originalPackageProductID);
-			ItemForShopPack itemForShopPack = this.myTab.dataPackShop[this.index];
-			// Bonus amount is the gem reward times Bonus, truncated to int: 500 gems at 1.5 shows
-			// "x750".
-			this.salePriceText.text = "x" + ((int)((float)gemReward * itemForShopPack.Bonus)).ConvertCurrency();
+			this.DisplayCountBuy(this.myTab.dataPackShop.Name[this.index]);
+			ShopData.DataShopReadJson itemForShopPack = this.myTab.dataPackShop;
+			// Bonus amount is the gem reward times Bonus percent, truncated to int: 500 gems at 150
+			// shows "x750".
+			this.salePriceText.text = "x" + DataParam.ParseChuoi(((int)((float)gemReward * itemForShopPack.Bonus[this.index] / 100f)).ToString());
 		}
 	}
 
@@ -226,10 +226,10 @@ public class BouderPackShop : MonoBehaviour
 		{
 			// With a limit of one purchase the short count text is used; otherwise it reads count
 			// out of maximumTurn. In both cases buying stops once the count reaches maximumTurn.
-			if (this.myTab.dataPackShop[this.index].maximumTurn == 1)
+			if (this.myTab.dataPackShop.Limited_buy[this.index] == 1)
 			{
-				this.countBuyText.text = LanguageManager.GetInstance().getIngame("countBuyPack", num.ToString(), 0, 0, false);
-				if (num >= this.myTab.dataPackShop[this.index].maximumTurn)
+				this.countBuyText.text = string.Format("countBuyPack".GetText(true), num.ToString());
+				if (num >= this.myTab.dataPackShop.Limited_buy[this.index])
 				{
 					this.btnBuy.GetComponent<Button>().interactable = false;
 				}
@@ -240,8 +240,8 @@ public class BouderPackShop : MonoBehaviour
 			}
 			else
 			{
-				this.countBuyText.text = LanguageManager.GetInstance().getIngame("countValueBuyPack", num.ToString(), this.myTab.dataPackShop[this.index].maximumTurn, 0, false);
-				if (num >= this.myTab.dataPackShop[this.index].maximumTurn)
+				this.countBuyText.text = string.Format("countValueBuyPack".GetText(true), num.ToString(), this.myTab.dataPackShop.Limited_buy[this.index]);
+				if (num >= this.myTab.dataPackShop.Limited_buy[this.index])
 				{
 					this.btnBuy.GetComponent<Button>().interactable = false;
 				}
@@ -253,7 +253,7 @@ public class BouderPackShop : MonoBehaviour
 		}
 		else
 		{
-			this.countBuyText.text = LanguageManager.GetInstance().getIngame("countBuyPack", "0", 0, 0, false);
+			this.countBuyText.text = string.Format("countBuyPack".GetText(true), "0");
 			// A pack not yet counted is registered with zero so later lookups find it.
 			ShopPanel.GetInstance().countBuyPackShop.Add(text, 0);
 			this.btnBuy.GetComponent<Button>().interactable = true;
@@ -262,113 +262,56 @@ public class BouderPackShop : MonoBehaviour
 
 	public void BtnBuy()
 	{
+		string packageProductID = this.myTab.dataPackShop.Id_buy[this.index];
+		// A pack with a store product id is bought with real money through the Purchaser, which
+		// grants it; the others cost Price diamonds and are granted here.
+		if (!string.IsNullOrEmpty(packageProductID))
+		{
+			ShopPanel.GetInstance()._purchaser.BuyProductID(packageProductID);
+			return;
+		}
+		if (!DataController.instance.SpendDiamond(this.myTab.dataPackShop.Price[this.index]))
+		{
+			MenuController.instance.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHDIAMOND);
+			return;
+		}
+		SaveShop.InfoShop info = DataController.instance.saveShop.infoShop[this.myTab.firstPack + this.index];
+		// The first purchase of a pack with a Bonus gets its reward times Bonus percent.
+		int value = this.myTab.dataPackShop.Value[this.index];
+		if (info.isFirstTime && this.myTab.dataPackShop.Bonus[this.index] > 0)
+		{
+			value = value * this.myTab.dataPackShop.Bonus[this.index] / 100;
+		}
+		int type = this.myTab.dataPackShop.Type_items[this.index];
+		DataController.instance.AddReward(ShopPanel.nameTypeItems[type], ShopPanel.indexTypeItems[type], value);
+		info.isFirstTime = false;
+		info.bought = true;
+		info.countBuy++;
 		// Buying a daily reward pack stamps it with the local time, which makes it active for the
-		// countdown.
-		if (this.myTab.dataPackShop[this.index].typePack == TypePack.DailyReward)
+		// countdown; its detail shows what it gives now, each day and in all.
+		if (this.myTab.dataPackShop.Daily_value[this.index] > 0)
 		{
-			ShopPanel.GetInstance().dailyPackTracker[this.index] = DateTime.Now;
-		}
-		switch (this.myTab.dataPackShop[this.index].typeShopTimePack)
-		{
-		case TypeShopTimePack.DayTime:
-			// DayTime packs are closed for dayTime days from the server login time.
-			ShopPanel.GetInstance().shopbanTimeTracker[this.index] = GameServer.Instance.DayAndNightLoginTime + new TimeSpan(this.myTab.dataPackShop[this.index].dayTime, 0, 0, 0);
-			break;
-		case TypeShopTimePack.DateTime:
-		{
-			DateTime gameServerLoginTime = GameServer.Instance.DayAndNightLoginTime;
-			// For DateTime packs the close time is actionDateTime plus dayTime days while that
-			// window is still open at login; if the login is before actionDateTime or after the
-			// window ends, it is login plus dayTime days.
-			if (gameServerLoginTime.Ticks > this.myTab.dataPackShop[this.index].actionDateTime.Ticks)
-			{
-				if (this.myTab.dataPackShop[this.index].actionDateTime.Add(new TimeSpan(this.myTab.dataPackShop[this.index].dayTime, 0, 0, 0)).Ticks < gameServerLoginTime.Ticks)
-				{
-					ShopPanel.GetInstance().shopbanTimeTracker[this.index] = gameServerLoginTime + new TimeSpan(this.myTab.dataPackShop[this.index].dayTime, 0, 0, 0);
-				}
-				else
-				{
-					ShopPanel.GetInstance().shopbanTimeTracker[this.index] = this.myTab.dataPackShop[this.index].actionDateTime.Add(new TimeSpan(this.myTab.dataPackShop[this.index].dayTime, 0, 0, 0));
-				}
-			}
-			else
-			{
-				ShopPanel.GetInstance().shopbanTimeTracker[this.index] = gameServerLoginTime + new TimeSpan(this.myTab.dataPackShop[this.index].dayTime, 0, 0, 0);
-			}
-			break;
-		}
+			info.timeBuy = DateTime.Now;
+			info.dayReceived = 0;
+			ShopPanel.GetInstance().popUpMonthlyPack.OpenMe(this.index, this.myTab.index, 3, new int[] { value, this.myTab.dataPackShop.Daily_value[this.index], this.myTab.dataPackShop.Daily_value[this.index] * ShopPanel.DAYDAILYPACK });
 		}
 		// Display runs after the trackers change so the buy and countdown state matches the
 		// purchase.
 		this.Display();
-		string packageProductID = this.myTab.dataPackShop[this.index].packageProductID;
-		if (packageProductID != null)
-		{
-			// Only this product id grants an item at once; every other product just redisplays and
-			// reloads.
-			if (packageProductID == "pack_image_nl_item2")
-			{
-				GameServer.Instance.LogEventGemPurchase(2600, "shop_ads_pack1_get_free", 12347, "2600gem");
-				ResourceManager.Instance.TotalItemsMine++;
-				ResourceManager.Instance.myItem.item = 25700;
-				ResourceManager.Instance.myItem.aura += (sbyte)(ResourceManager.Instance.myItem.tier * 5);
-				ResourceManager.Instance.continueOpenItem = false;
-				ResourceManager.Instance.isDisplayRarity = false;
-				// myItem is added to the inventory once; a pending mail chest adds the same object
-				// a second time and is then cleared.
-				ResourceManager.Instance.myItem.specie = ResourceManager.Instance.raceTypeCurrent;
-				ResourceManager.Instance.myInventory.Add(ResourceManager.Instance.myItem);
-				if (MailPanel.GetInstance().mailChest != null)
-				{
-					ResourceManager.Instance.continueOpenItem = true;
-					ResourceManager.Instance.isDisplayRarity = MailPanel.GetInstance().mailChest.isRarity;
-					ResourceManager.Instance.myItem.specie = ResourceManager.Instance.raceTypeCurrent;
-					ResourceManager.Instance.myInventory.Add(ResourceManager.Instance.myItem);
-					MailPanel.GetInstance().mailChest = null;
-				}
-				// The reward lists are cleared and refilled in parallel, one entry each, so their
-				// indexes stay aligned.
-				ResourceManager.Instance.heroEvent.Clear();
-				ResourceManager.Instance.heroEvent.Add(ResourceManager.Instance.heroNameUserName(ResourceManager.Instance.myItem.item));
-				ResourceManager.Instance.items.Clear();
-				ResourceManager.Instance.typeOpens.Clear();
-				ResourceManager.Instance.haveItem.Clear();
-				ResourceManager.Instance.isSellChest.Clear();
-				ResourceManager.Instance.items.Add(ResourceManager.Instance.myItem.item);
-				ResourceManager.Instance.typeOpens.Add(TypeOpen.Apparel);
-				ResourceManager.Instance.haveItem.Add(false);
-				ResourceManager.Instance.isSellChest.Add(false);
-				// An item id seen for the first time is flagged new and remembered in
-				// openContinueItem.
-				if (ResourceManager.Instance.openContinueItem.Contains(ResourceManager.Instance.myItem.item))
-				{
-					ResourceManager.Instance.isNewHero.Add(false);
-				}
-				else
-				{
-					ResourceManager.Instance.isNewHero.Add(true);
-					ResourceManager.Instance.openContinueItem.Add(ResourceManager.Instance.myItem.item);
-				}
-				ResourceManager.Instance.numItemFromMail += ResourceManager.Instance.items.Count;
-				DatabaseLion.GetInstance().Create(true, false);
-				GameObject gameObject = UICreater.CreateObjectInList(this.myTab.openItem, Vector3.zero, true, 1.25f, true, null, false, true);
-				PackagePanel.GetInstance().InItemOpen(gameObject);
-			}
-		}
 		// Reload and saves run 0.2 s later through Invoke, which finds Load by name; renaming Load
 		// breaks it silently.
 		base.Invoke("Load", 0.2f);
 	}
 
+	/// <summary>
+	/// Grants the daily rewards due (a daily pack's first one at once), saves the shop and shows the
+	/// tab again with its buy counts.
+	/// </summary>
 	public void Load()
 	{
 		ShopPanel.GetInstance().LoadDailyQuestShopPack();
 		ShopPanel.GetInstance().LoadCountBuyPackShop();
-		MailPanel.GetInstance().LoadChest();
-		ResourceManager.Instance.SaveInventory();
-		ResourceManager.Instance.SavePrefabs_HeroEvent();
-		ResourceManager.Instance.SavePrefabs_Reward();
-		DatabaseLion.GetInstance().Create(true, false);
+		this.myTab.Load();
 	}
 
 	public TabShopManager myTab;

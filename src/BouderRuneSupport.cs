@@ -14,9 +14,12 @@ public class BouderRuneSupport : PropertiesForBouderDisplayRuneSupport
 		this.light.SetActive(false);
 	}
 
+	/// <summary>
+	/// Puts this rune support in the slot selected on the hero screen.
+	/// </summary>
 	public override void BtnClickMe()
 	{
-		this.runeAndSupportPanel.ShowInventoryForPrepareSelect();
+		this.heroAndSkillPanel.SelectRuneSupport(this.myRuneSupport);
 	}
 
 	public GameObject light;

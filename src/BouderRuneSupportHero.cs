@@ -5,7 +5,7 @@ public class BouderRuneSupportHero : PropertiesForBouderDisplayRuneSupport
 {
 	public override void ActiveMyRuneSupport()
 	{
-		if (this.isHero)
+		if (this.heroAndSkillPanel.SlotOf(true, this.indexInContainer).unlock)
 		{
 			// Index 0 is "BOTH", 1 "RUNE", any higher index "SUPPORT".
 			this.supportTypeText.myKeyString = ((this.indexInContainer == 0) ? "BOTH" : ((this.indexInContainer == 1) ? "RUNE" : "SUPPORT"));
@@ -13,9 +13,10 @@ public class BouderRuneSupportHero : PropertiesForBouderDisplayRuneSupport
 			this.typeNeedLevelText.TranslateMe(0);
 			this.typeObj.enabled = true;
 			this.typeObj.sprite = this.runeSupportSettingSprite[this.indexInContainer];
-			// The lock image is hidden for a hero and shown otherwise; the rest of the layout is
-			// the same.
+			// The lock image is hidden for an unlocked slot and shown otherwise; the rest of the
+			// layout is the same.
 			this.btnlockObj.enabled = false;
+			this.light.SetActive(this.heroAndSkillPanel.SlotOf(true, this.indexInContainer).myRuneSupport != null);
 			if (this.indexInContainer > 0)
 			{
 				this.myNumber.text = string.Empty;
@@ -26,10 +27,10 @@ public class BouderRuneSupportHero : PropertiesForBouderDisplayRuneSupport
 				// with two spaces below 9 to keep the layout: maxSlot 5 gives "4  /5    ".
 				this.myNumber.text = string.Concat(new object[]
 				{
-					(this.runeAndSupportPanel.hero.maxSlot - 1).ProgrammingStyleCurrency(),
-					((this.runeAndSupportPanel.hero.maxSlot - 1 < 9) ? "  " : string.Empty) + "/",
-					this.runeAndSupportPanel.hero.maxSlot,
-					((this.runeAndSupportPanel.hero.maxSlot < 9) ? "  " : string.Empty) + "  "
+					(this.heroAndSkillPanel.MaxSlot() - 1).ToString(),
+					((this.heroAndSkillPanel.MaxSlot() - 1 < 9) ? "  " : string.Empty) + "/",
+					this.heroAndSkillPanel.MaxSlot(),
+					((this.heroAndSkillPanel.MaxSlot() < 9) ? "  " : string.Empty) + "  "
 				});
 			}
 		}
@@ -49,10 +50,10 @@ public class BouderRuneSupportHero : PropertiesForBouderDisplayRuneSupport
 			{
 				this.myNumber.text = string.Concat(new object[]
 				{
-					(this.runeAndSupportPanel.hero.maxSlot - 1).ProgrammingStyleCurrency(),
-					((this.runeAndSupportPanel.hero.maxSlot - 1 < 9) ? "  " : string.Empty) + "/",
-					this.runeAndSupportPanel.hero.maxSlot,
-					((this.runeAndSupportPanel.hero.maxSlot < 9) ? "  " : string.Empty) + "  "
+					(this.heroAndSkillPanel.MaxSlot() - 1).ToString(),
+					((this.heroAndSkillPanel.MaxSlot() - 1 < 9) ? "  " : string.Empty) + "/",
+					this.heroAndSkillPanel.MaxSlot(),
+					((this.heroAndSkillPanel.MaxSlot() < 9) ? "  " : string.Empty) + "  "
 				});
 			}
 		}
@@ -60,16 +61,16 @@ public class BouderRuneSupportHero : PropertiesForBouderDisplayRuneSupport
 
 	public override void ActiveReady()
 	{
-		this.headPanel.btnLeftArrow.gameObject.SetActive(true);
-		this.headPanel.btnRightArrow.gameObject.SetActive(true);
+		this.btnLeftArrow.gameObject.SetActive(true);
+		this.btnRightArrow.gameObject.SetActive(true);
 		this.lightSelect.SetActive(true);
 		this.InitialTextLevelInHeadPanel();
 	}
 
 	public override void DisableReady()
 	{
-		this.headPanel.btnLeftArrow.gameObject.SetActive(false);
-		this.headPanel.btnRightArrow.gameObject.SetActive(false);
+		this.btnLeftArrow.gameObject.SetActive(false);
+		this.btnRightArrow.gameObject.SetActive(false);
 		this.lightSelect.SetActive(false);
 	}
 
@@ -86,12 +87,21 @@ public class BouderRuneSupportHero : PropertiesForBouderDisplayRuneSupport
 	public override void BtnClickMe()
 	{
 		// Settings are chosen one-based, so container index 0 selects setting 1.
-		this.runeAndSupportPanel.SelectRuneSupportSetting(this.indexInContainer + 1);
+		this.heroAndSkillPanel.SelectRuneSupportSetting(this.indexInContainer + 1);
 	}
 
 	public void BtnUnlock()
 	{
-		this.runeAndSupportPanel.BtnXong();
+		this.heroAndSkillPanel.UnlockSlot(true, this.indexInContainer);
+	}
+
+	/// <summary>
+	/// Shows the level that unlocks this slot.
+	/// </summary>
+	public void InitialTextLevelInHeadPanel()
+	{
+		this.typeNeedLevelText.ChangeMyKey("Lv");
+		this.typeNeedLevelText.numberNeed = " " + this.heroAndSkillPanel.SlotOf(true, this.indexInContainer).levelUnlock;
 	}
 
 	public Image btnlockObj;
@@ -99,4 +109,18 @@ public class BouderRuneSupportHero : PropertiesForBouderDisplayRuneSupport
 	public GameObject light;
 
 	public GameObject lightSelect;
+
+	public TextNeedTranslate supportTypeText;
+
+	public TextNeedTranslate typeNeedLevelText;
+
+	public Image typeObj;
+
+	public Sprite[] runeSupportSettingSprite;
+
+	public Text myNumber;
+
+	public Button btnLeftArrow;
+
+	public Button btnRightArrow;
 }

@@ -10,14 +10,23 @@ public class BouderSlotRuneSupportSkill : PropertiesForBouderDisplayRuneSupport
 	public GameObject light;
 	public GameObject lightSelect;
 
+	/// <summary>
+	/// Shows slot indexInContainer of the hero's skill slots: the lock until it is unlocked, the
+	/// light and icon while a rune support is in it.
+	/// </summary>
 	public override void ActiveMyRuneSupport()
 	{
-		
+		SaveSlotRuneSupport.InfoSaveSlotRune slot = heroAndSkillPanel.SlotOf(false, indexInContainer);
+		myRuneSupport = slot.myRuneSupport;
+		btnlockObj.enabled = !slot.unlock;
+		light.SetActive(myRuneSupport != null);
+		icon.enabled = myRuneSupport != null;
 	}
 
 	public override void DisableMyRuneSupport()
 	{
-		
+		light.SetActive(false);
+		icon.enabled = false;
 	}
 
 	/// <summary>
@@ -25,21 +34,24 @@ public class BouderSlotRuneSupportSkill : PropertiesForBouderDisplayRuneSupport
 	/// </summary>
 	public override void ActiveReady()
 	{
-		
+		lightSelect.SetActive(true);
 	}
 
 	public override void DisableReady()
 	{
-		
+		lightSelect.SetActive(false);
 	}
 
+	/// <summary>
+	/// Selects this slot for the skill it belongs to (myType).
+	/// </summary>
 	public override void BtnClickMe()
 	{
-		
+		heroAndSkillPanel.SelectSlotSkill(myType, indexInContainer);
 	}
 
 	public void BtnUnlock()
 	{
-		
+		heroAndSkillPanel.UnlockSlot(false, indexInContainer);
 	}
 }

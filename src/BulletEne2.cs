@@ -34,18 +34,17 @@ public class BulletEne2 : UnitParent
 	{
 		if (other)
 		{
-			UnitMove unitMove = other.transform.GetComponent<UnitMove>();
+			Hero1 unitMove = other.transform.GetComponent<Hero1>();
 			if (unitMove)
 			{
-				// An invulnerable or dead UnitMove is passed through, and the bullet keeps flying.
-				if (!unitMove.isUndieBool && !unitMove.dead)
+				// An invulnerable (lockHit) or dead hero is passed through, and the bullet keeps flying.
+				if (!unitMove.lockHit && !unitMove.isDie)
 				{
-					unitMove.OgreIdle();
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
 					// Hit effects are spawned before the damage is applied, at the bullet and at
 					// the target.
-					unitMove.SetDamageFromOgre(this.damageBl);
+					unitMove.SetHpHero1(this.damageBl);
 					// Hides the bullet so it can hit only once per activation; it also keeps
 					// moving, since isMove is reset only on enable.
 					this.FalseObj();
@@ -54,13 +53,12 @@ public class BulletEne2 : UnitParent
 			}
 			else
 			{
-				CharController charController = other.transform.GetComponent<CharController>();
+				Hero2 charController = other.transform.GetComponent<Hero2>();
 				if (charController)
 				{
-					charController.OgreHit();
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
-					charController.SetDamageFromOgre(this.damageBl);
+					charController.SetHpHero2(this.damageBl);
 					this.FalseObj();
 				}
 			}

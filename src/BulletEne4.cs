@@ -31,16 +31,15 @@ public class BulletEne4 : UnitParent
 	{
 		if (other)
 		{
-			UnitMove unitMove = other.transform.GetComponent<UnitMove>();
+			Hero1 unitMove = other.transform.GetComponent<Hero1>();
 			if (unitMove)
 			{
-				// Unlike the CharController branch, this branch skips OgreIdle and applies damage
-				// only.
-				if (!unitMove.isUndieBool && !unitMove.dead)
+				// An invulnerable (lockHit) or dead hero is passed through.
+				if (!unitMove.lockHit && !unitMove.isDie)
 				{
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
-					unitMove.SetDamageFromOgre(this.damageBl);
+					unitMove.SetHpHero1(this.damageBl);
 					// FalseObj spawns another FxHit_Enemy, so each hit shows two of them at the
 					// bullet.
 					this.FalseObj();
@@ -49,13 +48,12 @@ public class BulletEne4 : UnitParent
 			}
 			else
 			{
-				CharController charController = other.transform.GetComponent<CharController>();
+				Hero2 charController = other.transform.GetComponent<Hero2>();
 				if (charController)
 				{
-					charController.OgreHit();
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
-					charController.SetDamageFromOgre(this.damageBl);
+					charController.SetHpHero2(this.damageBl);
 					this.FalseObj();
 				}
 			}

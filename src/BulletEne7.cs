@@ -30,28 +30,27 @@ public class BulletEne7 : UnitParent
 	{
 		if (other)
 		{
-			UnitMove unitMove = other.transform.GetComponent<UnitMove>();
+			Hero1 unitMove = other.transform.GetComponent<Hero1>();
 			if (unitMove)
 			{
 				// Invulnerable or dead targets are passed through without stopping the bullet.
-				if (!unitMove.isUndieBool && !unitMove.dead)
+				if (!unitMove.lockHit && !unitMove.isDie)
 				{
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
-					unitMove.SetDamageFromOgre(this.damageBl);
+					unitMove.SetHpHero1(this.damageBl);
 					this.FalseObj();
 					return;
 				}
 			}
 			else
 			{
-				CharController charController = other.transform.GetComponent<CharController>();
+				Hero2 charController = other.transform.GetComponent<Hero2>();
 				if (charController)
 				{
-					charController.OgreHit();
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
-					charController.SetDamageFromOgre(this.damageBl);
+					charController.SetHpHero2(this.damageBl);
 					// FalseObj spawns a second FxHit_Enemy at the same point before hiding.
 					this.FalseObj();
 				}

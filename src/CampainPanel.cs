@@ -1,6 +1,7 @@
 using Spine;
 using Spine.Unity;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
@@ -44,8 +45,15 @@ public class CampainPanel : PropertiesForPanel {
     public int currentLevelMap;
     private string currentNameGate;
     public int countStar;
+    private int currentLevel;
+
+    /// <summary>
+    /// Levels a mode has on the shown map.
+    /// </summary>
+    private int NUMBERLEVEL => mapManagers[currentMap].NUMBERLEVEL;
 
     public override void SetUpBegin() {
+        skeletonGraphicUI.AnimationState.Complete += EndAnim;
     }
 
     private void EndAnim(TrackEntry trackEntry) {
@@ -85,7 +93,7 @@ public class CampainPanel : PropertiesForPanel {
 
         if (numberStarToClaimCount > game.countMaxStarClaim) {
             warningStarReward.SetActive(true);
-            TweenObject.To(warningStarReward).RectMove(new Vector3(61, 15), 0.1f);
+            warningStarReward.transform.DOLocalMove(new Vector3(61, 15), 0.1f);
         }
         else {
             warningStarReward.SetActive(false);
@@ -96,7 +104,7 @@ public class CampainPanel : PropertiesForPanel {
         if (starRewardPanel == null)
             return;
 
-        starRewardPanel.ShowMe();
+        starRewardPanel.OpenMe();
     }
 
     private void CountStarOfMap() {
@@ -117,7 +125,7 @@ public class CampainPanel : PropertiesForPanel {
     }
 
     public void BtnShowStarReward() {
-        SoundManager.instance.PlayPopUpSound();
+        SoundController.instance.Play_UI_Popup();
         ShowStarRewardPanel();
     }
 
@@ -143,7 +151,7 @@ public class CampainPanel : PropertiesForPanel {
 
         selectObject.SetActive(true);
 
-        UIController.instance.isPopUp = true;
+        UIController.instance.isPopUp = false;
     }
 
     public void CloseMe() {
@@ -162,16 +170,16 @@ public class CampainPanel : PropertiesForPanel {
     }
 
     public void BtnPlay() {
-        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpen)
+        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpenMe)
             return;
 
-        SoundManager.instance.PlayClickPopUpSound();
+        SoundController.instance.Play_UI_Button();
 
         List<LevelBouder> levelList = new List<LevelBouder>(game.levelCurrent);
         int levelCurrent = game.chapterCurrent - 1;
 
         for (int i = 0; i < levelList.Count; i++) {
-            if (levelCurrent >= 1 && levelCurrent < levelList.Count) {
+            if (levelCurrent >= 0 && levelCurrent < levelList.Count) {
                 if (levelList[levelCurrent].star == 0 && game.isLanding == 1) {
                     levelCurrent -= 1;
                 }
@@ -189,7 +197,7 @@ public class CampainPanel : PropertiesForPanel {
     }
 
     public void ClickLevel(int level) {
-        if (game.mana >= game.manaCost[currentLevelMap]) {
+        if (game.mana >= game.manaCost[level]) {
             currentLevel = level;
             game.chapterCurrent = level + 1;
             game.selectChapter();
@@ -212,9 +220,9 @@ public class CampainPanel : PropertiesForPanel {
                 if (game.isFinishTutorial == 0) {
                     if (game.tutorialProgress == 1) {
                         UIController.instance.FadeOut(() => {
-                            game._UIController._menuController.openingPanel.progress = 6;
-                            game._UIController._menuController.openingPanel.PlayTutorial();
-                            game._UIController._menuController.openingPanel.ShowTutorial();
+                            TutorialMap.instance.progress = 6;
+                            TutorialMap.instance.objStep1.SetActive(false);
+                            UIController.instance.Loading(this, UIController.PANEL_NAME.TEAM_EDIT);
                         }, 0);
                     }
                     else {
@@ -227,20 +235,20 @@ public class CampainPanel : PropertiesForPanel {
             }
 
             queueAction();
-            SoundManager.instance.PlayClickPopUpSound();
+            SoundController.instance.Play_UI_Button();
         }
         else {
-            game._UIController.boosterStaminaNotif.ShowNotif();
+            UIController.instance.boosterStaminaNotif.OpenMe(DataParam.NOTICENOTENOUGHSTAMINA);
         }
     }
 
     private void DisplayLockMode() {
         int showFlag = 0;
-        if (game.chapterLock > 7)
+        if (game.chapterLock <= NUMBERLEVEL)
         {
             showFlag = 0;
         }
-        else if(game.chapterLock > 3)
+        else if(game.chapterLock <= 2 * NUMBERLEVEL)
         {
             showFlag = 1;
         }
@@ -262,9 +270,9 @@ public class CampainPanel : PropertiesForPanel {
 }
 
     private void DisplayInfoQuestOfLevel() {
-        modeText[0].text = game.levelLanguage[27] + "\n" + game.levelLanguage[0];
-        modeText[1].text = game.levelLanguage[28] + "\n" + game.levelLanguage[0];
-        modeText[2].text = game.levelLanguage[29] + "\n" + game.levelLanguage[0];
+        modeText[0].text = Language.instance.GetValue("Easy") + "\n" + Language.instance.GetValue("Mode");
+        modeText[1].text = Language.instance.GetValue("Normal") + "\n" + Language.instance.GetValue("Mode");
+        modeText[2].text = Language.instance.GetValue("Hard") + "\n" + Language.instance.GetValue("Mode");
 
         List<LevelBouder> levelList = game.levelCurrent;
 
@@ -272,20 +280,37 @@ public class CampainPanel : PropertiesForPanel {
         nameMapText.TextKeyAssign();
 
         for (int i = 0; i < questTexts.Length; i++) {
-            questTexts[i].textKey = levelList[i + (15 * currentMode)].mode;
+            questTexts[i].textKey = levelList[i + (NUMBERLEVEL * currentMode)].mode;
             questTexts[i].TextKeyAssign();
         }
 
         Reward1();
+        DisplayInfoLevel();
 
         CountStarOfMap();
 
         string path = "Sprite/Map/map" + (currentMap + 1) + "/icon_map" + (currentMap + 1);
-        TryGetCSVData.instance.SetSpriteImage(path, BG);
+        BG.sprite = Resources.Load<Sprite>(path);
+    }
+
+    /// <summary>
+    /// The current level's stamina cost and rewards.
+    /// </summary>
+    private void DisplayInfoLevel() {
+        ChapterData.DataLevelReadJson level = mapManagers[currentMap].DataLevel(game.chapterCurrent - 1);
+        staminaText.text = level.Stamina.ToString();
+        goldRewardText.text = level.Gold.ToString();
+        expUserRewardText.text = level.Exp_user.ToString();
+        expHeroRewardText.text = level.Exp_hero.ToString();
+        diamondRewardText.text = level.Diamond.ToString();
+        diamondRewardBouder.SetActive(level.Diamond > 0);
+        soulRewardBouder.SetActive(level.soulReward > 0);
+        secondRewardBouder.SetActive(level.secondReward.infoRewardCampain.Count > 0);
     }
 
     private void Reward1() {
-        if (game.chapterLock - 1 == (currentMap * 15) + (currentMode * 15))
+        numberFirstRewarText.gameObject.SetActive(true);
+        if (game.chapterLock - 1 == currentMode * NUMBERLEVEL)
         {
             if (game.claimBoosterFirstStagePro == 0 || game.claimBoosterFirstStageNoo == 0)
             {
@@ -395,7 +420,7 @@ public class CampainPanel : PropertiesForPanel {
             UIController.instance.Save();
             game.claimBooster = 0;
 
-            SoundManager.instance.PlayRewardSound();
+            SoundController.instance.PlaySound(soundGame.sl_ui_unlockAchievement);
 
             for (int i = 0; i < 5; i++)
             {
@@ -434,7 +459,7 @@ public class CampainPanel : PropertiesForPanel {
 
             if (finalClaim == true)
             {
-                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+                UIController.instance.messageNotif.OpenMe("UNLOCKED NEW HERO!");
             }
 
             UIController.instance.Save();
@@ -444,7 +469,8 @@ public class CampainPanel : PropertiesForPanel {
         }
         else
         {
-            game._UIController.boosterStaminaNotif.ShowNotif();
+            UIController.instance.boosterStaminaNotif.OpenMe(DataParam.NOTICENOTAVAILABLE);
+            return;
         }
 #endif
 
@@ -452,7 +478,7 @@ public class CampainPanel : PropertiesForPanel {
     }
 
     public void BtnClaimBooster10ByVideo() {
-        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpen)
+        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpenMe)
             return;
 
         Debug.Log("ClaimBooster10");
@@ -573,7 +599,7 @@ public class CampainPanel : PropertiesForPanel {
         {
             UIController.instance.Save();
 
-            SoundManager.instance.PlayRewardSound();
+            SoundController.instance.PlaySound(soundGame.sl_ui_unlockAchievement);
 
             bool finalClaim = false;
             for (int i = 0; i < 5; i++)
@@ -617,7 +643,7 @@ public class CampainPanel : PropertiesForPanel {
 
             if (finalClaim == true)
             {
-                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+                UIController.instance.messageNotif.OpenMe("UNLOCKED NEW HERO!");
             }
             else
             {
@@ -634,7 +660,8 @@ public class CampainPanel : PropertiesForPanel {
         }
         else
         {
-            game._UIController.boosterStaminaNotif.ShowNotif();
+            UIController.instance.boosterStaminaNotif.OpenMe(DataParam.NOTICENOTAVAILABLE);
+            return;
         }
 #endif
 
@@ -651,7 +678,7 @@ public class CampainPanel : PropertiesForPanel {
             game.claimBooster = 1;
             UIController.instance.Save();
             game.claimBooster = 0;
-            SoundManager.instance.PlayUseStamina();
+            SoundController.instance.PlaySound(soundGame.sl_ui_fight);
 
             for (int i = 0; i < 5; i++)
             {
@@ -690,7 +717,7 @@ public class CampainPanel : PropertiesForPanel {
 
             if (finalClaim == true)
             {
-                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+                UIController.instance.messageNotif.OpenMe("UNLOCKED NEW HERO!");
             }
 
             game.firstRewardabc = (int.Parse(game.firstRewardabc) + 5).ToString();
@@ -700,12 +727,12 @@ public class CampainPanel : PropertiesForPanel {
             ShowStarRewardPanel();
         }
         else {
-            UIController.instance.boosterStaminaNotif.ShowNotif();
+            UIController.instance.boosterStaminaNotif.OpenMe(DataParam.NOTICENOTENOUGHSTAMINA);
         }
     }
 
     public void BtnClaimBooster10ByStamina() {
-        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpen)
+        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpenMe)
             return;
 
         Debug.Log("ClaimBooster50");
@@ -714,7 +741,7 @@ public class CampainPanel : PropertiesForPanel {
             UIController.instance.Save();
 
             game.mana -= 300;
-            SoundManager.instance.PlayUseStamina();
+            SoundController.instance.PlaySound(soundGame.sl_ui_fight);
             bool finalClaim = false;
             for (int i = 0; i < 5; i++)
             {
@@ -755,7 +782,7 @@ public class CampainPanel : PropertiesForPanel {
 
             if (finalClaim == true)
             {
-                UIController.instance.messageNotif.ShowNotif("UNLOCKED NEW HERO!");
+                UIController.instance.messageNotif.OpenMe("UNLOCKED NEW HERO!");
             }
             else
             {
@@ -772,7 +799,7 @@ public class CampainPanel : PropertiesForPanel {
             ShowStarRewardPanel();
         }
         else {
-            UIController.instance.boosterStaminaNotif.ShowNotif();
+            UIController.instance.boosterStaminaNotif.OpenMe(DataParam.NOTICENOTENOUGHSTAMINA);
         }
     }
 
@@ -783,7 +810,7 @@ public class CampainPanel : PropertiesForPanel {
         int[] temStarObj = new int[75];
 
         currentLevelMap = currentChapter == game.selectMap
-            ? game.chapterCurrent - ((game.selectMap + currentMode) * 15)
+            ? Mathf.Min(game.chapterCurrent - (currentMode * NUMBERLEVEL), NUMBERLEVEL)
             : mapManagers[currentChapter].NUMBERLEVEL;
 
         if (currentLevelMap > mapManagers[currentChapter].levelCurrent) {
@@ -822,8 +849,8 @@ public class CampainPanel : PropertiesForPanel {
         }
 
         if (game.currentLevel.Contains("_")) {
-            if (int.Parse(game.currentLevel.Split('_')[1]) == 15) {
-                if (game.levelCurrent[15 * currentMode].star == 0) {
+            if (int.Parse(game.currentLevel.Split('_')[1]) == NUMBERLEVEL) {
+                if (game.levelCurrent[NUMBERLEVEL * currentMode].star == 0) {
                     switch (currentMode) {
                         case 0:
                             foreach (var item in mapManagers)
@@ -839,7 +866,7 @@ public class CampainPanel : PropertiesForPanel {
                                 mapManagers[currentChapter].gameObject.SetActive(true);
                             }
                             else {
-                                for (int i = 0; i < 15; i++) {
+                                for (int i = 0; i < NUMBERLEVEL; i++) {
                                     temStarObj[i] = 0;
                                 }
                             }
@@ -848,15 +875,15 @@ public class CampainPanel : PropertiesForPanel {
                     }
                 }
             }
-            else {
-                for (int i = 0; i < 15; i++) {
+            {
+                for (int i = 0; i < NUMBERLEVEL; i++) {
                     switch (currentMode) {
                         case 0:
                             temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i].star, 3);
                             break;
                         case 1 or 2:
                             if (game.mode2LevelUnlockStamp[currentMap]) {
-                                temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i + (15 * currentMode)].star, 3);
+                                temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i + (NUMBERLEVEL * currentMode)].star, 3);
                             }
                             else {
                                 temStarObj[i] = 0;
@@ -868,6 +895,7 @@ public class CampainPanel : PropertiesForPanel {
             }
         }
 
+        countStar = 0;
         foreach (int item in temStarObj) {
             if (item == 1)
                 countStar += 1;
@@ -876,18 +904,21 @@ public class CampainPanel : PropertiesForPanel {
             else if (item == 3)
                 countStar += 3;
         }
+
+        CheckWarningStarReward();
     }
 
     public void BtnChangeMap(bool next) {
         if (!next && currentMap == 0) return;
 
-        if (next && currentMap == 2) return;
+        if (next && currentMap == mapManagers.Length - 1) return;
 
         mapManagers[currentMap].gameObject.SetActive(false);
 
         int changingMap = next ? 1 : -1;
 
         currentMap += changingMap;
+        currentChapter = currentMap;
 
         SetPosSelectMapObj();
 
@@ -910,22 +941,22 @@ public class CampainPanel : PropertiesForPanel {
 
             if (mode >= 1 && mode <= 2) {
                 for (int j = i; j < i + 15; j++) {
-                    if (game.chapterLock == j && mode == 1) {
+                    if (game.chapterLock <= NUMBERLEVEL && mode == 1) {
                         numberUnlock = 1;
                         break;
                     }
-                    else if (game.chapterLock == j + 1 && mode == 2) {
+                    else if (game.chapterLock <= 2 * NUMBERLEVEL && mode == 2) {
                         numberUnlock = 2;
                         break;
                     }
                 }
 
                 if (numberUnlock == 1) {
-                    UIController.instance.messageNotif.ShowNotif("UNLOCK MODE 2 DOING LEVEL 15 IN MODE 1!");
+                    UIController.instance.messageNotif.OpenMe("UNLOCK MODE 2 DOING LEVEL " + NUMBERLEVEL + " IN MODE 1!");
                     return;
                 }
                 if (numberUnlock == 2) {
-                    UIController.instance.messageNotif.ShowNotif("UNLOCK MODE 3 DOING LEVEL 15 IN MODE 2!");
+                    UIController.instance.messageNotif.OpenMe("UNLOCK MODE 3 DOING LEVEL " + NUMBERLEVEL + " IN MODE 2!");
                     return;
                 }
             }
@@ -941,5 +972,139 @@ public class CampainPanel : PropertiesForPanel {
         DisplayLockMode();
         DisplayInfoQuestOfLevel();
         DisplayMap();
+    }
+
+    /// <summary>
+    /// An account too new for the interstitial time (ClientServerData.CheckCreateDate) is not
+    /// offered the map's booster.
+    /// </summary>
+    public void HideElementLevelMapIfTimeNotInter() {
+        bouderBooster.SetActive(false);
+    }
+
+    private GameState gameState;
+
+    /// <summary>
+    /// The campaign's state as the panel reads it: the Player profile, the saved chapter and
+    /// ChapterData of the DataController, on the map the panel shows. A level is numbered over the
+    /// map's three modes of NUMBERLEVEL levels: mode * NUMBERLEVEL + level, 1-based.
+    /// </summary>
+    private GameState game => gameState ?? (gameState = new GameState(this));
+
+    private class GameState {
+        private readonly CampainPanel panel;
+
+        public GameState(CampainPanel panel) {
+            this.panel = panel;
+        }
+
+        private DataController data => DataController.instance;
+        private Player player => data.player;
+        private MapManager map => panel.mapManagers[panel.currentMap];
+
+        /// <summary>
+        /// 1 while the panel was opened from the opening screen (not done by this menu).
+        /// </summary>
+        public int isLanding;
+
+        /// <summary>
+        /// Pulsed to 1 around a save when a booster is claimed.
+        /// </summary>
+        public int claimBooster, claimBooster10ByVideo;
+
+        /// <summary>
+        /// The map of the level last picked or played.
+        /// </summary>
+        public int selectMap => player.currentMap;
+
+        /// <summary>
+        /// The current level of the shown map: the one last picked or played there, else the first
+        /// not cleared yet.
+        /// </summary>
+        public int chapterCurrent {
+            get => panel.currentMap == selectMap && player.currentChapter > 0 ? player.currentChapter : Mathf.Min(chapterLock, levelCurrent.Count);
+            set {
+                player.currentMap = panel.currentMap;
+                player.currentChapter = value;
+            }
+        }
+
+        /// <summary>
+        /// The first level of the map not cleared yet.
+        /// </summary>
+        public int chapterLock {
+            get {
+                int level = levelCurrent.FindIndex(levelBouder => levelBouder.star == 0);
+                return (level < 0 ? levelCurrent.Count : level) + 1;
+            }
+        }
+
+        public List<LevelBouder> levelCurrent => map.levelBouders;
+
+        /// <summary>
+        /// "map_level" of the current level, both 1-based, the level counted in its mode.
+        /// </summary>
+        public string currentLevel => (selectMap + 1) + "_" + ((chapterCurrent - 1) % map.NUMBERLEVEL + 1);
+
+        public int mana {
+            get => player.stamina;
+            set => player.stamina = value;
+        }
+
+        public int[] manaCost => levelCurrent.Select(levelBouder => map.DataLevel(levelBouder.index - 1).Stamina).ToArray();
+
+        public int tutorialProgress => TutorialMap.instance.progress;
+        public int isFinishTutorial => tutorialProgress == 1 ? 0 : 1;
+
+        public int countMaxStarClaim => data.saveStarReward.starRewardMode[panel.currentMode].infoStarRewardMap[panel.currentMap].infoStarReward.Count(reward => reward.done);
+        public int[] levelRewardStarClaim => data.starRewardData.dataStarRewardMode[panel.currentMode].starRewardMap[panel.currentMap].Star;
+
+        /// <summary>
+        /// The first-stage booster's five heroes: "0" while the hero is locked, "5" once unlocked
+        /// (DataController.unlockHero1..5); past the heroes of HeroData, "5".
+        /// </summary>
+        public string[] firstRewardTrungMu => Enumerable.Range(0, 5).Select(i => i < data.saveHero.Count && !data.saveHero[i].Unlock ? "0" : "5").ToArray();
+
+        /// <summary>
+        /// 1 once the booster has no hero left to unlock.
+        /// </summary>
+        public int claimBoosterFirstStagePro => firstRewardTrungMu.Contains("0") ? 0 : 1;
+        public int claimBoosterFirstStageNoo => claimBoosterFirstStagePro;
+
+        public string firstRewardabc {
+            get => player.firstRewardabc ?? "0";
+            set => player.firstRewardabc = value;
+        }
+
+        /// <summary>
+        /// Per map: whether the shown mode is open there (mode 0, or the previous mode's last level
+        /// cleared).
+        /// </summary>
+        public bool[] mode2LevelUnlockStamp => panel.mapManagers.Select(mapManager => panel.currentMode == 0 || mapManager.levelBouders[panel.currentMode * mapManager.NUMBERLEVEL - 1].star > 0).ToArray();
+
+        /// <summary>
+        /// Starts the current level: records it as the one played, spends its stamina and hands its
+        /// Level to the battle (GameData).
+        /// </summary>
+        public void selectChapter() {
+            int index = chapterCurrent - 1;
+            ChapterData.DataLevelReadJson level = map.DataLevel(index);
+            player.currentMap = panel.currentMap;
+            player.currentMode = index / map.NUMBERLEVEL;
+            player.currentLevelMap = index % map.NUMBERLEVEL;
+            data.SpendStamina(level.Stamina);
+            GameData.Instance.User.LevelGame = level.Level;
+            GameData.Instance.SaveData_2();
+            GameData.Instance.SaveData();
+        }
+
+        /// <summary>
+        /// Counts a rewarded video watched.
+        /// </summary>
+        public IEnumerator sendUseVideoData() {
+            player.countTotalWatchVideo++;
+            data.SaveData(DataParam.PLAYER);
+            yield break;
+        }
     }
 }

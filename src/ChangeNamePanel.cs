@@ -30,10 +30,11 @@ public class ChangeNamePanel : PropertiesForPopUp {
 
     public override void CloseMe() {
         UIController.instance.isPopUp = false;
+        isOpenMe = false;
     }
 
     public void BtnDoubleCheck() {
-        SoundManager.instance.PlayPopUpSound();
+        SoundController.instance.Play_UI_Popup();
 #if UNITY_EDITOR
         if (EventSystem.current.currentSelectedGameObject == null)
             return;
@@ -96,17 +97,17 @@ public class ChangeNamePanel : PropertiesForPopUp {
                 {
                     nameChange = char.ToUpper(nameChange[0]) + nameChange.Substring(1);
 
-                    SoundManager.instance.PlayRewardSound();
+                    SoundController.instance.PlaySound(soundGame.sl_ui_unlockAchievement);
 
                     inputfieldName.text = nameChange;
-                    game._UIController.menuPanel.inputfieldName.text = nameChange;
+                    _menuController.popUpChangeName.ChangeName(nameChange);
 
                     lockChange.SetActive(true);
                     btnDoubleCheck.SetActive(false);
                 }
                 else
                 {
-                    game._UIController.messageNotif.ShowNotif(game.textNoticeLanguage[33]);
+                    UIController.instance.messageNotif.OpenMe(DataParam.NOTICECHANGENAMEFAIL);
                 }
             }
             else
@@ -116,7 +117,7 @@ public class ChangeNamePanel : PropertiesForPopUp {
         }
         else
         {
-            game._UIController.messageNotif.ShowNotif(game.textNoticeLanguage[34]);
+            UIController.instance.messageNotif.OpenMe(DataParam.NOTICENOTAVAILABLE);
         }
 #endif
     }
@@ -136,14 +137,14 @@ public class ChangeNamePanel : PropertiesForPopUp {
     }
 
     public void EndEditInputField() {
-        inputfieldName.text = _dataController.JsonStringProfileData.values.First().Value.FS.Replace(@"\", "");
+        inputfieldName.text = _dataController.player.UserName.Replace(@"\", "");
     }
 
     public void BtnChange() {
-        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpen)
+        if (UIController.instance.isPopUp || UIController.instance.popupPanel.isOpenMe)
             return;
 
-        SoundManager.instance.PlayPopUpSound();
+        SoundController.instance.Play_UI_Popup();
 
         lockChange.SetActive(false);
         btnDoubleCheck.SetActive(true);

@@ -8,14 +8,23 @@ public class ConfirmAttachRunePanel : PropertiesForPopUp
 {
 	public override void OpenMe(Sprite bouder, Sprite icon, string nameText, Color colorText, string _propertiesText)
 	{
+		this.bouder.sprite = bouder;
+		this.icon.sprite = icon;
+		this.nameRuneText.ChangeMyKey(nameText);
+		this.nameRuneText.GetComponent<UnityEngine.UI.Text>().color = colorText;
+		this.propertiesText.text = _propertiesText;
+		base.gameObject.SetActive(true);
 	}
 
 	public override void CloseMe()
 	{
+		base.gameObject.SetActive(false);
 	}
 
 	public void BtnYesAttackRune()
 	{
+		this.runePanel.BtnYesAttachRune();
+		this.CloseMe();
 	}
 
 	public ConfirmAttachRunePanel()

@@ -5,16 +5,31 @@ using UnityEngine;
 /// </summary>
 public class ConfirmPanelInInventory : PropertiesForPopUp
 {
+	/// <summary>
+	/// Sells the listed items.
+	/// </summary>
 	public void BtnYes()
 	{
+		this.myInventoryPanel.sellListPanel.EndSell();
+		this.CloseMe();
 	}
 
+	/// <summary>
+	/// Asks to sell number items (sellMore: from the bulk-sell list) for their gold.
+	/// </summary>
 	public override void OpenMe(int number, bool sellMore)
 	{
+		this.numberPanel = number;
+		this.nameItemText.ChangeMyKey(sellMore ? "Sell items" : "Sell item");
+		this.nameItemText.numberNeed = " x" + this.numberPanel;
+		this.desciptionText.ChangeMyKey("Gold");
+		this.desciptionText.numberNeed = ": " + this.myInventoryPanel.TotalGoldForSell();
+		base.gameObject.SetActive(true);
 	}
 
 	public override void CloseMe()
 	{
+		base.gameObject.SetActive(false);
 	}
 
 	public ConfirmPanelInInventory()

@@ -130,6 +130,7 @@ public class DataParam {
     public const string NOTICEINVENTORYUPGRADESUCESS = "Inventory was upgraded successfully";
     public const string NOTICENOTENOUGHDIAMOND = "Not enough diamond";
     public const string NOTICENOTENOUGHGOLD = "Not enough gold";
+    public const string NOTICENOTENOUGHKEY = "Not enough key";
 	public const string NOTICENOTENOUGHSTONE = "Not enough stone";
     public const string NOTICENOTENOUGHSTAMINA = "Not enough stamina";
     public const string NOTICESELECTATLEASTENHANCE = "Select at least 1 item or stone";
@@ -169,28 +170,57 @@ public class DataParam {
 
     #region Format Time
     private static string[] formatTime;
+    /// <summary>
+    /// Seconds as text by format index: 0 "26:02:05", 1 "1562:05" (minutes and seconds), 2 "1d 02h",
+    /// 3 "26h 02m".
+    /// </summary>
     public static string ConvertTime(double time, int indexFormatTime) {
-		return null;
+		formatTime = formatTime ?? new[] { "{1:00}:{2:00}:{3:00}", "{2:00}:{3:00}", "{0}d {1:00}h", "{1:00}h {2:00}m" };
+		TimeSpan span = TimeSpan.FromSeconds(Math.Max(0, time));
+		int hours = indexFormatTime == 0 || indexFormatTime == 3 ? (int)span.TotalHours : span.Hours;
+		int minutes = indexFormatTime == 1 ? (int)span.TotalMinutes : span.Minutes;
+		return string.Format(formatTime[indexFormatTime], span.Days, hours, minutes, span.Seconds);
     }
     #endregion
 
     private static StringBuilder sb;
+    /// <summary>
+    /// The number rounded to at most tail decimals, without trailing zeros.
+    /// </summary>
     public static string RoundNumber(double number, int tail) {
-    	return null;
+    	sb = new StringBuilder("0");
+    	if (tail > 0) {
+    		sb.Append('.').Append('#', tail);
+    	}
+    	return Math.Round(number, tail).ToString(sb.ToString(), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     private static string parse;
+    /// <summary>
+    /// Keeps only letters, digits and spaces.
+    /// </summary>
     public static string RemoveSpecialCharacters(string str) {
-    	return null;
+    	parse = new string(str.Where(c => char.IsLetterOrDigit(c) || c == ' ').ToArray());
+    	return parse;
     }
 
+    /// <summary>
+    /// A whole number string grouped by thousands: "1234567" gives "1,234,567".
+    /// </summary>
     public static string ParseChuoi(string str) {
-    	return null;
+    	sb = new StringBuilder(str);
+    	for (int i = str.Length - 3; i > (str.StartsWith("-") ? 1 : 0); i -= 3) {
+    		sb.Insert(i, ',');
+    	}
+    	return sb.ToString();
     }
 
 	public static bool autoPlayMain = false;
+	/// <summary>
+	/// True when the text holds anything but letters, digits and spaces (the change-name rule).
+	/// </summary>
 	public static bool IsSpecialCharacters(string stringToTest) {
-		return default(bool);
+		return stringToTest.Any(c => !char.IsLetterOrDigit(c) && c != ' ');
 	}
 
    /// <summary>

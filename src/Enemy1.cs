@@ -42,7 +42,6 @@ public class Enemy1 : UnitParent
 	float critical_rate;
 	float critical_damage;
 	DataTableManager _datacontrol;
-	private bool isDie;
 	private Gamecontroller gamecontrol;
 	public BoxCollider2D boxHit;
 	private int typeSummon;
@@ -57,11 +56,6 @@ public class Enemy1 : UnitParent
 	Vector2 posBlood;
 	int ranBlood;
 
-	void Awake()
-	{
-		Set_UpComponent();
-	}
-
 	/// <summary>
 	/// Reads every stat from the data table for this type and level; a miniboss scales damage,
 	/// defence, speed and health by Target_miniboss.x, so with x = 2 a 100 HP entry becomes 200 HP.
@@ -69,9 +63,9 @@ public class Enemy1 : UnitParent
 	public override void LoadBaseDataEnemy(int _typeEne, int _levelEne, bool _isMiniboss, int _typeSummon)
 	{
 		if (gamecontrol == null)
-			gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
+			gamecontrol = Gamecontroller.instance;
 		if (_datacontrol == null)
-			_datacontrol = GameObject.Find(DataTableManager.NameObject).transform.GetComponent<DataTableManager>();
+			_datacontrol = DataTableManager.instance;
 
 		damage_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Damage_Ene");
 		def_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Deffensive_Ene");
@@ -104,43 +98,26 @@ public class Enemy1 : UnitParent
 		isThrown = false;
 		isDie = false;
 		isFaraway = false;
-		gameObject.GetComponent<SpineEventUnits>().LoadSpeedAttack(attackSpeed);
 	}
 
 	void OnEnable()
 	{
 		timeDelayAttack = 0;
-		healthbar.slider.value = 1;
-		if (_colors != null)
-		{
-			_colors.a = 255;
-			_image.color = _colors;
-		}
 		switch (MoveAnim)
 		{
 			case 0:
 				anitor_anim.Play("Idle", 0, 0);
 				break;
 		}
-
-		healthbar.transform.localPosition = heath_new; ;
 	}
 
 	void OnDisable()
 	{
-		// Death rewards, pool refill and stage checks run only when the enemy died, so a plain
-		// deactivation of a live enemy gives no experience or coins.
+		// The count-off and reward run only when the enemy died, so a plain deactivation of a live
+		// enemy gives nothing.
 		if (isDie)
 		{
-			GetComponent<SpineEventUnits>().startBlinking = false;
-			EneShowHealth(false);
-			ER_Manager.ins.EneDie(this);
-			ER_Manager.ins.SetNewEneToPool();
-			ER_Manager.ins.RemoveUnitsBeam(this);
-			ER_Manager.ins.GetEXPbyEnemyAndRewardCoin(UnitData);
-			ER_Manager.ins.SwitchPlaceFunction(this, false);
-			ER_Manager.ins.CheckMonsterLeftOnStage();
-			ER_Manager.ins.BossStage.IncreaseKillSpawn();
+			gamecontrol.EneDie(this);
 		}
 	}
 	void Start()
@@ -151,16 +128,17 @@ public class Enemy1 : UnitParent
 	void Update()
 	{
 		// Nothing moves or attacks while the game is paused or ended, or after death.
-		if (!ER_Manager.ins.CheckStatuesGame() || isDie)
+		if (Gamecontroller.stategame != StateGame.GamePlay || isDie)
 		{
 			return;
 		}
+		// The delay set at the end of an attack runs down to 0, when the next close attack may start.
+		timeDelayAttack = Mathf.Max(0, timeDelayAttack - Time.deltaTime);
 
 		Movement();
 		AttackEne();
 
 		Flip();
-		BlinkDamage();
 	}
 
 	void Movement()
@@ -169,24 +147,24 @@ public class Enemy1 : UnitParent
 		{
 			// The hero must be farther than distanceStart and no move already started; each chase
 			// sets velocity once and does not steer again until the next Idle pass.
-			if (Vector2.Distance(gameObject.transform.position, ER_Manager.ins.heroranger.position) > distanceStart && !isMove)
+			if (Vector2.Distance(gameObject.transform.position, Mapcontroller.instance.targetHero.position) > distanceStart && !isMove)
 			{
 				distanceStart = 0.2f;
 				// The 0.2 dead zone on x keeps the enemy from flipping back and forth when nearly
 				// level with the hero.
-				if (gameObject.transform.position.x > (ER_Manager.ins.heroranger.position.x + distanceStart))
+				if (gameObject.transform.position.x > (Mapcontroller.instance.targetHero.position.x + distanceStart))
 				{
 					ri2d.velocity = new Vector2(-speedMove, ri2d.velocity.y);
 					faceEne = Vector2.left;
 				}
-				else if (gameObject.transform.position.x < (ER_Manager.ins.heroranger.position.x - distanceStart))
+				else if (gameObject.transform.position.x < (Mapcontroller.instance.targetHero.position.x - distanceStart))
 				{
 					ri2d.velocity = new Vector2(speedMove, ri2d.velocity.y);
 					faceEne = Vector2.right;
 				}
-				if (gameObject.transform.position.y > ER_Manager.ins.heroranger.position.y)
+				if (gameObject.transform.position.y > Mapcontroller.instance.targetHero.position.y)
 					ri2d.velocity = new Vector2(ri2d.velocity.x, -speedMove);
-				else if (gameObject.transform.position.y < ER_Manager.ins.heroranger.position.y)
+				else if (gameObject.transform.position.y < Mapcontroller.instance.targetHero.position.y)
 					ri2d.velocity = new Vector2(ri2d.velocity.x, speedMove);
 
 				MoveAnim = 1;
@@ -234,7 +212,7 @@ public class Enemy1 : UnitParent
 				case 1:
 					// At or beyond the truncated range it takes attack 1; inside it, once the
 					// delay is zero and it has stopped, it rolls attack 2 to 4.
-					if (Vector2.Distance(transform.position, ER_Manager.ins.heroranger.position) >= numberAttack1)
+					if (Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= numberAttack1)
 					{
 						indexAttack = 1;
 						anitor_anim.SetInteger("IndexAttack", indexAttack);
@@ -252,7 +230,7 @@ public class Enemy1 : UnitParent
 				case 2:
 					// Mode 2 uses distanceEnd and may roll any attack from 0 to 4, dropping back
 					// to mode 1 when the hero is out of range.
-					if (Vector2.Distance(transform.position, ER_Manager.ins.heroranger.position) >= distanceEnd)
+					if (Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= distanceEnd)
 					{
 						indexAttack = 1;
 						typeAppear = 1;
@@ -280,27 +258,9 @@ public class Enemy1 : UnitParent
 		}
 		else if (other.transform.CompareTag("Hero"))
 		{
-			// Contact with the hero is handled once per pair; ignoring the collision stops it from
-			// repeating.
+			// The hero's body stops counting against the hit box; the enemy hurts the hero only
+			// through its attack boxes.
 			Physics2D.IgnoreCollision(other.collider, boxHit);
-
-			if (isInvincible)
-			{
-				return;
-			}
-			if (UnitData.CheckAlive())
-			{
-				FunctionAttack(other.transform.gameObject);
-			}
-			else
-			{
-				// A dead unit meeting the hero ends the game only when the player has no
-				// characters left.
-				if (ER_Manager.ins.ResPlayer.GetCharcterList().Count == 0)
-				{
-					ER_Manager.ins.SetBoolEndGame();
-				}
-			}
 		}
 	}
 
@@ -312,55 +272,46 @@ public class Enemy1 : UnitParent
 
 	public void ExceptBlood(Collider2D _other, int _typeHero)
 	{
-		if (damageNotBlood)
-		{
-			_other.transform.GetComponent<SpineEventUnits>().StopBlood();
-		}
 	}
 
 	public void FunctionTrigger2d(Collider2D _other)
 	{
 		// The blood effect spawns on every trigger entry, before the tag and state filters below.
 		InssBloodCollision();
-		if (!_other.CompareTag("Enemy") && !_other.CompareTag("Heropartner") && ER_Manager.ins.CheckStatuesGame() && !_other.CompareTag("BONUSCHEST"))
+		if (!_other.CompareTag("Enemy") && !_other.CompareTag("Heropartner") && Gamecontroller.stategame == StateGame.GamePlay && !_other.CompareTag("BONUSCHEST"))
 		{
-			UnitParent target = _other.GetComponent<UnitParent>();
-			if (target == null || target.isInvulnerable)
-			{
-				return;
-			}
-			if (target.isInvincible)
-			{
-				target.ShowMISS();
-				return;
-			}
-
 			if (_other.CompareTag("Hero"))
 			{
-				_other.GetComponent<SpineEventUnits>().StartBlood();
-			}
+				int criDMG = 0;
+				// The hero's own defence is taken off in SetHpHero; a damage of zero or below uses
+				// the fixed HalfDef_Value so a hit is never zero or negative.
+				float comparing_dmg = damage_Ene;
+				if (comparing_dmg <= 0)
+				{
+					comparing_dmg = _datacontrol.HalfDef_Value;
+				}
 
-			int criDMG = 0;
-			// Defence is subtracted before the hit; when defence is equal or higher, for example
-			// 10 against 12, the fixed HalfDef_Value is used so a hit is never zero or negative.
-			float comparing_dmg = damage_Ene - def_Ene;
-			if (comparing_dmg <= 0)
+				// Only an attack box of this enemy that is on and reaches the hero's body hits it.
+				AttackHero(_other, TakeFinalDamage(out criDMG, comparing_dmg, critical_rate, critical_damage), boxAtk_normal, boxAtk_thrownaway);
+				return;
+			}
+			if (!IsHeroHit(_other))
 			{
-				comparing_dmg = _datacontrol.HalfDef_Value;
+				return;
 			}
 
-			// The amount the target reports it took is also taken from this enemy's own health.
-			currentHealth -= target.TakeFinalDamage(out criDMG, comparing_dmg, critical_rate, critical_damage);
-			ER_Manager.ins.ShowEnemyDamage(ER_Manager.ins.AttackCritical, criDMG, 2, 0, transform.position);
+			// The hero's hit, less this enemy's defence, is taken from its health.
+			currentHealth -= DamageFromHero(_other, def_Ene, pos_collision);
+			gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, false);
 
 			if (currentHealth <= 0)
 			{
 				isDie = true;
-				// Death animation depends on state: thrown and not stunned plays the die effect,
-				// thrown and stunned plays BackDie, anything else plays GoDie.
+				// Death animation depends on state: thrown and not stunned plays DieBack, thrown and
+				// stunned plays BackDie, anything else plays GoDie.
 				if (isThrown && !anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Stunned"))
 				{
-					StartDie_Efect();
+					anitor_anim.SetTrigger("DieBack");
 				}
 				else if (isThrown && anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Stunned"))
 				{
@@ -378,22 +329,12 @@ public class Enemy1 : UnitParent
 				// or hitting again while it fades.
 				gameObject.layer = 10;
 
-				EneShowHealth(false);
 				ri2d.velocity = Vector2.zero;
-				ER_Manager.ins.RemovePhysicsEneAnimal(this);
-				ER_Manager.ins.RemoveEneAnimal(this);
-				ER_Manager.ins.SetCountFullHp(this);
-				GetComponent<SpineEventUnits>().BlinkColor();
-				GetComponent<SpineEventUnits>().startBlinking = true;
-
-				// The kill counter rises here at the moment of death, apart from the rewards given
-				// later in OnDisable.
-				ER_Manager.ins.TotalKillEnemy++;
 			}
 			else
 			{
-				healthbar.slider.value = currentHealth / totalHealth;
-				StartHurt();
+				old_healthbar = currentHealth / totalHealth;
+				Particle_collision(pos_collision);
 			}
 		}
 	}
@@ -401,29 +342,25 @@ public class Enemy1 : UnitParent
 	public override void SetDieAllEnemySummon()
 	{
 		if (gamecontrol == null)
-			gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
-		// Scans the shared pool for active summoned units with _Index 2 and typeSummon 1, drops
-		// them to 1 health and starts their death unless they are thrown or already dying.
-		for (int i = 0; i < gamecontrol._objectPooling.Enemy1_animal.Count; i++)
+			gamecontrol = Gamecontroller.instance;
+		// Scans the enemies on screen for active summoned Enemy1 units (typeSummon 1), drops them
+		// to 1 health and starts their death unless they are thrown or already dying.
+		foreach (UnitParent unit in Mapcontroller.instance.allEnemySummon.ToArray())
 		{
-			if (gamecontrol._objectPooling.Enemy1_animal[i].gameObject.activeInHierarchy == true)
+			Enemy1 ene = unit as Enemy1;
+			if (ene != null && ene.gameObject.activeInHierarchy == true)
 			{
-				if (gamecontrol._objectPooling.Enemy1_animal[i]._Index == 2 && gamecontrol._objectPooling.Enemy1_animal[i].typeSummon == 1)
+				if (ene.typeSummon == 1)
 				{
-					// isDie belongs to this instance, so after the first matching unit is handled
-					// the rest of the loop finds it true and does nothing.
-					if (isDie == false)
+					if (ene.isDie == false)
 					{
-						gamecontrol._objectPooling.Enemy1_animal[i].currentHealth = 1;
-						isDie = true;
-						GetComponent<SpineEventUnits>().GetComponent<SpineEventUnits>().ListBole_Setup.Add(boxHit);
-						GetComponent<SpineEventUnits>().ListSpine_Setup.Add(anitor_anim);
-						healthbar.slider.value = currentHealth / totalHealth;
-						gamecontrol._objectPooling.Enemy1_animal[i].StartHurt();
-						if (gamecontrol._objectPooling.Enemy1_animal[i].isThrown == false)
+						ene.currentHealth = 1;
+						ene.isDie = true;
+						ene.Particle_collision(ene.pos_collision);
+						if (ene.isThrown == false)
 						{
-							if (gamecontrol._objectPooling.Enemy1_animal[i].anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Die") == false)
-								gamecontrol._objectPooling.Enemy1_animal[i].anitor_anim.SetTrigger("GoDie");
+							if (ene.anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Die") == false)
+								ene.anitor_anim.SetTrigger("GoDie");
 						}
 					}
 				}
@@ -433,6 +370,7 @@ public class Enemy1 : UnitParent
 
 	void Particle_collision(Transform _pos)
 	{
+		effectcollision = Instantiate(Resources.Load<GameObject>("particle_charcollision/particle_" + ranType));
 		if (effectcollision)
 		{
 			effectcollision.transform.SetParent(null);
@@ -440,21 +378,21 @@ public class Enemy1 : UnitParent
 			effectcollision.SetActive(true);
 			if (anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Die"))
 			{
-				SC_NonAllocMenager.PlaySoundOneShow(SC_NonAllocMenager.Path_SoundEffect_NoMp3 + "clip_arrow_fxMonster", 0.8f);
+				gamecontrol._musicgameplay.Enemy_hitted();
 			}
 			else
 			{
-				if (OptionManager.AttackSoundEnemyShow == 0)
+				if (!gamecontrol._musicgameplay.sound.mute)
 				{
 					ranType = Random.Range(0, 2);
 
 					switch (ranType)
 					{
 						case 0:
-							SC_NonAllocMenager.PlaySoundOneShow(SC_NonAllocMenager.Path_SoundEffect_NoMp3 + "clip_arrow_fxMonster", 0.8f);
+							gamecontrol._musicgameplay.Enemy_hitted();
 							break;
 						default:
-							SC_NonAllocMenager.PlaySoundOneShow(SC_NonAllocMenager.Path_SoundEffect_NoMp3 + "clip_arrow_fxMonster", 0.8f);
+							gamecontrol._musicgameplay.Enemy_hitted();
 							break;
 					}
 				}
@@ -474,14 +412,11 @@ public class Enemy1 : UnitParent
 		// stand-up effect and is disabled, which runs the death bookkeeping in OnDisable.
 		if (isDie == false)
 		{
-			if (GetComponent<SpineEventUnits>() != null)
-				GetComponent<SpineEventUnits>().startBlinking = false;
-
 			currentHealth = totalHealth;
 		}
 		else
 		{
-			gamecontrol._objectPooling.ShowStandUpEneEffect(transform);
+			Instantiate(Resources.Load<GameObject>("Enemy/AppearEffect"), transform.position, Quaternion.identity).GetComponent<UnitParent>().ApearEffect1(1);
 			this.gameObject.SetActive(false);
 		}
 		isThrown = false;
@@ -490,8 +425,9 @@ public class Enemy1 : UnitParent
 
 	public void FalseObject()
 	{
-		// Clears the death flag before the object goes back to the pool, so disabling it
-		// afterwards skips the rewards in OnDisable.
+		// Disabling a dead enemy pays its count-off and reward in OnDisable before the death flag
+		// is cleared for the object's next use.
+		gameObject.SetActive(false);
 		isDie = false;
 	}
 
@@ -500,9 +436,9 @@ public class Enemy1 : UnitParent
 		if (bloodCollision != null)
 		{
 			ranBlood = Random.Range(1, 3);
-			posBlood = new Vector2(transform.position.x, _2DC_ShaderLerpDemo.GetMiddle(boxHit.bounds).y);
+			posBlood = new Vector2(transform.position.x, boxHit.bounds.center.y);
 
-			gamecontrol._objectPooling.GetComponent<SC_CreatePooling>().ShowObject("damage_blood", posBlood);
+			Instantiate(Resources.Load<GameObject>("damage_blood"), posBlood, Quaternion.identity);
 		}
 	}
 }

@@ -63,13 +63,6 @@ public class Enemy2 : UnitParent
         // selected, so an attack in progress keeps its delay after being re-enabled.
         if (anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Idle") && indexAttack == 0)
             timeDelayAttack = 0;
-        healthbar.slider.value = 1;
-        if (_colors != null)
-        {
-            _colors.a = 255;
-            _image.color = _colors;
-
-        }
 
         switch (MoveAnim)
         {
@@ -77,7 +70,6 @@ public class Enemy2 : UnitParent
                 anitor_anim.Play("Idle", 0, 0);
                 break;
         }
-        healthbar.transform.localPosition = heath_new; ;
     }
 
     void Start()
@@ -89,9 +81,9 @@ public class Enemy2 : UnitParent
     public override void LoadBaseDataEnemy(int _typeEne, int _levelEne, bool _isMiniboss, int _typeSummon)
     {
         if (gamecontrol == null)
-            gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
+            gamecontrol = Gamecontroller.instance;
         if (_datacontrol == null)
-            _datacontrol = GameObject.Find(DataTableManager.NameObject).transform.GetComponent<DataTableManager>();
+            _datacontrol = DataTableManager.instance;
 
         damage_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Damage_Ene");
         def_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Deffensive_Ene");
@@ -122,39 +114,31 @@ public class Enemy2 : UnitParent
         isThrown = false;
         // Back to the alive stage; only stage 2 triggers the rewards in OnDisable.
         isDie = 0;
-        gameObject.GetComponent<SpineEventUnits>().LoadSpeedAttack(attackSpeed);
     }
 
     void OnDisable()
     {
-        // Only stage 2, set by FalseObject, runs the rewards and pool refill; an enemy disabled
-        // while at stage 1 gives nothing.
+        // Only stage 2, set by FalseObject, runs the count-off and reward; an enemy disabled while
+        // at stage 1 gives nothing.
         if (isDie == 2)
         {
-			GetComponent<SpineEventUnits>().startBlinking = false;
-			EneShowHealth(false);
-            ER_Manager.ins.EneDie(this);
-            ER_Manager.ins.SetNewEneToPool();
-            ER_Manager.ins.RemoveUnitsBeam(this);
-            ER_Manager.ins.GetEXPbyEnemyAndRewardCoin(UnitData);
-            ER_Manager.ins.SwitchPlaceFunction(this, false);//for Hero
-            ER_Manager.ins.CheckMonsterLeftOnStage();
-            ER_Manager.ins.BossStage.IncreaseKillSpawn();
+            gamecontrol.EneDie(this);
         }
     }
 
     void Update()
     {
-        if (!ER_Manager.ins.CheckStatuesGame() || isDie == 2)
+        if (Gamecontroller.stategame != StateGame.GamePlay || isDie == 2)
         {
             return;
         }
+        // The delay set at the end of an attack runs down to 0, when the next close attack may start.
+        timeDelayAttack = Mathf.Max(0, timeDelayAttack - Time.deltaTime);
 
         Movement();
         AttackEne();
 
         Flip();
-        BlinkDamage();
     }
 
     public void Movement()
@@ -163,26 +147,26 @@ public class Enemy2 : UnitParent
         {
             // distanceStart is never set in this class and stays 0 unless set from outside, so any
             // gap to the hero starts a chase.
-            if (Vector2.Distance(transform.position, ER_Manager.ins.heroranger.position) > distanceStart && isMove == false)
+            if (Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) > distanceStart && isMove == false)
             {
                 //di chuyen trai
-                if (gameObject.transform.position.x > (ER_Manager.ins.heroranger.position.x + distanceStart))
+                if (gameObject.transform.position.x > (Mapcontroller.instance.targetHero.position.x + distanceStart))
                 {
                     ri2d.velocity = new Vector2(-speedMove, ri2d.velocity.y);
                     faceEne = Vector2.left;
                 }
                 //di chuyen phai
-                else if (gameObject.transform.position.x < (ER_Manager.ins.heroranger.position.x - distanceStart))
+                else if (gameObject.transform.position.x < (Mapcontroller.instance.targetHero.position.x - distanceStart))
                 {
                     ri2d.velocity = new Vector2(speedMove, ri2d.velocity.y);
                     faceEne = Vector2.right;
                 }
 
-                if (gameObject.transform.position.y > ER_Manager.ins.heroranger.position.y)
+                if (gameObject.transform.position.y > Mapcontroller.instance.targetHero.position.y)
                 {
                     ri2d.velocity = new Vector2(ri2d.velocity.x, -speedMove);
                 }
-                else if (gameObject.transform.position.y < ER_Manager.ins.heroranger.position.y)
+                else if (gameObject.transform.position.y < Mapcontroller.instance.targetHero.position.y)
                 {
                     ri2d.velocity = new Vector2(ri2d.velocity.x, speedMove);
                 }
@@ -231,8 +215,9 @@ public class Enemy2 : UnitParent
                     spawnBullet[0].localEulerAngles = new Vector3(0, 0, 0);
                 }
 
-                bulletEne2 = gamecontrol._objectPooling.ShowObject_Bullet(gamecontrol._objectPooling.Bullet_Ene._bulletPooling, spawnBullet[0].position, Quaternion.identity);
-                ((Bullet_Ene)bulletEne2).Seek(bullet_dir, damage_Ene, def_Ene, typeMove + 1, critical_rate, critical_damage, isInvincible);
+                bulletEne2 = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne2"), spawnBullet[0].position, Quaternion.identity).GetComponent<UnitParent>();
+                bulletEne2.transform.localScale = new Vector3(bullet_dir.x, 1, 1);
+                bulletEne2.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
             }
         }
         else
@@ -249,8 +234,9 @@ public class Enemy2 : UnitParent
 
             // The aim bone copies the muzzle angle so the bow lines up with the shot.
             ikArrow.localEulerAngles = new Vector3(0, 0, spawnBullet[indexAttack - 1].localEulerAngles.z);
-            bulletEne2 = gamecontrol._objectPooling.ShowObject_Bullet(gamecontrol._objectPooling.Bullet_Ene._arrowPooling, spawnBullet[indexAttack - 1].position, Quaternion.identity);
-            ((Bullet_Ene)bulletEne2).Seek(bullet_dir, damage_Ene, def_Ene, typeMove + 1, critical_rate, critical_damage, isInvincible);
+            bulletEne2 = Instantiate(Resources.Load<GameObject>("Enemy/ArrowEne2"), spawnBullet[indexAttack - 1].position, Quaternion.identity).GetComponent<UnitParent>();
+            bulletEne2.transform.localScale = new Vector3(bullet_dir.x, 1, 1);
+            bulletEne2.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
         }
 
     }
@@ -269,7 +255,7 @@ public class Enemy2 : UnitParent
                 case 1:
                     // At or beyond the truncated range the enemy shoots attack 1; closer, once
                     // idle with no delay, it rolls attack 2 to 4.
-                    if ((Vector2.Distance(transform.position, ER_Manager.ins.heroranger.position) >= numberAttack_normal))
+                    if ((Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= numberAttack_normal))
                     {
 
                         indexAttack = 1;
@@ -286,7 +272,7 @@ public class Enemy2 : UnitParent
                     }
                     break;
                 case 2:
-                    if ((Vector2.Distance(transform.position, ER_Manager.ins.heroranger.position) >= (numberHit)))
+                    if ((Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= (numberHit)))
                     {
                         indexAttack = 1;
                         typeAppear = 1;
@@ -314,14 +300,11 @@ public class Enemy2 : UnitParent
         // effect and is disabled.
         if (isDie == 0)
         {
-            if (GetComponent<SpineEventUnits>() != null)
-                GetComponent<SpineEventUnits>().startBlinking = false;
-
             currentHealth = totalHealth;
         }
         else
         {
-            gamecontrol._objectPooling.ShowStandUpEneEffect(transform);
+            Instantiate(Resources.Load<GameObject>("Enemy/AppearEffect"), transform.position, Quaternion.identity).GetComponent<UnitParent>().ApearEffect1(1);
             gameObject.SetActive(false);
         }
         isThrown = false;
@@ -335,23 +318,9 @@ public class Enemy2 : UnitParent
         }
         else if (other.transform.CompareTag("Hero"))
         {
-            // Each hero contact is handled once, since the collision pair is then ignored.
+            // The hero's body stops counting against the hit box; the enemy hurts the hero only
+            // through its shots.
             Physics2D.IgnoreCollision(other.collider, boxHit);
-
-            if (isInvincible)
-                return;
-
-            if (UnitData.CheckAlive())
-            {
-                FunctionAttack(other.transform.gameObject);
-            }
-            else
-            {
-                if (ER_Manager.ins.ResPlayer.GetCharcterList().Count == 0)
-                {
-                    ER_Manager.ins.SetBoolEndGame();
-                }
-            }
         }
     }
 
@@ -363,44 +332,22 @@ public class Enemy2 : UnitParent
 
     public void ExceptBlood(Collider2D _other, int _typeHero)
     {
-        if (damageNotBlood)
-        {
-            _other.transform.GetComponent<SpineEventUnits>().StopBlood();
-        }
     }
 
     public void FunctionTrigger2d(Collider2D _other)
 	{
         InssBloodCollision();
-        if (!_other.CompareTag("Enemy") && !_other.CompareTag("Heropartner") && ER_Manager.ins.CheckStatuesGame() && !_other.CompareTag("BONUSCHEST"))
+        // Its shots hit the hero through the bullets; here only the hero's hits count.
+        if (!_other.CompareTag("Enemy") && !_other.CompareTag("Heropartner") && Gamecontroller.stategame == StateGame.GamePlay && !_other.CompareTag("BONUSCHEST"))
         {
-            UnitParent target = _other.GetComponent<UnitParent>();
-            if (target == null || target.isInvulnerable)
+            if (!IsHeroHit(_other))
             {
                 return;
             }
-            if (target.isInvincible)
-            {
-                target.ShowMISS();
-                return;
-            }
 
-            if (_other.CompareTag("Hero"))
-            {
-                _other.GetComponent<SpineEventUnits>().StartBlood();
-            }
-
-            int criDMG = 0;
-            // Defence is taken from damage first; a result of zero or below uses the fixed
-            // HalfDef_Value instead.
-            float comparing_dmg = damage_Ene - def_Ene;
-            if (comparing_dmg <= 0)
-            {
-                comparing_dmg = _datacontrol.HalfDef_Value;
-            }
-
-            currentHealth -= target.TakeFinalDamage(out criDMG, comparing_dmg, critical_rate, critical_damage);
-            ER_Manager.ins.ShowEnemyDamage(ER_Manager.ins.AttackCritical, criDMG, 2, 0, transform.position);
+            // The hero's hit, less this enemy's defence, is taken from its health.
+            currentHealth -= DamageFromHero(_other, def_Ene, pos_collision);
+            gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, false);
 
             if (currentHealth <= 0)
             {
@@ -408,7 +355,7 @@ public class Enemy2 : UnitParent
                 isDie = 1;
                 if (isThrown == true && anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Stunned") == false)
                 {
-                    StartDie_Efect();
+                    anitor_anim.SetTrigger("DieBack");
                 }
                 else if (isThrown == true && anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Stunned") == true)
                 {
@@ -440,14 +387,8 @@ public class Enemy2 : UnitParent
                 gameObject.GetComponent<BoxCollider2D>().enabled = false;
                 boxHit.enabled = false;
 
-                EneShowHealth(false);
                 ri2d.velocity = Vector2.zero;
                 gameObject.layer = 10;
-                ER_Manager.ins.RemovePhysicsEneAnimal(this);
-                ER_Manager.ins.RemoveEneAnimal(this);
-                ER_Manager.ins.SetCountFullHp(this);
-                GetComponent<SpineEventUnits>().BlinkColor();
-                GetComponent<SpineEventUnits>().startBlinking = true;
                 // Muzzles are reparented and centred so a pooled enemy reuses them at its own
                 // position.
                 foreach (var spawn in spawnBullet)
@@ -455,13 +396,11 @@ public class Enemy2 : UnitParent
                     spawn.parent = transform;
                     spawn.localPosition = Vector3.zero;
                 }
-
-                ER_Manager.ins.TotalKillEnemy++;
             }
             else
             {
-                healthbar.slider.value = currentHealth / totalHealth;
-                StartHurt();
+                old_healthbar = currentHealth / totalHealth;
+                Particle_collision(pos_collision);
             }
         }
     }
@@ -469,28 +408,25 @@ public class Enemy2 : UnitParent
     public override void SetDieAllEnemySummon()
     {
         if (gamecontrol == null)
-            gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
-        for (int i = 0; i < gamecontrol._objectPooling.Enemy1_animal.Count; i++)
+            gamecontrol = Gamecontroller.instance;
+        foreach (UnitParent unit in Mapcontroller.instance.allEnemySummon.ToArray())
         {
-            if (gamecontrol._objectPooling.Enemy1_animal[i].gameObject.activeInHierarchy == true)
+            Enemy2 ene = unit as Enemy2;
+            if (ene != null && ene.gameObject.activeInHierarchy == true)
             {
-                // Only summoned pool units with _Index 4 and typeSummon 1 are forced to die, and
-                // after the first one the instance flag stops the rest.
-                if (gamecontrol._objectPooling.Enemy1_animal[i]._Index == 4 && gamecontrol._objectPooling.Enemy1_animal[i].typeSummon == 1)
+                // Only summoned Enemy2 units (typeSummon 1) still alive are forced to die.
+                if (ene.typeSummon == 1)
                 {
-                    if (isDie == 0)
+                    if (ene.isDie == 0)
                     {
-                        gamecontrol._objectPooling.Enemy1_animal[i].currentHealth = 1;
-                        isDie = 1;
-                        GetComponent<SpineEventUnits>().GetComponent<SpineEventUnits>().ListBole_Setup.Add(boxHit);
-                        GetComponent<SpineEventUnits>().ListSpine_Setup.Add(anitor_anim);
-                        healthbar.slider.value = currentHealth / totalHealth;
-                        gamecontrol._objectPooling.Enemy1_animal[i].StartHurt();
-                        if (gamecontrol._objectPooling.Enemy1_animal[i].isThrown == false)
+                        ene.currentHealth = 1;
+                        ene.isDie = 1;
+                        ene.Particle_collision(ene.pos_collision);
+                        if (ene.isThrown == false)
                         {
-                            if (gamecontrol._objectPooling.Enemy1_animal[i].anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Die") == false)
+                            if (ene.anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Die") == false)
                             {
-                                gamecontrol._objectPooling.Enemy1_animal[i].anitor_anim.SetTrigger("GoDie");
+                                ene.anitor_anim.SetTrigger("GoDie");
                             }
                         }
                     }
@@ -500,18 +436,18 @@ public class Enemy2 : UnitParent
     }
 
     /// <summary>
-    /// Sets stage 2 only when this instance is active in the shared pool list, so an enemy that is
-    /// not listed never gets its death bookkeeping.
+    /// Sets stage 2 only when this instance is active in the list of enemies on screen, so an
+    /// enemy that is not listed never gets its death bookkeeping.
     /// </summary>
     public void FalseObject()
     {
         if (gamecontrol == null)
-            gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
-        for (int i = 0; i < gamecontrol._objectPooling.Enemy1_animal.Count; i++)
+            gamecontrol = Gamecontroller.instance;
+        for (int i = 0; i < Mapcontroller.instance.allEnemySummon.Count; i++)
         {
-            if (gamecontrol._objectPooling.Enemy1_animal[i].gameObject.activeInHierarchy == true)
+            if (Mapcontroller.instance.allEnemySummon[i].gameObject.activeInHierarchy == true)
             {
-                if (gamecontrol._objectPooling.Enemy1_animal[i] == this)
+                if (Mapcontroller.instance.allEnemySummon[i] == this)
                 {
                     isDie = 2;
                 }
@@ -521,6 +457,7 @@ public class Enemy2 : UnitParent
 
     void Particle_collision(Transform _pos)
     {
+        effectcollision = Instantiate(Resources.Load<GameObject>("particle_charcollision/particle_" + ranType));
         if (effectcollision)
         {
             effectcollision.transform.SetParent(null);
@@ -528,21 +465,21 @@ public class Enemy2 : UnitParent
             effectcollision.SetActive(true);
             if (anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Die"))
             {
-                SC_NonAllocMenager.PlaySoundOneShow(SC_NonAllocMenager.Path_SoundEffect_NoMp3 + "clip_arrow_fxMonster", 0.8f);
+                gamecontrol._musicgameplay.Enemy_hitted();
             }
             else
             {
-                if (OptionManager.AttackSoundEnemyShow == 0)
+                if (!gamecontrol._musicgameplay.sound.mute)
                 {
                     ranType = Random.Range(0, 2);
 
                     switch (ranType)
                     {
                         case 0:
-                            SC_NonAllocMenager.PlaySoundOneShow(SC_NonAllocMenager.Path_SoundEffect_NoMp3 + "clip_arrow_fxMonster", 0.8f);
+                            gamecontrol._musicgameplay.Enemy_hitted();
                             break;
                         default:
-                            SC_NonAllocMenager.PlaySoundOneShow(SC_NonAllocMenager.Path_SoundEffect_NoMp3 + "clip_arrow_fxMonster", 0.8f);
+                            gamecontrol._musicgameplay.Enemy_hitted();
                             break;
                     }
                 }
@@ -560,9 +497,9 @@ public class Enemy2 : UnitParent
         if (bloodCollision != null)
         {
             ranBlood = Random.Range(1, 3);
-            posBlood = new Vector2(transform.position.x, _2DC_ShaderLerpDemo.GetMiddle(boxHit.bounds).y);
+            posBlood = new Vector2(transform.position.x, boxHit.bounds.center.y);
 
-            gamecontrol._objectPooling.GetComponent<SC_CreatePooling>().ShowObject("damage_blood", posBlood);
+            Instantiate(Resources.Load<GameObject>("damage_blood"), posBlood, Quaternion.identity);
         }
     }
 }

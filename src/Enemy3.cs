@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Solronia;
 
 /// <summary>
 /// Pooled enemy driven by two Animators (anim1, anim2), of which currentAnim is the one in use.
@@ -20,8 +19,6 @@ public class Enemy3 : UnitParent
     public Rigidbody2D ri2d;
     private int statusEnemy;
     DataTableManager _datacontrol;
-    [HideInInspector]
-    public bool isDie = false;
     private Gamecontroller gamecontrol;
     public _2DC_ShaderLerpDemo _shader_die, _shader_die2;
     private float totalHealth, currentHealth;
@@ -60,21 +57,19 @@ public class Enemy3 : UnitParent
     private GameObject bloodCollision;
     private Vector2 posBlood;
     private int ranBlood;
-    private UnitParent enemy;
+    private GameObject enemy;
     private Vector2 localScale;
     private Vector2 posSpawn;
     /// <summary>
-    /// Runs on every reuse from the pool. It subscribes FalseObject again each time, and only the
-    /// death branch in Update unsubscribes it, so an enemy disabled without dying keeps its earlier
-    /// subscription when it is enabled again.
+    /// Runs on every reuse from the pool.
     /// </summary>
     void OnEnable()
     {
         instance = this;
-        // ResetStandup reads currentAnim and speedMove, which are only set by LoadBaseDataEnemy3.
-        // On the first enable, before any load, both still hold their defaults.
+        // ResetStandup reads currentAnim and speedMove; speedMove is only set by LoadBaseDataEnemy3,
+        // so on the first enable, before any load, it still holds its default.
+        currentAnim = anim1;
         ResetStandup();
-        ActionStopGame.current.onStopGame += FalseObject;
     }
     /// <summary>
     /// Summons (typeSummon &gt; -1) are checked before the miniboss flag, so a summon never gets
@@ -105,10 +100,10 @@ public class Enemy3 : UnitParent
             if (_isMiniboss)
             {
                 gameObject.tag = "Miniboss";
-                // Miniboss damage and defense scale linearly with level. For example, a
-                // MiniBoss_Damage of 12 at level 5 gives 60.
-                damage_Ene = (float)Solronia.CommandManager.CFG_Mini[CommandManager.FindData_CFG_Mini(_typeEne)].MiniBoss_Damage * _levelEne;
-                def_Ene = (float)Solronia.CommandManager.CFG_Mini[CommandManager.FindData_CFG_Mini(_typeEne)].MiniBoss_Defense * _levelEne;
+                // Miniboss damage and defense come from the miniboss table's row for this type and
+                // level (the same number of levels per type).
+                damage_Ene = (float)MinibossController.dataMiniBoss[_typeEne * (MinibossController.dataMiniBoss.Count / 8) + _levelEne].Damage;
+                def_Ene = (float)MinibossController.dataMiniBoss[_typeEne * (MinibossController.dataMiniBoss.Count / 8) + _levelEne].Def;
             }
             else
             {
@@ -127,11 +122,9 @@ public class Enemy3 : UnitParent
         totalHealth = Random.Range(_datacontrol.healthEne3_Min.value[_levelEne], _datacontrol.healthEne3_Max.value[_levelEne]);
         currentHealth = _datacontrol.healthEne3.value[_levelEne];
         // A reused enemy would otherwise keep the animation speed and gravity from its previous
-        // life.
-        anim1.speed = anim2.speed = GetAnimSpeed();
-        ri2d.gravityScale = GetGravityScale();
-        anim1.transform.localScale = new Vector3((float)CommandManager.CFG_CharSize_V4[_typeEne].CharSize1, (float)CommandManager.CFG_CharSize_V4[_typeEne].CharSize1, 1);
-        anim2.transform.localScale = new Vector3((float)CommandManager.CFG_CharSize_V4[_typeEne].CharSize2, (float)CommandManager.CFG_CharSize_V4[_typeEne].CharSize2, 1);
+        // life; the battle is seen from above, so there is no gravity.
+        anim1.speed = anim2.speed = 1f;
+        ri2d.gravityScale = 0f;
         anim1.SetBool("isStandup", false);
         anim1.SetBool("isHit", false);
         anim1.SetBool("isDie", false);
@@ -146,14 +139,12 @@ public class Enemy3 : UnitParent
         currentAnim = anim1;
     }
     /// <summary>
-    /// Start runs only once per object, so posSpawn and anim2's offset come from the first spawn.
-    /// Later reuses keep patrolling around that first position.
+    /// Start runs only once per object, so posSpawn comes from the first spawn. Later reuses keep
+    /// patrolling around that first position.
     /// </summary>
     void Start()
     {
         posSpawn = transform.position;
-
-        anim2.transform.localPosition = new Vector2((float)CommandManager.CFG_CharSize_V4[crrTypeEne].CharSize2_X, (float)CommandManager.CFG_CharSize_V4[crrTypeEne].CharSize2_Y);
     }
     void Update()
     {
@@ -166,13 +157,8 @@ public class Enemy3 : UnitParent
             if (currentHealth <= 0 && !isDie)
             {
                 isDie = true;
-                ActionStopGame.current.onStopGame -= FalseObject;
-                // During play the body goes to Enemydiec_List. In any other state it is handed to
-                // SummonBasicReward_Hideboss instead.
-                if (gamecontrol._statusgame == Gamecontroller.game_status.play)
-                    gamecontrol.Enemydiec_List.Add(gameObject);
-                else
-                    gamecontrol.SummonBasicReward_Hideboss(gameObject);
+                // Counted off its wave with its reward at once; the die clip hides the body.
+                gamecontrol.EneDie(this);
                 isMove = false;
                 ri2d.Sleep();
                 currentAnim.SetBool("isDie", true);
@@ -183,15 +169,9 @@ public class Enemy3 : UnitParent
                 SetItemEne(Random.Range(1, 80), true);
                 SetItemEne(Random.Range(1, 100), false);
                 SetItemEne(Random.Range(1, 800), false);
-                // When listEne3 is null the method returns early, which also skips the aggro
-                // target logic for this frame.
-                if (UnitParent.listEne3 == null)
-                    return;
-                UnitParent.listEne3.Remove(this);
+                return;
             }
-            else if (!Gamecontroller.instance // กรณีอยู่ในสถานะMainGame
-            || gamecontrol._statusgame == Gamecontroller.game_status.bossfight // หรือ Standby สำหรับ3_bossfight
-            || gamecontrol._statusgame == Gamecontroller.game_status.waitwave)
+            else if (!isDie && Gamecontroller.stategame == StateGame.GamePlay) // กรณีอยู่ในสถานะMainGame
             {
                 isMove = true;
             }
@@ -199,53 +179,35 @@ public class Enemy3 : UnitParent
             {
                 isMove = false;
                 ri2d.Sleep();
+                return;
             }
-            // The target is re-rolled every frame unless it is already the leader of the matching
-            // list. Once the leader is chosen, the method returns early.
+            // The hero within distanceEnd draws its aggro and its attacks. While it patrols
+            // (status 0) it decides again every second; an attack decides again when its clip ends.
+            isAggro = isAttack = Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) <= distanceEnd;
+            if (statusEnemy == 0)
+            {
+                timeDelayAttack -= Time.deltaTime;
+                if (timeDelayAttack <= 0)
+                {
+                    timeDelayAttack = 1;
+                    Movement();
+                }
+            }
+            else
+                ri2d.velocity = Vector2.zero;
+            // The target is picked again unless it is already the hero in play (the one the enemies
+            // chase). Once that hero is chosen, the method returns early.
             if (isAggro)
             {
-                if (DequeControll.instance) // กรณีอยู่ในสถานะMainGame
+                if (Mapcontroller.instance) // กรณีอยู่ในสถานะMainGame
                 {
                     if (!enemy)
-                        enemy = UnitParent.listHero.RandomChoice(randomList);
-                    else if (enemy != UnitParent.listHero.EbVeLeader)
-                        enemy = UnitParent.listHero.RandomChoice(randomList);
+                        enemy = Mapcontroller.instance.targetHero.gameObject;
+                    else if (enemy != Mapcontroller.instance.targetHero.gameObject)
+                        enemy = Mapcontroller.instance.targetHero.gameObject;
                     else
                         return;
 
-                }
-                else if (SummonParent.listSummon.Count > 0)
-                {
-                    if (NormalBossSummonballController.instance) // กรณีอยู่ในสถานะ1_bossfight
-                    {
-                        if (!enemy)
-                        {
-                            // In bossfight, summons are picked with randomList_summon. In other
-                            // states, randomList is used.
-                            if (gamecontrol._statusgame == Gamecontroller.game_status.bossfight)
-                                enemy = SummonParent.listSummon.RandomChoice(randomList_summon);
-                            else
-                                enemy = SummonParent.listSummon.RandomChoice(randomList);
-                        }
-                        else if (enemy != SummonParent.listSummon.SummonLeader)
-                        {
-                            if (gamecontrol._statusgame == Gamecontroller.game_status.bossfight)
-                                enemy = SummonParent.listSummon.RandomChoice(randomList_summon);
-                            else
-                                enemy = SummonParent.listSummon.RandomChoice(randomList);
-                        }
-                        else
-                            return;
-                    }
-                    else
-                    {
-                        if (!enemy)
-                            enemy = SummonParent.listSummon.RandomChoice(randomList_summon);
-                        else if (enemy != SummonParent.listSummon.EbVeLeader_Summon)
-                            enemy = SummonParent.listSummon.RandomChoice(randomList_summon);
-                        else
-                            return;
-                    }
                 }
             }
         }
@@ -300,6 +262,9 @@ public class Enemy3 : UnitParent
                                 AttackEne();
                         }
                     }
+                    // With aggro it turns toward the hero it picked.
+                    if (isAggro && enemy)
+                        ranDirection = enemy.transform.position.x > transform.position.x ? 1 : 0;
                     // Patrol runs at half speed and is clamped to ±1.5 units around posSpawn. For
                     // example, a spawn at x = 10 keeps x between 8.5 and 11.5. The sprite is
                     // flipped by the sign of its x scale.
@@ -454,85 +419,31 @@ public class Enemy3 : UnitParent
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
-        // gamecontrol is set only in LoadBaseDataEnemy3, so a trigger before loading would hit a
-        // null reference here.
-        if (gamecontrol._statusgame == Gamecontroller.game_status.gameover)
+        if (Gamecontroller.stategame != StateGame.GamePlay || isDie)
             return;
 
         if (other)
         {
             ExceptBlood(other, 1);
-            if (other.gameObject.tag.Equals("Collidergun")
-            || other.gameObject.tag.Equals("Raiderblack")
-            || other.gameObject.tag.Equals("Bomb")
-            || other.gameObject.tag.Equals("Raiderboom_enemy")
-            || other.gameObject.tag.Equals("Raideracid"))
+            // Its sword boxes reaching the hero's body hit the hero.
+            if (AttackHero(other, TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage), status1_box1, status1_box2, status2_box))
+                return;
+            if (IsHeroHit(other))
             {
-                if (other.gameObject.tag.Equals("Bomb")
-                || other.gameObject.tag.Equals("Raiderboom_enemy")
-                || other.gameObject.tag.Equals("Raideracid"))
-                {
-                    if (other.gameObject.tag.Equals("Bomb"))
-                    {
-                        OutsideEvent_SetDie_script clsOut = other.gameObject.GetComponent<OutsideEvent_SetDie_script>();
-                        if (clsOut)
-                            clsOut.SetDie();
-                    }
-                    // These two flags are always set opposite to each other: thrown for explosive
-                    // hits, faraway for Raiderblack.
-                    isThrown = true;
-                    isFaraway = false;
-                }
-                else if (other.gameObject.tag.Equals("Raiderblack"))
-                {
-                    ActionCamptureShake.current.onShake_Capture(true);
-                    isFaraway = true;
-                    isThrown = false;
-                }
-
-                //param gamecontrol.Damagecal_hero
-                currentHealth -= gamecontrol.Damagecal_hero(false, damage_Ene, new float[] { critical_rate, critical_damage }, other.gameObject.tag);
-                // This ratio is only shown while it is above 0. At zero or below, the next Update
-                // runs the death branch.
+                // The hero's hit, less this enemy's defence, is taken from its health; at zero or
+                // below, the next Update runs the death branch.
+                currentHealth -= DamageFromHero(other, def_Ene, pos_collision);
+                gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, false);
                 old_healthbar = currentHealth / totalHealth;
                 if (old_healthbar > 0)
                 {
-                    _shader_die._fillAmountStart = old_healthbar;
-                    _shader_die2._fillAmountStart = old_healthbar;
                     _shader_die.gameObject.SetActive(true);
                     _shader_die2.gameObject.SetActive(true);
                 }
 
-                SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb02, transform);
+                gamecontrol._musicgameplay.Enemy_hitted();
                 Particle_collision(pos_collision);
             }
-            else if (other.gameObject.tag.Equals("Extinguisher"))
-            {
-                // A hit within 1 unit sets faraway and direction 0. Between 1 and 2.5 units it
-                // sets thrown and direction 1. Beyond 2.5 units nothing changes.
-                float _pos = Mathf.Abs(transform.position.x - other.transform.position.x);
-
-                if (_pos >= 0 && _pos <= 1f)
-                {
-                    ranDirection = 0;
-                    isThrown = false;
-                    isFaraway = true;
-                }
-                else if (_pos > 1f && _pos <= 2.5f)
-                {
-                    ranDirection = 1;
-                    isThrown = true;
-                    isFaraway = false;
-                }
-            }
-        }
-        // Runs outside the null check, so other must not be null here. Setting health to 0 lets
-        // Update run the normal death path on the next frame.
-        if (other.gameObject.tag == "Credit_slave")
-        {
-            SetDieAllEnemySummon();
-
-            currentHealth = 0;
         }
     }
     public void ExceptBlood(Collider2D _other, int _typeHero)
@@ -542,19 +453,19 @@ public class Enemy3 : UnitParent
     {
         if (_other.gameObject.tag == "Slipgun")
         {
-            SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb15, transform);
+            gamecontrol._musicgameplay.Ene3_AtkNormal();
         }
         else if (_other.gameObject.tag == "Firegun")
         {
-            SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb16, transform);
+            gamecontrol._musicgameplay.Ene3_AtkSpecial();
         }
         else if (_other.gameObject.tag == "Machinegun")
         {
-            SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb17, transform);
+            gamecontrol._musicgameplay.Ene3_AtkGrowl();
         }
         else
         {
-            SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb18, transform);
+            gamecontrol._musicgameplay.Ene3_Scream();
             FalseObject();
         }
     }
@@ -564,29 +475,21 @@ public class Enemy3 : UnitParent
         // type.
         if (typeSummon != -1)
         {
-            _shader_die._state = Solronia._2DC_ShaderLerp.E_STATE.Forward;
+            _shader_die.isRun = true;
             _shader_die.gameObject.SetActive(true);
-            _shader_die._fillAmountEmit = 0.5f;
-            _shader_die._fillAmountStart = 0;
 
-            _shader_die2._state = Solronia._2DC_ShaderLerp.E_STATE.Forward;
+            _shader_die2.isRun = true;
             _shader_die2.gameObject.SetActive(true);
-            _shader_die2._fillAmountEmit = 0.5f;
-            _shader_die2._fillAmountStart = 0;
         }
         else
         {
-            _shader_die._state = Solronia._2DC_ShaderLerp.E_STATE.Forward;
+            _shader_die.isRun = true;
             _shader_die.gameObject.SetActive(true);
-            _shader_die._fillAmountEmit = 0.5f;
-            _shader_die._fillAmountStart = 0;
 
-            _shader_die2._state = Solronia._2DC_ShaderLerp.E_STATE.Forward;
+            _shader_die2.isRun = true;
             _shader_die2.gameObject.SetActive(true);
-            _shader_die2._fillAmountEmit = 0.5f;
-            _shader_die2._fillAmountStart = 0;
         }
-        SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb26, transform);
+        gamecontrol._musicgameplay.Ene3_HurtDie();
         // This adds three more drops of its own on top of the ones Update rolls when health
         // reaches 0.
         Invoke("InssEne3_status2", 2);
@@ -602,7 +505,7 @@ public class Enemy3 : UnitParent
     }
     private void Particle_collision(Transform _pos)
     {
-        // ranType is never assigned in this class, so the same prefab index is loaded every time.
+        ranType = Random.Range(0, 2);
         effectcollision = Instantiate(Resources.Load("particle_charcollision/particle_" + ranType)) as GameObject;
         effectcollision.transform.position = _pos.position;
     }
@@ -643,8 +546,8 @@ public class Enemy3 : UnitParent
         statusEnemy = 0;
         indexAttack = -1;
         total_attackNormal = 0;
-        anim1.speed = anim2.speed = GetAnimSpeed();
-        ri2d.gravityScale = GetGravityScale();
+        anim1.speed = anim2.speed = 1f;
+        ri2d.gravityScale = 0f;
         currentAnim.SetInteger("PushAway", 0);
         currentAnim.SetBool("isStandup", false);
     }
@@ -688,7 +591,7 @@ public class Enemy3 : UnitParent
     }
     private void InssBloodCollision()
     {
-        // ranBlood is never assigned in this class, so the same blood prefab is loaded every time.
+        ranBlood = Random.Range(0, 2);
         bloodCollision = Instantiate(Resources.Load("enemy_die_blood/particle_" + ranBlood)) as GameObject;
         bloodCollision.transform.SetParent(transform);
         posBlood = new Vector2(transform.position.x, transform.position.y + 0.5f);

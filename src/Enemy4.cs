@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Spine.Unity;
-using Solronia;
 
 /// <summary>
 /// A single-Animator enemy that can fire a bullet. When boss is set, it ties into the sandstorm or
@@ -36,7 +35,6 @@ public class Enemy4 : UnitParent
     private bool isHeadatk = false;
     private bool isThrown = false;
     private bool isFaraway = false;
-    private bool isDie = false;
     DataTableManager _datacontrol;
     private int numberAtk_near = 0;
     public _2DC_ShaderLerpDemo _shader_die;
@@ -58,17 +56,18 @@ public class Enemy4 : UnitParent
     public Transform[] spawnBl;
     public Transform pos_collision;
     /// <summary>
-    /// Subscribes FalseObject again on every enable. Only the death path in Update unsubscribes it.
+    /// Shows the rig that OnDisable or FalseObject hid.
     /// </summary>
     void OnEnable()
     {
         ResetStandup();
 
-        ActionStopGame.current.onStopGame += FalseObject;
+        anitor_anim.enabled = true;
+        mesh.enabled = true;
     }
     void OnDisable()
     {
-        // Hides the rig while pooled. Nothing shown here turns the Animator and mesh back on.
+        // Hides the rig while pooled; OnEnable turns the Animator and mesh back on.
         if (anitor_anim && mesh)
         {
             anitor_anim.enabled = false;
@@ -90,8 +89,8 @@ public class Enemy4 : UnitParent
         if (_isMiniboss)
         {
             gameObject.tag = "Miniboss";
-            damage_Ene = (float)Solronia.CommandManager.CFG_Mini[CommandManager.FindData_CFG_Mini(_typeEne)].MiniBoss_Damage * _levelEne;
-            def_Ene = (float)Solronia.CommandManager.CFG_Mini[CommandManager.FindData_CFG_Mini(_typeEne)].MiniBoss_Defense * _levelEne;
+            damage_Ene = (float)MinibossController.dataMiniBoss[_typeEne * (MinibossController.dataMiniBoss.Count / 8) + _levelEne].Damage;
+            def_Ene = (float)MinibossController.dataMiniBoss[_typeEne * (MinibossController.dataMiniBoss.Count / 8) + _levelEne].Def;
         }
         else
         {
@@ -158,9 +157,6 @@ public class Enemy4 : UnitParent
         anitor_anim.SetBool("isStandup", false);
         anitor_anim.SetBool("isDie", false);
         anitor_anim.SetFloat("idle", 0);
-        // Adds the object to Enemydiec_List as soon as it loads, and adds it again on death during
-        // play.
-        gamecontrol.Enemydiec_List.Add(gameObject);
     }
     void Update()
     {
@@ -171,34 +167,34 @@ public class Enemy4 : UnitParent
             if (currentHealth <= 0 && !isDie)
             {
                 isDie = true;
-                ActionStopGame.current.onStopGame -= FalseObject;
                 // Enables simulation and stops the body so the death animation plays on the spot.
                 ri2d.simulated = true;
                 ri2d.velocity = new Vector2(0f, 0f);
                 anitor_anim.SetBool("isDie", true);
                 _shader_die.gameObject.SetActive(true);
-                if (gamecontrol._statusgame == Gamecontroller.game_status.play)
-                    gamecontrol.Enemydiec_List.Add(gameObject);
-                else
-                    gamecontrol.SummonBasicReward_Hideboss(gameObject);
+                // Counted off its wave with its reward at once; the body dissolves and goes after 8 s.
+                gamecontrol.EneDie(this);
+                Invoke("FalseObject", 8);
                 //งานที่จะให้Enemyทำเมื่อตาย //
                 SetItemEne(Random.Range(1, 80), true);
                 SetItemEne(Random.Range(1, 100), false);
                 SetItemEne(Random.Range(1, 800), false);
-                if (UnitParent.listEne1 == null)
-                    return;
-                UnitParent.listEne1.Remove(this);
+                return;
             }
-            else if (!Gamecontroller.instance // กรณีอยู่ในสถานะMainGame
-            || gamecontrol._statusgame == Gamecontroller.game_status.bossfight // หรือ Standby สำหรับ3_bossfight
-            || gamecontrol._statusgame == Gamecontroller.game_status.waitwave)
+            else if (!isDie && Gamecontroller.stategame == StateGame.GamePlay) // กรณีอยู่ในสถานะMainGame
             {
                 isMove = true;
             }
             else
             {
                 isMove = false;
+                return;
             }
+            // The hero within 3 units draws its aggro and its attacks, and it walks toward it.
+            isAggro = isAttack = Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) <= 3f;
+            if (isAggro)
+                ranDirection = Mapcontroller.instance.targetHero.position.x > transform.position.x ? 0 : 1;
+            Movement();
         }
     }
     /// <summary>
@@ -282,7 +278,7 @@ public class Enemy4 : UnitParent
                 if (gamecontrol.isSpawnsandstorm == true)
                 {
                     if (Gamecontroller.instance)
-                        if (Gamecontroller.instance._statusgame != Gamecontroller.game_status.bossfight)
+                        if (Boss_Map1.instance == null && Boss_Map2.instance == null)
                             isMove = false;
                         else
                             isMove = true;
@@ -343,20 +339,13 @@ public class Enemy4 : UnitParent
         ranBlood = Random.Range(0, 3);
         // Takes a pooled bullet, which is then parented and placed at a fixed local offset of 1.35
         // above this enemy.
-        bulletEne4 = CommandManager.accessTypeSave(-1, 4);
-        if (!boss)
-        {
-            bulletEne4.typeEne = 0;
-            bulletEne4.LoadBaseData_Bullet(gameObject.transform, typeAppear, boss);
-        }
-        else
-        {
-            bulletEne4.typeEne = 2;
-            bulletEne4.LoadBaseData_Bullet(gameObject.transform, typeAppear, boss);
-        }
+        bulletEne4 = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne4")).GetComponent<UnitParent>();
+        // It flies the way the rig walks and carries this enemy's hit.
+        bulletEne4.transform.SetParent(gameObject.transform);
+        bulletEne4.transform.localScale = new Vector3(Mathf.Sign(faceEne.x), 1, 1);
+        bulletEne4.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
 
-        // This position is local, so it assumes the bullet's parent was set to this transform in
-        // LoadBaseData_Bullet.
+        // This position is local to this enemy, the bullet's parent.
         bulletEne4.transform.localPosition = new Vector2(0, 1.35f);
     }
     private void OnCollisionEnter2D(Collision2D other)
@@ -369,74 +358,30 @@ public class Enemy4 : UnitParent
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if (gamecontrol._statusgame == Gamecontroller.game_status.gameover)
+        if (Gamecontroller.stategame != StateGame.GamePlay || isDie)
             return;
 
         if (other)
         {
             ExceptBlood(other, 1);
-            if (other.gameObject.tag.Equals("Collidergun")
-            || other.gameObject.tag.Equals("Raiderblack")
-            || other.gameObject.tag.Equals("Bomb")
-            || other.gameObject.tag.Equals("Raiderboom_enemy")
-            || other.gameObject.tag.Equals("Raideracid"))
+            // Its attack box reaching the hero's body hits the hero.
+            if (AttackHero(other, TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage), boxAtk))
+                return;
+            if (IsHeroHit(other))
             {
-                if (other.gameObject.tag.Equals("Bomb")
-                || other.gameObject.tag.Equals("Raiderboom_enemy")
-                || other.gameObject.tag.Equals("Raideracid"))
-                {
-                    if (other.gameObject.tag.Equals("Bomb"))
-                    {
-                        OutsideEvent_SetDie_script clsOut = other.gameObject.GetComponent<OutsideEvent_SetDie_script>();
-                        if (clsOut)
-                            clsOut.SetDie();
-                    }
-                    isThrown = true;
-                    isFaraway = false;
-                }
-                else if (other.gameObject.tag.Equals("Raiderblack"))
-                {
-                    ActionCamptureShake.current.onShake_Capture(true);
-                    isFaraway = true;
-                    isThrown = false;
-                }
-
-                //param gamecontrol.Damagecal_hero
-                currentHealth -= gamecontrol.Damagecal_hero(false, damage_Ene, new float[] { critical_rate, critical_damage }, other.gameObject.tag);
+                // The hero's hit, less this enemy's defence, is taken from its health; at zero or
+                // below, the next Update runs the death branch.
+                currentHealth -= DamageFromHero(other, def_Ene, pos_collision);
+                gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, false);
                 old_healthbar = currentHealth / totalHealth;
                 if (old_healthbar > 0)
                 {
-                    _shader_die._fillAmountStart = old_healthbar;
                     _shader_die.gameObject.SetActive(true);
                 }
 
-                SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb02, transform);
+                gamecontrol._musicgameplay.Enemy_hitted();
                 Particle_collision(pos_collision);
             }
-            else if (other.gameObject.tag.Equals("Extinguisher"))
-            {
-                float _pos = Mathf.Abs(transform.position.x - other.transform.position.x);
-
-                // The near band is 1.5 units here, wider than Enemy3's 1.
-                if (_pos >= 0 && _pos <= 1.5f)
-                {
-                    ranDirection = 0;
-                    isThrown = false;
-                    isFaraway = true;
-                }
-                else if (_pos > 1.5f && _pos <= 2.5f)
-                {
-                    ranDirection = 1;
-                    isThrown = true;
-                    isFaraway = false;
-                }
-            }
-        }
-        if (other.gameObject.tag == "Credit_slave")
-        {
-            SetDieAllEnemySummon();
-
-            currentHealth = 0;
         }
     }
     public void ExceptBlood(Collider2D _other, int _typeHero)
@@ -444,6 +389,7 @@ public class Enemy4 : UnitParent
     }
     private void Particle_collision(Transform _pos)
     {
+        ranType = Random.Range(0, 2);
         effectcollision = Instantiate(Resources.Load("particle_charcollision/particle_" + ranType)) as GameObject;
         effectcollision.transform.position = _pos.position;
     }
@@ -451,19 +397,19 @@ public class Enemy4 : UnitParent
     {
         if (_other.gameObject.tag == "Slipgun")
         {
-            SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb15, transform);
+            gamecontrol._musicgameplay.Ene4_AtkNormal();
         }
         else if (_other.gameObject.tag == "Firegun")
         {
-            SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb16, transform);
+            gamecontrol._musicgameplay.Ene4_AtkSpecial();
         }
         else if (_other.gameObject.tag == "Machinegun")
         {
-            SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb17, transform);
+            gamecontrol._musicgameplay.Ene4_Growl();
         }
         else
         {
-            SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb18, transform);
+            gamecontrol._musicgameplay.Ene4_HurtDie();
             FalseObject();
         }
     }
@@ -479,11 +425,9 @@ public class Enemy4 : UnitParent
             gamecontrol.check_backpackbossdie = false;
         }
 
-        _shader_die._state = Solronia._2DC_ShaderLerp.E_STATE.Forward;
+        _shader_die.isRun = true;
         _shader_die.gameObject.SetActive(true);
-        _shader_die._fillAmountEmit = 0.5f;
-        _shader_die._fillAmountStart = 0;
-        SoundManager.instance.SE_Enemy.Play(SoundManager.SFX_Enemy.eb26, transform);
+        gamecontrol._musicgameplay.Ene4_HurtDie();
         InssBloodCollision();
 
         SetItemEne(Random.Range(1, 800), false);

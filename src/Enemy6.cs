@@ -4,18 +4,34 @@ public class Enemy6 : UnitParent
 {
 	private void OnEnable()
 	{
+		timeDelayAttack = 0;
 	}
 
 	private void OnDisable()
 	{
+		// Only a dead enemy is counted off and pays its reward when it goes.
+		if (isDie)
+		{
+			gamecontrol.EneDie(this);
+		}
 	}
 
 	private void Start()
 	{
+		boxAttack1.enabled = false;
+		boxAttack2.enabled = false;
 	}
 
 	private void Update()
 	{
+		if (Gamecontroller.stategame != StateGame.GamePlay || isDie)
+		{
+			return;
+		}
+		timeDelayAttack = Mathf.Max(0, timeDelayAttack - Time.deltaTime);
+
+		Movement();
+		AttackEne();
 	}
 
 	/// <summary>
@@ -23,18 +39,106 @@ public class Enemy6 : UnitParent
 	/// </summary>
 	public override void LoadBaseDataEnemy(int _typeEne, int _levelEne, bool _isMiniboss, int _typeSummon)
 	{
+		gamecontrol = Gamecontroller.instance;
+		_datacontrol = DataTableManager.instance;
+		damage_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Damage_Ene");
+		def_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Deffensive_Ene");
+		speedMove = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "MoveSpeed");
+		totalHealth = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Hp_Health");
+		attackSpeed = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackSpeed");
+		critical_rate = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Critical_Rate");
+		critical_damage = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Critical_Damage");
+		distanceStart = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
+		if (_isMiniboss)
+		{
+			damage_Ene *= _datacontrol.Target_miniboss.x;
+			def_Ene *= _datacontrol.Target_miniboss.x;
+			speedMove *= _datacontrol.Target_miniboss.x;
+			totalHealth *= _datacontrol.Target_miniboss.x;
+		}
+		// The run attack goes at two and a half times the walk.
+		speedRunAtk = speedMove * 2.5f;
+		typeSummon = _typeSummon;
+		currentHealth = totalHealth;
+		old_healthbar = 1;
+		isDie = false;
+		isAttack = false;
+		indexAttack = 0;
 	}
 
+	/// <summary>
+	/// Walks toward the hero until within distanceStart; a run attack keeps its line for one
+	/// second and then ends.
+	/// </summary>
 	public void Movement()
 	{
+		if (isAttack)
+		{
+			if (indexAttack == 1)
+			{
+				ri2d.velocity = faceEne * speedRunAtk;
+				timeDelayRun += Time.deltaTime;
+				if (timeDelayRun >= 1f)
+				{
+					Reset_BackIdle();
+				}
+			}
+			return;
+		}
+		Vector2 toHero = Mapcontroller.instance.targetHero.position - transform.position;
+		isMove = toHero.magnitude > distanceStart;
+		ri2d.velocity = isMove ? toHero.normalized * speedMove : Vector2.zero;
+		MoveAnim = isMove ? 1 : 0;
+		anitor_anim.SetInteger("MoveAnim", MoveAnim);
+		Flip();
 	}
 
+	/// <summary>
+	/// Rested, it slams the hero in reach (attack 2, circle box) or runs at a hero within
+	/// distanceEnd (attack 1, polygon box on for the whole run).
+	/// </summary>
 	public void AttackEne()
 	{
+		if (isAttack || timeDelayAttack > 0)
+		{
+			return;
+		}
+		Vector2 toHero = Mapcontroller.instance.targetHero.position - transform.position;
+		if (!isMove)
+		{
+			indexAttack = 2;
+			boxAttack2.enabled = true;
+			ri2d.velocity = Vector2.zero;
+		}
+		else if (toHero.magnitude <= distanceEnd)
+		{
+			indexAttack = 1;
+			faceEne = new Vector2(Mathf.Sign(toHero.x), 0);
+			timeDelayRun = 0;
+			boxAttack1.enabled = true;
+			gamecontrol._musicgameplay.Ene6_AtkSpecial();
+		}
+		else
+		{
+			return;
+		}
+		isAttack = true;
+		anitor_anim.SetInteger("IndexAttack", indexAttack);
 	}
 
+	/// <summary>
+	/// The attack has ended (clip event, or the run's second): the boxes go off and the next attack
+	/// waits attackSpeed seconds.
+	/// </summary>
 	public void Reset_BackIdle()
 	{
+		isAttack = false;
+		indexAttack = 0;
+		anitor_anim.SetInteger("IndexAttack", 0);
+		ri2d.velocity = Vector2.zero;
+		boxAttack1.enabled = false;
+		boxAttack2.enabled = false;
+		timeDelayAttack = attackSpeed;
 	}
 
 	/// <summary>
@@ -43,30 +147,86 @@ public class Enemy6 : UnitParent
 	/// </summary>
 	private void OnCollisionEnter2D(Collision2D other)
 	{
+		if (other.gameObject.CompareTag("Enemy"))
+		{
+			Physics2D.IgnoreCollision(other.collider, GetComponent<BoxCollider2D>());
+		}
 	}
 
 	private void OnTriggerEnter2D(Collider2D other)
 	{
+		ExceptBlood(other, 0);
+		FunctionTrigger2d(other);
 	}
 
 	public void ExceptBlood(Collider2D _other, int _typeHero)
 	{
 	}
 
+	/// <summary>
+	/// An attack box reaching the hero's body hits the hero; a hero attack takes the hit, less
+	/// def_Ene, from this enemy's health.
+	/// </summary>
 	public void FunctionTrigger2d(Collider2D _other)
 	{
+		if (isDie || Gamecontroller.stategame != StateGame.GamePlay)
+		{
+			return;
+		}
+		if (_other.CompareTag("Hero"))
+		{
+			if (AttackHero(_other, TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage), boxAttack1, boxAttack2))
+			{
+				gamecontrol._musicgameplay.Ene6_AtkNormal();
+			}
+			return;
+		}
+		if (!IsHeroHit(_other))
+		{
+			return;
+		}
+		currentHealth -= DamageFromHero(_other, def_Ene, pos_collision);
+		gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, false);
+		InssBloodCollision();
+		if (currentHealth <= 0)
+		{
+			isDie = true;
+			Reset_BackIdle();
+			boxHit.enabled = false;
+			GetComponent<BoxCollider2D>().enabled = false;
+			anitor_anim.SetTrigger("GoDie");
+		}
+		else
+		{
+			old_healthbar = currentHealth / totalHealth;
+			Particle_collision(pos_collision);
+		}
 	}
 
 	private void InssBloodCollision()
 	{
+		ranBlood = Random.Range(0, 2);
+		posBlood = new Vector2(transform.position.x, transform.position.y + 0.5f);
+		bloodCollision = Instantiate(Resources.Load<GameObject>("enemy_die_blood/particle_" + ranBlood), posBlood, Quaternion.identity);
 	}
 
 	private void Particle_collision(Transform _pos)
 	{
+		ranType = Random.Range(0, 2);
+		effectcollision = Instantiate(Resources.Load<GameObject>("particle_charcollision/particle_" + ranType), _pos.position, Quaternion.identity);
+		gamecontrol._musicgameplay.Enemy_hitted();
 	}
 
+	/// <summary>
+	/// Called at the end of the die clip: the enemy vanishes, which counts it off in OnDisable.
+	/// </summary>
 	public void ResetStandup()
 	{
+		if (isDie)
+		{
+			Instantiate(Resources.Load<GameObject>("Enemy/AppearEffect"), transform.position, Quaternion.identity).GetComponent<UnitParent>().ApearEffect1(1);
+			gameObject.SetActive(false);
+		}
 	}
 
 	/// <summary>
@@ -129,8 +289,6 @@ public class Enemy6 : UnitParent
 
 	[HideInInspector]
 	public int indexAttack;
-
-	private bool isDie;
 
 	public Transform pos_collision;
 

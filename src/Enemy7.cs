@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
@@ -27,7 +28,6 @@ public class Enemy7 : UnitParent {
     private float critical_rate;
     private float critical_damage;
     [HideInInspector] public int typeAppear;
-    private bool isDie;
     public List<Vector2> controlPoints;
     public List<Vector2> weapoint;
     private int curveCount;
@@ -70,23 +70,23 @@ public class Enemy7 : UnitParent {
         if (gamecontrol == null) return;
         isDie = false;
         currentHealth = totalHealth;
-        gamecontrol.SetValueHealthBoss(currentHealth, totalHealth, this, 1);
+        gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, role == RoleEnemy.Boss);
     }
 
     private void Start() {
         ri2d = GetComponent<Rigidbody2D>();
-        _datacontrol = GameObject.FindWithTag("Datacontrol").GetComponent<DataTableManager>();
+        _datacontrol = DataTableManager.instance;
         anitor_anim = transform.Find("body").GetComponent<Animator>();
-        gamecontrol = GameObject.FindWithTag("GameController").GetComponent<Gamecontroller>();
+        gamecontrol = Gamecontroller.instance;
         isMove = true;
 
-        // Only a boss reports to the boss health bar at spawn, using mode 0.
-        if (role == RoleEnemy.Boss) gamecontrol.SetValueHealthBoss(currentHealth, totalHealth, this, 0);
+        // Only a boss reports to the boss health bar at spawn.
+        if (role == RoleEnemy.Boss) gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, true);
     }
 
     private void Update() {
         if (isDie) return;
-        if (!GameplayController.instance.isPlaying) return;
+        if (Gamecontroller.stategame != StateGame.GamePlay) return;
         Movement();
     }
 
@@ -95,8 +95,8 @@ public class Enemy7 : UnitParent {
     /// an attack is already running.
     /// </summary>
     public void Movement() {
-        var target = new Vector3(gamecontrol.pos_hero[0].transform.position.x,
-            gamecontrol.pos_hero[0].transform.position.y, 0);
+        var target = new Vector3(Mapcontroller.instance.targetHero.position.x,
+            Mapcontroller.instance.targetHero.position.y, 0);
         var dirToTarget = (target - transform.position).normalized;
 
         //run
@@ -124,6 +124,19 @@ public class Enemy7 : UnitParent {
         if (isMove == false) return;
         if (isAttack == true) return;
         StartCoroutine(INs_attack());
+    }
+
+    /// <summary>
+    /// One attack: the attack clip starts, its shot leaves 0.3 s in, and the next attack may start
+    /// attackSpeed seconds later.
+    /// </summary>
+    private IEnumerator INs_attack() {
+        isAttack = true;
+        anitor_anim.SetTrigger("ATTACK");
+        yield return new WaitForSeconds(0.3f);
+        if (!isDie) Attack();
+        yield return new WaitForSeconds(attackSpeed);
+        isAttack = false;
     }
 
     /// <summary>
@@ -174,6 +187,9 @@ public class Enemy7 : UnitParent {
         float _damageEne = 0f;
         float _defEne = 0f;
         float _healthEne = 0f;
+        // Start has not run yet when the spawner loads the enemy.
+        _datacontrol = DataTableManager.instance;
+        gamecontrol = Gamecontroller.instance;
         _datacontrol.LoadDataEnemy(_typeEne, _levelEne, ref _damageEne, ref _defEne, ref _healthEne, ref attackSpeed,
             ref critical_rate, ref critical_damage, ref speedMove);
 
@@ -185,7 +201,7 @@ public class Enemy7 : UnitParent {
         def_Ene = _defEne;
         damage_Ene = _damageEne;
         isMiniboss = _isMiniboss;
-        saveTransformEnemy = this.transform;
+        distanceTarget = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
 
         if (_tranSpawn != null) transform.position = _tranSpawn.position;
 
@@ -225,6 +241,18 @@ public class Enemy7 : UnitParent {
     }
 
     /// <summary>
+    /// Fires a BulletEne7 from spawnBullet toward the side the hero is on (the body faces the hero
+    /// with a negative x scale on its right).
+    /// </summary>
+    private void LoadBulletBullet() {
+        gamecontrol._musicgameplay.Ene7_AtkNormal();
+        objPool = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne7"), spawnBullet.position, Quaternion.identity).GetComponent<UnitParent>();
+        dicrection = new Vector2(-Mathf.Sign(transform.localScale.x), 1);
+        objPool.transform.localScale = dicrection;
+        objPool.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
+    }
+
+    /// <summary>
     /// GroundRock is looked up once and cached. Summon types 0 and 5 fire the bat bullet using the
     /// ground's rotation, type 2 fires a laser from the body position, and any other type fires
     /// nothing.
@@ -234,28 +262,28 @@ public class Enemy7 : UnitParent {
             transGround = GameObject.Find("GroundRock").transform;
 
         if (typeSummon == 0)
-            PoolManager.instance.allPool["Bullet_Bat2"].InstantiatePrefab(spawnBullet.position,
+            Instantiate(Resources.Load<GameObject>("Bullet_Bat2"), spawnBullet.position,
                 transGround.transform.localRotation);
 
         if (typeSummon == 5)
-            PoolManager.instance.allPool["Bullet_Bat2"].InstantiatePrefab(spawnBullet.position,
+            Instantiate(Resources.Load<GameObject>("Bullet_Bat2"), spawnBullet.position,
                 transGround.transform.localRotation);
 
         if (typeSummon == 2) {
-            SoundController.instance.PlayEffect(EffectIndex.MonsterSkill);
-            PoolManager.instance.allPool["BeamLaser_prefab1"].InstantiatePrefab(gameObject.transform.position,
+            gamecontrol._musicgameplay.Ene7_Wing();
+            Instantiate(Resources.Load<GameObject>("BeamLaser_prefab1"), gameObject.transform.position,
                 Quaternion.identity);
         }
     }
 
     public void InsExplosion() {
         // The sound plays only once Start has assigned gamecontrol.
-        if (gamecontrol != null) SoundController.instance.PlayEffect(EffectIndex.Monster_die);
+        if (gamecontrol != null) gamecontrol._musicgameplay.Ene7_Die();
 
         Vector3 pos = new Vector3(transform.position.x, transform.position.y, 0);
         Quaternion rotation = Quaternion.Euler(0f, 0f, 0f);
 
-        PoolManager.instance.allPool["DieExplo"].InstantiatePrefab(pos, rotation);
+        Instantiate(Resources.Load<GameObject>("DieExplo"), pos, rotation);
         // Explosion effect first, then the death handling.
         ResetStandup();
     }
@@ -266,9 +294,11 @@ public class Enemy7 : UnitParent {
 
     /// <summary>
     /// A hero counts only when the centre of its bounds lies inside the PosCollision capsule. The
-    /// blood tint is applied on any such hit, but damage is dealt only when damageType is Dame.
+    /// blood tint is applied on any such hit, but damage is dealt only when damageType is Dame. A
+    /// hero attack takes its hit, less def_Ene, from this enemy's health, and at 0 it explodes.
     /// </summary>
     public void OnTriggerEnter2D(Collider2D other) {
+        if (isDie) return;
         var bodyEnemy = transform.Find("body");
         var boxCollision = bodyEnemy.Find("PosCollision").GetComponent<CapsuleCollider2D>().bounds;
         Gizmos.DrawSphere(boxCollision.center, 10f);
@@ -277,9 +307,15 @@ public class Enemy7 : UnitParent {
             if (boxCollision.Contains(other.bounds.center)) {
                 ExceptBlood(other, typeHero);
                 if (damageType == DamageType.Dame) {
-                    other.GetComponent<Herodatamanager>().TakeDame(damage_Ene, false, "Attack");
+                    AttackHero(other, damage_Ene);
                 }
             }
+        }
+        else if (IsHeroHit(other)) {
+            currentHealth -= DamageFromHero(other, def_Ene, pos_collision);
+            gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, role == RoleEnemy.Boss);
+            Particle_collision(pos_collision);
+            if (currentHealth <= 0) InsExplosion();
         }
     }
 
@@ -303,37 +339,25 @@ public class Enemy7 : UnitParent {
     }
 
     /// <summary>
-    /// An Enemy3 takes a fixed 25 damage. The damage_Ene hit on Enemy3 applies only when the same
-    /// object also carries a Herodatamanager.
+    /// The hero whose body other is takes this enemy's damage.
     /// </summary>
     public void FunctionTrigger2d(Collider2D _other) {
-        var _otherEnemy = _other.GetComponent<Enemy3>();
-        var _otherHero = _other.GetComponent<Herodatamanager>();
-
-        if (_otherEnemy != null) {
-            if (gamecontrol != null) SoundController.instance.PlayEffect(EffectIndex.Monster_Hurt);
-            _otherEnemy.TakeDame(25f, false, false);
-        }
-
-        if (_otherHero == null) return;
-        if (gamecontrol != null) SoundController.instance.PlayEffect(EffectIndex.MonsterAttack);
-        _otherHero.TakeDame(damage_Ene, false, "Skill");
-        if (_otherEnemy != null) _otherEnemy.TakeDame(damage_Ene, true, false, true);
-        if (gamecontrol != null) gamecontrol.OnHitHero();
+        if (!AttackHero(_other, damage_Ene)) return;
+        if (gamecontrol != null) gamecontrol._musicgameplay.Ene7_AtkNormal();
     }
 
     private void InssBloodCollision() {
         if (gamecontrol == null) return;
         if (typeHero == 13) {
-            bloodCollision = PoolManager.instance.allPool["BloodCollideHero3"].InstantiatePrefab(posBlood,
+            bloodCollision = Instantiate(Resources.Load<GameObject>("BloodCollideHero3"), posBlood,
                 Quaternion.identity, gamecontrol.poolGround.transform);
         }
         else if (typeHero == 8) {
-            bloodCollision = PoolManager.instance.allPool["Bloodsplat"].InstantiatePrefab(posBlood, Quaternion.identity,
+            bloodCollision = Instantiate(Resources.Load<GameObject>("Bloodsplat"), posBlood, Quaternion.identity,
                 gamecontrol.poolGround.transform);
         }
         else {
-            bloodCollision = PoolManager.instance.allPool["BloodCollideHero3"].InstantiatePrefab(posBlood,
+            bloodCollision = Instantiate(Resources.Load<GameObject>("BloodCollideHero3"), posBlood,
                 Quaternion.identity, gamecontrol.poolGround.transform);
         } //mau hero 3
 
@@ -347,13 +371,11 @@ public class Enemy7 : UnitParent {
         if (typeHero == 13) {
             ranType = Random.Range(0, 2);
             if (ranType == 0) {
-                effectcollision = PoolManager.instance.allPool["ParticleAttackHero7.2_1"]
-                    .InstantiatePrefab(_pos.position,
+                effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero7.2_1"), _pos.position,
                         Quaternion.identity, gamecontrol.poolGround.transform);
             }
             else if (ranType == 1) {
-                effectcollision = PoolManager.instance.allPool["ParticleAttackHero7.2_2"]
-                    .InstantiatePrefab(_pos.position,
+                effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero7.2_2"), _pos.position,
                         Quaternion.identity, gamecontrol.poolGround.transform);
             }
 
@@ -363,20 +385,17 @@ public class Enemy7 : UnitParent {
         }
         else if (typeHero == 8) {
             if (Gamecontroller.instance.isHitSkill) {
-                effectcollision = PoolManager.instance.allPool["SkillParticle_Linh(Clone)"]
-                    .InstantiatePrefab(_pos.position,
+                effectcollision = Instantiate(Resources.Load<GameObject>("SkillParticle_Linh(Clone)"), _pos.position,
                         Quaternion.identity, gamecontrol.poolGround.transform);
             }
             else {
                 ranType = Random.Range(0, 2);
                 if (ranType == 0) {
-                    effectcollision = PoolManager.instance.allPool["ParticleAttackHero7.2_Linh"]
-                        .InstantiatePrefab(_pos.position,
+                    effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero7.2_Linh"), _pos.position,
                             Quaternion.identity, gamecontrol.poolGround.transform);
                 }
                 else if (ranType == 1) {
-                    effectcollision = PoolManager.instance.allPool["ParticleAttackHero7.2_2_Linh"]
-                        .InstantiatePrefab(_pos.position,
+                    effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero7.2_2_Linh"), _pos.position,
                             Quaternion.identity, gamecontrol.poolGround.transform);
                 }
             }
@@ -384,11 +403,11 @@ public class Enemy7 : UnitParent {
         else {
             ranType = Random.Range(0, 2);
             if (ranType == 0) {
-                effectcollision = PoolManager.instance.allPool["ParticleAttackHero3.2_1"].InstantiatePrefab(
+                effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero3.2_1"),
                     _pos.position, Quaternion.identity, gamecontrol.poolGround.transform);
             }
             else if (ranType == 1) {
-                effectcollision = PoolManager.instance.allPool["ParticleAttackHero3.2_2"].InstantiatePrefab(
+                effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero3.2_2"),
                     _pos.position, Quaternion.identity, gamecontrol.poolGround.transform);
             }
 
@@ -398,18 +417,18 @@ public class Enemy7 : UnitParent {
     }
 
     /// <summary>
-    /// Does nothing once isDie is set. Type 7 is only marked dead, summon type -2 explodes, and
-    /// every other type plays the death pose.
+    /// Does nothing once isDie is set; otherwise the enemy dies once and is counted off its wave
+    /// with its reward. Type 7 is only marked dead, summon type -2 explodes, and every other type
+    /// plays the death pose and goes a second later.
     /// </summary>
     public void ResetStandup() {
         if (isDie) return;
+        isDie = true;
+        gamecontrol.EneDie(this);
         if (typeEnemy == 7) {
             isDie = true;
         }
         else if (typeSummon == -2) {
-            // The explosion flag is raised on the controller before the explosion animation
-            // starts.
-            gamecontrol.explIns = true;
             Debug.Log(typeSummon);
             anitor_anim.SetBool("explosion", true);
             //die1
@@ -444,6 +463,17 @@ public class Enemy7 : UnitParent {
             GetComponent<CircleCollider2D>().isTrigger = true;
             GetComponent<BoxCollider2D>().isTrigger = true;
             if (GetComponent<BoxCollider2D>() != null) GetComponent<BoxCollider2D>().isTrigger = true;
+            Destroy(gameObject, 1f);
         }
+    }
+
+    /// <summary>
+    /// The explosion clip plays out, then the blast (an ExplosionEnemy carrying this enemy's
+    /// damage) goes off where the body was, and the body goes.
+    /// </summary>
+    private IEnumerator explotionON() {
+        yield return new WaitForSeconds(0.5f);
+        Instantiate(Resources.Load<GameObject>("Enemy/ExplosionEnemy"), transform.position, Quaternion.identity).GetComponent<UnitParent>().BulletEnemy(damage_Ene);
+        gameObject.SetActive(false);
     }
 }

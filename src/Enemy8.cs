@@ -1,4 +1,5 @@
 using System;
+using DG.Tweening;
 using Spine.Unity;
 using UnityEngine;
 using Random = UnityEngine.Random;
@@ -29,8 +30,8 @@ public class Enemy8 : UnitParent {
     private Gamecontroller gamecontrol;
     [HideInInspector] public float distanceEnd;
     [HideInInspector] public float distanceStart;
+    [HideInInspector] public float distanceTarget;
     public Animator anitor_anim;
-    private bool isDie;
     public bool runStop;
 
     public Transform pos_collision;
@@ -60,22 +61,24 @@ public class Enemy8 : UnitParent {
         if (gamecontrol == null) return;
         isDie = false;
         currentHealth = totalHealth;
-        gamecontrol.SetValueHealthBoss(currentHealth, totalHealth, this, 1);
+        gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, role == RoleEnemy.Boss);
     }
 
     private void Start() {
         ri2d = GetComponent<Rigidbody2D>();
-        _datacontrol = GameObject.FindWithTag("Datacontrol").GetComponent<DataTableManager>();
+        _datacontrol = DataTableManager.instance;
         // The animator is on the child named TUG2_G.
         anitor_anim = transform.Find("TUG2_G").GetComponent<Animator>();
-        gamecontrol = GameObject.FindWithTag("GameController").GetComponent<Gamecontroller>();
+        gamecontrol = Gamecontroller.instance;
     }
 
     public override void LoadBaseDataEnemy(int _typeEne, int _levelEne, bool _isMiniboss, int _typeSummon) {
-        saveTransformEnemy = this.transform;
         float _damageEne = 0;
         float _defEne = 0;
         float _healthEne = 0;
+        // Start has not run yet when the spawner loads the enemy.
+        _datacontrol = DataTableManager.instance;
+        gamecontrol = Gamecontroller.instance;
         _datacontrol.LoadDataEnemy(_typeEne, _levelEne, ref _damageEne, ref _defEne, ref _healthEne, ref attackSpeed,
             ref critical_rate, ref critical_damage, ref speedMove);
         typeEnemy = _typeEne;
@@ -87,6 +90,7 @@ public class Enemy8 : UnitParent {
         def_Ene = _defEne;
         damage_Ene = _damageEne;
         isDie = false;
+        distanceTarget = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
 
         // Only Bul_3 keeps its wander state across a reload. All other types start with wandering
         // cleared.
@@ -138,14 +142,17 @@ public class Enemy8 : UnitParent {
 
     private void Update() {
         if (isDie) return;
-        if (!GameplayController.instance.isPlaying) return;
+        if (Gamecontroller.stategame != StateGame.GamePlay) return;
+        // An attack holds for attackSpeed seconds before the next may start.
+        timeDelayAttack -= Time.deltaTime;
+        if (timeDelayAttack <= 0) isAttack = false;
         Movement();
     }
 
 
     public void Movement() {
-        var target = new Vector3(gamecontrol.pos_hero[0].transform.position.x,
-            gamecontrol.pos_hero[0].transform.position.y, 0);
+        var target = new Vector3(Mapcontroller.instance.targetHero.position.x,
+            Mapcontroller.instance.targetHero.position.y, 0);
         var dirToTarget = (target - transform.position).normalized;
         Vector2 temp = (new Vector2(target.x, target.y) - new Vector2(transform.position.x, transform.position.y))
             .normalized;
@@ -160,7 +167,7 @@ public class Enemy8 : UnitParent {
         // A boss refreshes its health bar every frame and pins its icon 3.6 left of and 7 above
         // the body.
         if (role == RoleEnemy.Boss) {
-            gamecontrol.SetValueHealthBoss(currentHealth, totalHealth, this, 0);
+            gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, true);
 
             Vector3 posBoss = new Vector3();
             posBoss.x = transform.position.x - 3.6f;
@@ -195,11 +202,11 @@ public class Enemy8 : UnitParent {
             timeMoveAI += Time.deltaTime;
             if (timeMoveAI < 2.1) {
                 if (ranDirection == 0) {
-                    transform.Translate(0, 0, -speedMove * 10);
+                    transform.Translate(-speedMove * Time.deltaTime, 0, 0);
                     anitor_anim.SetBool("RUN", true);
                 }
                 else if (ranDirection == 1) {
-                    transform.Translate(0, 0, speedMove * 10);
+                    transform.Translate(speedMove * Time.deltaTime, 0, 0);
                     anitor_anim.SetBool("RUN", true);
                 }
             }
@@ -225,7 +232,13 @@ public class Enemy8 : UnitParent {
             indexAttack = Random.Range(0, 2);
         }
 
+        isAttack = true;
+        timeDelayAttack = attackSpeed;
         AttackEne();
+        // The strike lands on the hero whose centre is inside Pos_collision.
+        var heroBody = Mapcontroller.instance.targetHero.GetComponent<Collider2D>();
+        if (transform.Find("Pos_collision").GetComponent<CapsuleCollider2D>().bounds.Contains(heroBody.bounds.center))
+            FunctionTrigger2d(heroBody);
     }
 
     public void AttackEne() {
@@ -260,7 +273,7 @@ public class Enemy8 : UnitParent {
                     anitor_anim.SetTrigger("ATTACK");
                     // Offset 0.1 against the scale sign places the punch on the side the body
                     // faces.
-                    PoolManager.instance.allPool["PlaKing_Punch"].InstantiatePrefab(new Vector3(
+                    Instantiate(Resources.Load<GameObject>("PlaKing_Punch"), new Vector3(
                         transform.position.x + (0.1f * -transform.localScale.x), transform.position.y,
                         transform.position.z), transform.localRotation);
                 }
@@ -274,22 +287,22 @@ public class Enemy8 : UnitParent {
                         {
                             float randomX;
                             randomX = Random.Range(-3.85f, 2.95f);
-                            PoolManager.instance.allPool["SmashCircle"].InstantiatePrefab(new Vector3(
+                            Instantiate(Resources.Load<GameObject>("SmashCircle"), new Vector3(
                                     randomX,
                                     transform.position.y + 1.2f, transform.position.z),
                                 transform.localRotation);
-                            OperationN.instance.WaitSecond(1.0f, () => {
+                            DOVirtual.DelayedCall(1.0f, () => {
                                 // The light spawns only if no other smash has already enabled the
                                 // box.
                                 switch (boxAttack1.enabled) {
-                                    case false: PoolManager.instance.allPool["StatueLight"].InstantiatePrefab(new Vector3(
+                                    case false: Instantiate(Resources.Load<GameObject>("StatueLight"), new Vector3(
                                             randomX,
                                             transform.position.y - 1f, transform.position.z),
                                         Quaternion.Euler(0, 0, -90)); break;
                                 }
 
                                 boxAttack1.enabled = true;
-                                OperationN.instance.WaitSecond(0.05f, () => { boxAttack1.enabled = false; });
+                                DOVirtual.DelayedCall(0.05f, () => { boxAttack1.enabled = false; });
                             });
                             break;
                         }
@@ -311,7 +324,7 @@ public class Enemy8 : UnitParent {
             case (int)Enemy.Zom_1:
                 if (indexAttack == 0) {
                     anitor_anim.SetTrigger("ATTACK");
-                    PoolManager.instance.allPool["StrikeImpact"].InstantiatePrefab(new Vector3(
+                    Instantiate(Resources.Load<GameObject>("StrikeImpact"), new Vector3(
                         transform.position.x + (0.1f * -transform.localScale.x), transform.position.y,
                         transform.position.z), transform.localRotation);
                 }
@@ -321,20 +334,20 @@ public class Enemy8 : UnitParent {
                         {
                             float randomX;
                             randomX = Random.Range(-3.85f, 2.95f);
-                            PoolManager.instance.allPool["SmashCircle"].InstantiatePrefab(new Vector3(
+                            Instantiate(Resources.Load<GameObject>("SmashCircle"), new Vector3(
                                     randomX,
                                     transform.position.y + 1.2f, transform.position.z),
                                 transform.localRotation);
-                            OperationN.instance.WaitSecond(1.0f, () => {
+                            DOVirtual.DelayedCall(1.0f, () => {
                                 switch (boxAttack1.enabled) {
-                                    case false: PoolManager.instance.allPool["StatueLight"].InstantiatePrefab(new Vector3(
+                                    case false: Instantiate(Resources.Load<GameObject>("StatueLight"), new Vector3(
                                             randomX,
                                             transform.position.y - 1f, transform.position.z),
                                         Quaternion.Euler(0, 0, -90)); break;
                                 }
 
                                 boxAttack1.enabled = true;
-                                OperationN.instance.WaitSecond(0.05f, () => { boxAttack1.enabled = false; });
+                                DOVirtual.DelayedCall(0.05f, () => { boxAttack1.enabled = false; });
                             });
                             break;
                         }
@@ -365,20 +378,20 @@ public class Enemy8 : UnitParent {
                         {
                             float randomX;
                             randomX = Random.Range(-3.85f, 2.95f);
-                            PoolManager.instance.allPool["SmashCircle"].InstantiatePrefab(new Vector3(
+                            Instantiate(Resources.Load<GameObject>("SmashCircle"), new Vector3(
                                     randomX,
                                     transform.position.y + 1.2f, transform.position.z),
                                 transform.localRotation);
-                            OperationN.instance.WaitSecond(1.0f, () => {
+                            DOVirtual.DelayedCall(1.0f, () => {
                                 switch (boxAttack1.enabled) {
-                                    case false: PoolManager.instance.allPool["StatueLight"].InstantiatePrefab(new Vector3(
+                                    case false: Instantiate(Resources.Load<GameObject>("StatueLight"), new Vector3(
                                             randomX,
                                             transform.position.y - 1f, transform.position.z),
                                         Quaternion.Euler(0, 0, -90)); break;
                                 }
 
                                 boxAttack1.enabled = true;
-                                OperationN.instance.WaitSecond(0.05f, () => { boxAttack1.enabled = false; });
+                                DOVirtual.DelayedCall(0.05f, () => { boxAttack1.enabled = false; });
                             });
                             break;
                         }
@@ -393,14 +406,14 @@ public class Enemy8 : UnitParent {
                     anitor_anim.SetTrigger("ATTACK");
                     // The jigsaw piece appears 0.5 s into the attack. At 0.8 s the attack is
                     // unlocked only if the enemy is still in range.
-                    OperationN.instance.WaitSecond(0.5f, () => {
-                        PoolManager.instance.allPool["JigsawPiece"].InstantiatePrefab(
+                    DOVirtual.DelayedCall(0.5f, () => {
+                        Instantiate(Resources.Load<GameObject>("JigsawPiece"),
                             new Vector3(transform.position.x + (0.1f * -transform.localScale.x) - 0.23f,
                                 transform.position.y - 0.15f, transform.position.z),
                             Quaternion.Euler(0, 0, 90));
                     });
 
-                    OperationN.instance.WaitSecond(0.8f, () => {
+                    DOVirtual.DelayedCall(0.8f, () => {
                         if (isMove) isAttack = false;
                     });
                 }
@@ -411,20 +424,20 @@ public class Enemy8 : UnitParent {
                         {
                             float randomX;
                             randomX = Random.Range(-3.85f, 2.95f);
-                            PoolManager.instance.allPool["SmashCircle"].InstantiatePrefab(new Vector3(
+                            Instantiate(Resources.Load<GameObject>("SmashCircle"), new Vector3(
                                     randomX,
                                     transform.position.y + 1.2f, transform.position.z),
                                 transform.localRotation);
-                            OperationN.instance.WaitSecond(1.0f, () => {
+                            DOVirtual.DelayedCall(1.0f, () => {
                                 switch (boxAttack1.enabled) {
-                                    case false: PoolManager.instance.allPool["StatueLight"].InstantiatePrefab(new Vector3(
+                                    case false: Instantiate(Resources.Load<GameObject>("StatueLight"), new Vector3(
                                             randomX,
                                             transform.position.y - 1f, transform.position.z),
                                         Quaternion.Euler(0, 0, -90)); break;
                                 }
 
                                 boxAttack1.enabled = true;
-                                OperationN.instance.WaitSecond(0.05f, () => { boxAttack1.enabled = false; });
+                                DOVirtual.DelayedCall(0.05f, () => { boxAttack1.enabled = false; });
                             });
                             break;
                         }
@@ -459,9 +472,16 @@ public class Enemy8 : UnitParent {
         anitor_anim.SetBool("Skill", false);
     }
 
+    /// <summary>
+    /// Dies once: counted off its wave with its reward, plays the death pose and goes a second
+    /// later.
+    /// </summary>
     public void ResetStandup() {
         if (isDie) return;
         if (isDie == false) {
+            isDie = true;
+            gamecontrol.EneDie(this);
+            Destroy(gameObject, 1f);
             anitor_anim.SetBool("DIE", true);
             //die1
             GetComponent<BoxCollider2D>().isTrigger = true;
@@ -483,21 +503,30 @@ public class Enemy8 : UnitParent {
         if (other.gameObject.CompareTag("BGA")) anitor_anim.SetBool("JUMP", false);
     }
 
+    /// <summary>
+    /// A hero touching it is hurt; a hero attack takes its hit, less def_Ene, from this enemy's
+    /// health, and at 0 it dies.
+    /// </summary>
     private void OnTriggerEnter2D(Collider2D other) {
+        if (isDie) return;
         var positionCollision = transform.Find("Pos_collision").GetComponent<CapsuleCollider2D>().bounds;
         Gizmos.DrawSphere(positionCollision.center, 10f);
         if (other.CompareTag("Hero") || other.CompareTag("Hero7") || other.CompareTag("Hero8") ||
             other.CompareTag("Hero13")) {
             // Damage needs the hero's centre inside the Pos_collision capsule.
             if (!positionCollision.Contains(other.bounds.center)) return;
-            // No hit registers while a camera scene is playing.
-            if (CameraShake.instance.isCameraScene) return;
             ExceptBlood(other, typeHero);
             switch (damageType) {
                 case DamageType.Dame:
-                    other.GetComponent<Herodatamanager>().TakeDame(damage_Ene, false, "Attack");
+                    AttackHero(other, damage_Ene);
                     break;
             }
+        }
+        else if (IsHeroHit(other)) {
+            currentHealth -= DamageFromHero(other, def_Ene, pos_collision);
+            gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, role == RoleEnemy.Boss);
+            Particle_collision(pos_collision);
+            if (currentHealth <= 0) ResetStandup();
         }
     }
 
@@ -522,14 +551,10 @@ public class Enemy8 : UnitParent {
     }
 
     public void FunctionTrigger2d(Collider2D _other) {
-        var _otherHero = _other.GetComponent<Herodatamanager>();
-
-        if (_otherHero == null)
+        if (!AttackHero(_other, TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage)))
             return;
         else {
-            if (gamecontrol != null) SoundController.instance.PlayEffect(EffectIndex.MonsterAttack);
-            _otherHero.TakeDame(damage_Ene, false, "Skill");
-            gamecontrol.OnHitHero();
+            if (gamecontrol != null) gamecontrol._musicgameplay.Ene8_AtkNormal();
         }
     }
 
@@ -537,15 +562,15 @@ public class Enemy8 : UnitParent {
     private void InssBloodCollision() {
         if (gamecontrol == null) return;
         if (typeHero == 13) {
-            bloodCollision = PoolManager.instance.allPool["BloodCollideHero3"].InstantiatePrefab(posBlood,
+            bloodCollision = Instantiate(Resources.Load<GameObject>("BloodCollideHero3"), posBlood,
                 Quaternion.identity, gamecontrol.poolGround.transform);
         }
         else if (typeHero == 8) {
-            bloodCollision = PoolManager.instance.allPool["Bloodsplat"].InstantiatePrefab(posBlood, Quaternion.identity,
+            bloodCollision = Instantiate(Resources.Load<GameObject>("Bloodsplat"), posBlood, Quaternion.identity,
                 gamecontrol.poolGround.transform);
         }
         else {
-            bloodCollision = PoolManager.instance.allPool["BloodCollideHero3"].InstantiatePrefab(posBlood,
+            bloodCollision = Instantiate(Resources.Load<GameObject>("BloodCollideHero3"), posBlood,
                 Quaternion.identity, gamecontrol.poolGround.transform);
         }
 
@@ -557,18 +582,15 @@ public class Enemy8 : UnitParent {
         // Skill hits use one fixed particle per hero type. Normal hits pick one of two at random.
         if (Gamecontroller.instance.isHitSkill) {
             if (typeHero == 13) {
-                effectcollision = PoolManager.instance.allPool["SkillParticle_Concon(Clone)"]
-                    .InstantiatePrefab(_pos.position,
+                effectcollision = Instantiate(Resources.Load<GameObject>("SkillParticle_Concon(Clone)"), _pos.position,
                         Quaternion.identity, gamecontrol.poolGround.transform);
             }
             else if (typeHero == 8) {
-                effectcollision = PoolManager.instance.allPool["SkillParticle_Linh(Clone)"]
-                    .InstantiatePrefab(_pos.position,
+                effectcollision = Instantiate(Resources.Load<GameObject>("SkillParticle_Linh(Clone)"), _pos.position,
                         Quaternion.identity, gamecontrol.poolGround.transform);
             }
             else {
-                effectcollision = PoolManager.instance.allPool["SkillParticle_Hero3(Clone)"]
-                    .InstantiatePrefab(_pos.position,
+                effectcollision = Instantiate(Resources.Load<GameObject>("SkillParticle_Hero3(Clone)"), _pos.position,
                         Quaternion.identity, gamecontrol.poolGround.transform);
             }
         }
@@ -576,13 +598,11 @@ public class Enemy8 : UnitParent {
             if (typeHero == 13) {
                 ranType = UnityEngine.Random.Range(0, 2);
                 if (ranType == 0) {
-                    effectcollision = PoolManager.instance.allPool["ParticleAttackHero7.1_1(Clone)"]
-                        .InstantiatePrefab(_pos.position,
+                    effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero7.1_1(Clone)"), _pos.position,
                             Quaternion.identity, gamecontrol.poolGround.transform);
                 }
                 else if (ranType == 1) {
-                    effectcollision = PoolManager.instance.allPool["ParticleAttackHero7.1_2(Clone)"]
-                        .InstantiatePrefab(_pos.position,
+                    effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero7.1_2(Clone)"), _pos.position,
                             Quaternion.identity, gamecontrol.poolGround.transform);
                 }
 
@@ -593,26 +613,22 @@ public class Enemy8 : UnitParent {
             else if (typeHero == 8) {
                 ranType = Random.Range(0, 2);
                 if (ranType == 0) {
-                    effectcollision = PoolManager.instance.allPool["webHero8Particle1(Clone)"]
-                        .InstantiatePrefab(_pos.position,
+                    effectcollision = Instantiate(Resources.Load<GameObject>("webHero8Particle1(Clone)"), _pos.position,
                             Quaternion.identity, gamecontrol.poolGround.transform);
                 }
                 else if (ranType == 1) {
-                    effectcollision = PoolManager.instance.allPool["webHero8Particle2(Clone)"]
-                        .InstantiatePrefab(_pos.position,
+                    effectcollision = Instantiate(Resources.Load<GameObject>("webHero8Particle2(Clone)"), _pos.position,
                             Quaternion.identity, gamecontrol.poolGround.transform);
                 }
             }
             else {
                 ranType = Random.Range(0, 2);
                 if (ranType == 0) {
-                    effectcollision = PoolManager.instance.allPool["ParticleAttackHero3.1_1(Clone)"]
-                        .InstantiatePrefab(_pos.position,
+                    effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero3.1_1(Clone)"), _pos.position,
                             Quaternion.identity, gamecontrol.poolGround.transform);
                 }
                 else if (ranType == 1) {
-                    effectcollision = PoolManager.instance.allPool["ParticleAttackHero3.1_2(Clone)"]
-                        .InstantiatePrefab(_pos.position,
+                    effectcollision = Instantiate(Resources.Load<GameObject>("ParticleAttackHero3.1_2(Clone)"), _pos.position,
                             Quaternion.identity, gamecontrol.poolGround.transform);
                 }
 

@@ -117,9 +117,8 @@ public class EnemyAfkController : UnitParent
 
         anim.AnimationState.Complete += delegate (TrackEntry trackEntry) { OnComplete(trackEntry); };
 
-        // maxCountAttack / 10 is integer division, and 2/10 or 3/10 is 0, so this always waits 0.5
-        // seconds.
-        Invoke("ActiveEvent", 0.5f - maxCountAttack / 10);
+        // Two attacks wait 0.3 seconds, three 0.2.
+        Invoke("ActiveEvent", 0.5f - maxCountAttack / 10f);
 
         // Flips the sign so movement always heads toward the hero. The spawn point is x = 16, so a
         // hero to the left gives -2.5.
@@ -168,7 +167,7 @@ public class EnemyAfkController : UnitParent
                 {
                     _afkController.enemyCouter--;
                     enemyStage = EnemyAfkStage.die;
-                    result.inst.InvokeDie();
+                    _afkController.InvokeDie();
                 }
                 break;
             case EnemyAfkStage.die:

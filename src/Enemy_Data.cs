@@ -21,12 +21,17 @@ public class Enemy_Data : ScriptableObject
        public double Attack_speed;
        public double Critical_rate;
        public double Critical_damage;
+       public double AttackRange;
    }
 
    [System.Serializable]
    public class TypeEnemy
    {
       public List<InfoEnemy> inforEnemy;
+      /// <summary>
+      /// The enemy text assets hold each entry as a JSON string; LoadDataIngame parses them.
+      /// </summary>
+      public List<string> infoEnemy;
    }
 
    public List<TypeEnemy> enemy_Easy;

@@ -11,14 +11,32 @@ public class EnhancePreparePanel : MonoBehaviour
 {
 	public void ClearBouderPrepare()
 	{
+		foreach (BouderPrepareEnhanceInventory bouderPrepareEnhanceInventory in bouderPrepareEnhanceInventorys)
+		{
+			bouderPrepareEnhanceInventory.DisableMyItem();
+		}
 	}
 
+	/// <summary>
+	/// Tile i shows the item picked in place i of EnhancePanel.enhancePrepareList.
+	/// </summary>
 	public void DisplayBouderPrepare()
 	{
+		ClearBouderPrepare();
+		List<SaveItem> enhancePrepareList = myInventoryPanel.enhancePanel.enhancePrepareList;
+		for (int i = 0; i < bouderPrepareEnhanceInventorys.Count && i < enhancePrepareList.Count; i++)
+		{
+			bouderPrepareEnhanceInventorys[i].myItem = enhancePrepareList[i];
+			bouderPrepareEnhanceInventorys[i].ActiveMyItem();
+		}
 	}
 
 	public void LoadBouderEnhanceList()
 	{
+		foreach (BouderPrepareEnhanceInventory bouderPrepareEnhanceInventory in bouderPrepareEnhanceInventorys)
+		{
+			bouderPrepareEnhanceInventory.myInventoryPanel = myInventoryPanel;
+		}
 	}
 
 	public InventoryPanel myInventoryPanel;

@@ -7,6 +7,7 @@ public class EventForAnimator : MonoBehaviour
 {
 	public void EndEvent()
 	{
+		MyObj.SetActive(false);
 	}
 
 	/// <summary>

@@ -16,10 +16,10 @@ public class EvolvelEffectPanel : PropertiesForPopUp
 	{
 		// Clamp to the last hero so the index stays in range when the highest unlocked number
 		// reaches or passes the hero count; with 3 heroes and highest 5, index becomes 2.
-		int index = HeroListFull.highestNumberUnlock - 1;
-		if (HeroListFull.highestNumberUnlock >= HeroListFull.listAllHeroFull.Count)
+		int index = DataController.instance.saveHero.FindAll((SaveHero hero) => hero.Unlock).Count - 1;
+		if (DataController.instance.saveHero.FindAll((SaveHero hero) => hero.Unlock).Count >= DataController.instance.saveHero.Count)
 		{
-			index = HeroListFull.listAllHeroFull.Count - 1;
+			index = DataController.instance.saveHero.Count - 1;
 		}
 		spine.SkeletonGraphic skeletonGraphic = this.parentEffect;
 		if (skeletonGraphic != null)
@@ -39,21 +39,21 @@ public class EvolvelEffectPanel : PropertiesForPopUp
 		{
 			if (e.IntValue == 1)
 			{
-				AudioList.instance.PlaySunScaleUp();
+				SoundController.instance.PlaysfxItemUpgrade(2);
 			}
 			if (e.IntValue == 2)
 			{
-				AudioList.instance.PlaySunScaleFull();
+				SoundController.instance.PlaysfxItemUpgrade(2);
 				return;
 			}
 			if (e.IntValue == 3)
 			{
-				AudioList.instance.PlayEvolBouderHeroScaleUp();
+				SoundController.instance.PlaysfxItemUpgrade(2);
 				return;
 			}
 			if (e.IntValue == 4)
 			{
-				AudioList.instance.PlayEvolBouderHeroScaleFull();
+				SoundController.instance.PlaysfxItemUpgrade(2);
 			}
 		}
 	}
@@ -91,6 +91,7 @@ public class EvolvelEffectPanel : PropertiesForPopUp
 	public void EventEffect0()
 	{
 		this.parentEffect.AnimationState.SetAnimation(0, "0" + this.nameEvolAnim, false);
+		this.parentEffect.AnimationState.Event -= this.OnEventffect;
 		this.parentEffect.AnimationState.Event += this.OnEventffect;
 	}
 
@@ -120,13 +121,9 @@ public class EvolvelEffectPanel : PropertiesForPopUp
 	/// </summary>
 	public void OpenMe(string damageOrigin, string defOrigin, string hpOringin, string critrateOrigin, string critdamageOrigin, string _nameEvolveAnim)
 	{
-		// This already starts the "0" animation and subscribes OnEventffect with the previous
-		// animation name, so the lines below restart it and subscribe the handler a second time.
-		this.EventEffect0();
 		UnityEngine.Debug.Log("Damage: " + damageOrigin + ". def: " + defOrigin + ". hp: " + hpOringin + ". critrate: " + critrateOrigin + ". critdamage: " + critdamageOrigin);
 		this.nameEvolAnim = _nameEvolveAnim;
-		this.parentEffect.AnimationState.SetAnimation(0, "0" + _nameEvolveAnim, false);
-		this.parentEffect.AnimationState.Event += this.OnEventffect;
+		this.EventEffect0();
 		// Each call to OpenMe adds another Complete handler, and the handler runs on every
 		// completion, including each loop of the "1" animation it starts.
 		this.parentEffect.AnimationState.Complete += delegate(TrackEntry trackEntry)
@@ -136,11 +133,11 @@ public class EvolvelEffectPanel : PropertiesForPopUp
 			this.parentEffect.AnimationState.SetAnimation(0, "1" + _nameEvolveAnim, true);
 			// Divide by 100000 and abbreviate only above 999; e.g. "150000000" becomes 1500 and is
 			// abbreviated, while "50000000" becomes 500 and is shown as a truncated integer.
-			this.damageText.text = ((float.Parse(damageOrigin) / 100000f > 999f) ? BigNumberController.GetNumberExchanged(float.Parse(damageOrigin) / 100000f) : ((int)(float.Parse(damageOrigin) / 100000f)).ToString());
-			this.defText.text = ((float.Parse(defOrigin) / 100000f > 999f) ? BigNumberController.GetNumberExchanged(float.Parse(defOrigin) / 100000f) : ((int)(float.Parse(defOrigin) / 100000f)).ToString());
-			this.hpText.text = ((float.Parse(hpOringin) / 100000f > 999f) ? BigNumberController.GetNumberExchanged(float.Parse(hpOringin) / 100000f) : ((int)(float.Parse(hpOringin) / 100000f)).ToString());
-			this.critrateText.text = ((float.Parse(critrateOrigin) / 100000f > 999f) ? BigNumberController.GetNumberExchanged(float.Parse(critrateOrigin) / 100000f) : ((int)(float.Parse(critrateOrigin) / 100000f)).ToString());
-			this.critdamageText.text = ((float.Parse(critdamageOrigin) / 100000f > 999f) ? BigNumberController.GetNumberExchanged(float.Parse(critdamageOrigin) / 100000f) : ((int)(float.Parse(critdamageOrigin) / 100000f)).ToString());
+			this.damageText.text = ((float.Parse(damageOrigin) / 100000f > 999f) ? Utilities.ConvertCash(float.Parse(damageOrigin) / 100000f) : ((int)(float.Parse(damageOrigin) / 100000f)).ToString());
+			this.defText.text = ((float.Parse(defOrigin) / 100000f > 999f) ? Utilities.ConvertCash(float.Parse(defOrigin) / 100000f) : ((int)(float.Parse(defOrigin) / 100000f)).ToString());
+			this.hpText.text = ((float.Parse(hpOringin) / 100000f > 999f) ? Utilities.ConvertCash(float.Parse(hpOringin) / 100000f) : ((int)(float.Parse(hpOringin) / 100000f)).ToString());
+			this.critrateText.text = ((float.Parse(critrateOrigin) / 100000f > 999f) ? Utilities.ConvertCash(float.Parse(critrateOrigin) / 100000f) : ((int)(float.Parse(critrateOrigin) / 100000f)).ToString());
+			this.critdamageText.text = ((float.Parse(critdamageOrigin) / 100000f > 999f) ? Utilities.ConvertCash(float.Parse(critdamageOrigin) / 100000f) : ((int)(float.Parse(critdamageOrigin) / 100000f)).ToString());
 		};
 	}
 

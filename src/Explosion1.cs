@@ -6,10 +6,14 @@ public class Explosion1 : UnitParent
 {
 	private void OnEnable()
 	{
+		// The blast can hit only in its first moment.
+		boxExplosion.enabled = true;
+		Invoke("FalseBox", 0.2f);
 	}
 
 	private void FalseBox()
 	{
+		boxExplosion.enabled = false;
 	}
 
 	private void Start()
@@ -22,10 +26,14 @@ public class Explosion1 : UnitParent
 
 	public override void SetEffectBossMap1(float _damage)
 	{
+		damage_explosion = _damage;
 	}
 
 	private void OnTriggerEnter2D(Collider2D other)
 	{
+		// It hits the hero once.
+		if (AttackHero(other, damage_explosion))
+			FalseBox();
 	}
 
 	private float damage_explosion;

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class ExplosionEnemy : UnitParent {
@@ -15,24 +16,35 @@ public class ExplosionEnemy : UnitParent {
     }
 
     /// <summary>
-    /// Plays the explosion particles.
+    /// Keeps the blast's damage, plays the explosion particles, and the blast is over after
+    /// dieDelay.
     /// </summary>
     public override void BulletEnemy(float damage) {
+        damageBl = damage;
         explosion.Play();
+        StartCoroutine(dieDelay());
     }
 
     /// <summary>
-    /// Damage is scaled by deltaTime for each trigger entry. Touching a PlatformHolder starts
+    /// A hero entering the blast takes its whole damage once. Touching a PlatformHolder starts
     /// dieDelay.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other) {
         if (other.CompareTag("Hero") || other.CompareTag("Hero7") || other.CompareTag("Hero13") ||
             other.CompareTag("Hero8"))
         {
-            other.GetComponent<Herodatamanager>().TakeDame(damageBl * Time.deltaTime, false, "Attack");
+            AttackHero(other, damageBl);
         }
         else if (other.CompareTag("PlatformHolder")) {
             StartCoroutine(dieDelay());
         }
+    }
+
+    /// <summary>
+    /// The blast lasts half a second, then it goes.
+    /// </summary>
+    private IEnumerator dieDelay() {
+        yield return new WaitForSeconds(0.5f);
+        gameObject.SetActive(false);
     }
 }

@@ -8,14 +8,17 @@ public class FixRotation : MonoBehaviour
     private Quaternion rotation;
 
     private void Awake() {
+        rotation = transform.rotation;
     }
 
     /// <summary>
     /// LateUpdate runs after every Update in the frame.
     /// </summary>
     private void LateUpdate() {
+        transform.rotation = rotation;
     }
 
     public void FalseObj() {
+        gameObject.SetActive(false);
     }
 }

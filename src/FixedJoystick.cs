@@ -23,16 +23,40 @@ public class FixedJoystick : Joystick
 
     public RectTransform joyStick;
 
+    /// <summary>
+    /// The ring that turns toward the stick's direction, and that direction's angle in degrees.
+    /// </summary>
+    public Transform cir;
+
+    [HideInInspector]
+    public float crrCir;
+
     private void Start() {
+        cam = Camera.main;
     }
 
     public override void OnDrag(PointerEventData eventData) {
+        base.OnDrag(eventData);
+        direction = Direction;
+        if (direction != Vector2.zero) {
+            crrCir = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
+            cir.localEulerAngles = new Vector3(0f, 0f, crrCir);
+        }
     }
 
+    /// <summary>
+    /// While the stick is held the skill control is locked, so a skill cannot be aimed at the same
+    /// time.
+    /// </summary>
     public override void OnPointerDown(PointerEventData eventData) {
+        base.OnPointerDown(eventData);
+        lockSkillControl.SetActive(true);
     }
 
     public override void OnPointerUp(PointerEventData eventData) {
+        base.OnPointerUp(eventData);
+        direction = Vector2.zero;
+        lockSkillControl.SetActive(false);
     }
 
     public void SetupJoystickUI() {
@@ -42,6 +66,7 @@ public class FixedJoystick : Joystick
     /// This takes the player object the joystick is used with.
     /// </summary>
     public void setPlayer(GameObject objPlayerPr) {
+        objPlayer = objPlayerPr;
     }
 
     public void SetUpJoystick() {

@@ -18,7 +18,7 @@ public class FusePanel : MonoBehaviour
 	private void Start()
 	{
 		// Cached in Start, so OpenMe and AddSlotPrepareFuse need it to have run first.
-		myInventoryPanel = PopUpHolder.instance.panelInventory;
+		myInventoryPanel = MenuController.instance.inventoryPanel;
 	}
 
 	private void OnCompleteFuseItemEffect(TrackEntry trackEntry)
@@ -39,11 +39,11 @@ public class FusePanel : MonoBehaviour
 		{
 			if (e.IntValue == 1)
 			{
-				AudioList.instance.PlayEvolBouderHeroScaleUp();
+				MenuController.instance.soundController.PlaySound(soundGame.sl_ui_fuse_item);
 			}
 			else if (e.IntValue == 2)
 			{
-				AudioList.instance.PlayEvolBouderHeroScaleFull();
+				MenuController.instance.soundController.PlaySound(soundGame.sl_ui_rune_combine);
 			}
 		}
 		if (e.Data.Name == "icon")
@@ -58,11 +58,11 @@ public class FusePanel : MonoBehaviour
 		{
 			if (e.IntValue == 1)
 			{
-				AudioList.instance.PlayEvolBouderHeroScaleUp();
+				MenuController.instance.soundController.PlaySound(soundGame.sl_ui_fuse_item);
 			}
 			else if (e.IntValue == 2)
 			{
-				AudioList.instance.PlayEvolBouderHeroScaleFull();
+				MenuController.instance.soundController.PlaySound(soundGame.sl_ui_rune_combine);
 			}
 		}
 		if (e.Data.Name == "icon")
@@ -80,9 +80,9 @@ public class FusePanel : MonoBehaviour
 
 	public void DisplayAgainAllFuseList()
 	{
-		foreach (SaveItem saveItem in allFuseList)
+		foreach (BouderFuse bouderFuse in bouderFuses)
 		{
-			saveItem.itemSlot.slot.UpdateContainer(saveItem, false);
+			bouderFuse.UpdateContainer(bouderFuse.itemInSlot, false, bouderFuse.itemInSlot != null);
 		}
 	}
 
@@ -91,11 +91,11 @@ public class FusePanel : MonoBehaviour
 		DisplayAgainAllFuseList();
 		this.myInventoryPanel.OpenMe();
         // ChangeTab runs unconditionally and then a second time for tab 0.
-        Main.m_fuseBtn.active = true;
-			this.myInventoryPanel.ChangeTab(currentTab);
+        this.myInventoryPanel.btnFuse.SetActive(true);
+			this.myInventoryPanel.BtnChangeTab(currentTab);
 		if (currentTab == 0)
 		{
-			this.myInventoryPanel.ChangeTab(currentTab);
+			this.myInventoryPanel.BtnChangeTab(currentTab);
 		}
 	}
 
@@ -103,21 +103,31 @@ public class FusePanel : MonoBehaviour
 	{
         MenuController.instance.soundController.Play_UI_Popup();
         gameObject.SetActive(false);
+		myInventoryPanel.BtnChangeTab(myInventoryPanel.GetCurrentTab());
 	}
 
+	/// <summary>
+	/// Puts an item of the bag in the fuse slot and previews what it fuses into; an item with a
+	/// rune attached is refused.
+	/// </summary>
 	public void AddSlotPrepareFuse(SaveItem item)
 	{
+		if (item.attachRune)
+		{
+			MenuController.instance.warningPanel.OpenMe(DataParam.NOTICEITEMHAVERUNE);
+			return;
+		}
 		panelLeft.SetActive(true);
 		effectFuseItem.AnimationState.SetEmptyAnimations(0f);
-		myInventoryPanel.myGrid.GetComponent<ScrollRect>().normalizedPosition = new Vector2(0f, 1f);
+		myInventoryPanel.sc.normalizedPosition = new Vector2(0f, 1f);
 		MenuController.instance.soundController.Play_Click_Item();
 		// Picking a different type clears any fuse border still holding the old type, so only one
 		// type is ever shown selected.
-		if (itemInSlot.Count > 0 && itemInSlot[0].Bouder != null && itemInSlot[0].Bouder.typeItem != item.Bouder.typeItem)
+		if (itemInSlot.Count > 0 && itemInSlot[0] != null && itemInSlot[0].typeItem != item.typeItem)
 		{
 			foreach (BouderFuse bouderFuse in bouderFuses)
 			{
-				if (bouderFuse.TypeItem == itemInSlot[0].Bouder.typeItem)
+				if (bouderFuse.TypeItem == itemInSlot[0].typeItem)
 				{
 					bouderFuse.itemInSlot = null;
 					bouderFuse.DisActive();
@@ -128,118 +138,41 @@ public class FusePanel : MonoBehaviour
 		itemInSlot.Add(item);
 		foreach (BouderFuse bouderFuse2 in bouderFuses)
 		{
-			if (bouderFuse2.TypeItem == item.Bouder.typeItem)
+			if (bouderFuse2.TypeItem == item.typeItem)
 			{
 				bouderFuse2.itemInSlot = itemInSlot[0];
 				bouderFuse2.UpdateContainer(bouderFuse2.itemInSlot, true, true);
 			}
 		}
-		myInventoryPanel.LoadSlotItemList();
-		// The preview is a copy with amount reset to 0, carrying the shared indexInData counter.
-		newItem = new SaveItem(item);
-		newItem.level.amount = 0;
-		newItem.idInData = indexInData;
-		// Steps the preview level up, and when a level passes the type's cap (9, 19, 49, or 99 for
-		// types not listed) wraps it to 0 and advances indexInData. The loop runs only while the
-		// stored level is below the amount, which was just set to 0.
-		while (NewPlayerDataController.instance.GetItem(newItem.Bouder.typeItem).level.level < newItem.level.amount)
+		myInventoryPanel.LoadBouderSlotList();
+		// The preview is a new item of the next tier; with no higher tier nothing can be fused.
+		ItemData.DataItemReadJson next;
+		if (!NextTier(item, out next))
 		{
-			switch (newItem.Bouder.typeItem)
-			{
-			case ItemType.VOUCUTI:
-			case ItemType.CHITY:
-			case ItemType.DARKNIGHT:
-			case ItemType.DONCHIEN:
-			{
-				if (++newItem.level.level > 9)
-				{
-					newItem.level.level = 0;
-					indexInData++;
-					newItem.idInData = indexInData;
-				}
-				continue;
-			}
-			case ItemType.KIEMSY:
-			case ItemType.NHATDAO:
-			case ItemType.TRUONGKIEM:
-			{
-				int level = newItem.level.level;
-				newItem.level.level = level + 1;
-				if (level + 1 > 19)
-				{
-					newItem.level.level = 0;
-					indexInData++;
-					newItem.idInData = indexInData;
-				}
-				continue;
-			}
-			case ItemType.CUNGXANH:
-			case ItemType.MACOXANH:
-			case ItemType.MACOTIM:
-			case ItemType.NONSAT:
-			{
-				int level = newItem.level.level;
-				newItem.level.level = level + 1;
-				if (level + 1 > 19)
-				{
-					newItem.level.level = 0;
-					indexInData++;
-					newItem.idInData = indexInData;
-				}
-				continue;
-			}
-			case ItemType.AOGIAP:
-			case ItemType.LONGFLASH:
-			case ItemType.COTVUABENHVIEN:
-			case ItemType.VOVIEN:
-			{
-				if (++newItem.level.level > 49)
-				{
-					newItem.level.level = 0;
-					indexInData++;
-					newItem.idInData = indexInData;
-				}
-				continue;
-			}
-			}
-			if (++newItem.level.level > 99)
-			{
-				newItem.level.level = 0;
-				indexInData++;
-				newItem.idInData = indexInData;
-			}
+			btnFuse.gameObject.SetActive(false);
+			MenuController.instance.warningPanel.OpenMe(DataParam.NOTICECANNOTADDFUSE);
+			return;
 		}
+		newItem = new SaveItem(next);
+		LoadBouderFuseList();
 		sc.gameObject.SetActive(true);
 		btnFuse.gameObject.SetActive(true);
-		priceFuseText.text = new TextNeedTranslate("Price: ") + NewPlayerDataController.instance.mainConfig.Get().priceFuseItem.ToString();
-		bool flag = false;
-		using (IEnumerator<Currency> enumerator2 = MenuController.instance.dataController.currency.allCurrency.GetEnumerator())
-		{
-			while (enumerator2.MoveNext())
-			{
-				// Affordable only when a WAR_COIN currency exists and its amount reaches
-				// priceFuseItem; the price turns red otherwise.
-				if (enumerator2.Current.type == CurrencyE.WAR_COIN && (float)NewPlayerDataController.instance.GetCurrencyKeepValueWithType(CurrencyE.WAR_COIN).amount >= NewPlayerDataController.instance.mainConfig.Get().priceFuseItem)
-				{
-					flag = true;
-				}
-			}
-		}
+		priceFuseText.text = new TextNeedTranslate("Price: ") + priceFuseItem.ToString();
+		// Affordable only when the gold reaches priceFuseItem; the price turns red otherwise.
+		bool flag = DataController.instance.player.gold >= priceFuseItem;
 		priceFuseText.color = (flag ? Color.white : Color.red);
-		// These four types use the item layout with a passive description; all others use the rune
-		// layout with a percentage increase.
-		if (item.Bouder.typeItem == ItemType.COTVUABENHVIEN || item.Bouder.typeItem == ItemType.AOGIAP || item.Bouder.typeItem == ItemType.LONGFLASH || item.Bouder.typeItem == ItemType.VOVIEN)
+		// Gear uses the item layout with a passive description (its first property); runes use the
+		// rune layout with the power gained.
+		if (item.typeItem != TYPEITEM.RUNE)
 		{
 			nameTableText.UpdateText("Chain of");
 			desText1FuseItem.SetActive(true);
 			desTextFuseRune.SetActive(false);
 			desText2FuseItem.SetActive(true);
 			nextItemText.gameObject.SetActive(true);
-			nextItemText.text = string.Format("{0} has {1}", item.Bouder.name, item.Bouder.passiveDescription);
+			nextItemText.text = string.Format("{0} has {1}", newItem.Name, (newItem.properties.Count > 0) ? InfoItemPanelInventory.PropertiesText(newItem.properties[0]) : string.Empty);
 			desText1FuseItem.GetComponent<TextNeedTranslate>().text = new TextNeedTranslate(Language.instance.GetValue("Increase"));
 			desText1FuseItem.GetComponent<TextNeedTranslate>().numberNeed = "0";
-			desText1FuseItem.GetComponent<SizeOfNumber>()._value = 0f;
-			desText1FuseItem.GetComponent<SizeOfNumber>()._currentValue = 0f;
 			desText2FuseItem.GetComponent<TextNeedTranslate>().text = "0.1%";
 			return;
 		}
@@ -248,7 +181,7 @@ public class FusePanel : MonoBehaviour
 		desTextFuseRune.SetActive(true);
 		desText2FuseItem.SetActive(false);
 		nextItemText.gameObject.SetActive(true);
-		nextItemText.text = string.Format(Language.instance.GetValue("{0} has +{1}%(s)"), item.Bouder.name, item.Bouder.increasePassiveByFuse);
+		nextItemText.text = string.Format(Language.instance.GetValue("{0} has +{1}%(s)"), newItem.Name, newItem.powerItem - item.powerItem);
 		desTextFuseRune.GetComponent<TextNeedTranslate>().text = new TextNeedTranslate(Language.instance.GetValue("Increase"));
 		desTextFuseRune.GetComponent<TextNeedTranslate>().numberNeed = "";
 	}
@@ -256,13 +189,13 @@ public class FusePanel : MonoBehaviour
 	private void AfterEffectFuse()
 	{
 		// Triggered from the Spine "icon" event of a fuse effect, so it runs once per such event.
-		MenuController.instance.soundController.Play_Finish_Evol_Hero(newItem.idInInitialData);
+		MenuController.instance.soundController.Play_Finish_Evol_Hero(newItem.IndexInData);
 		panelLeft.SetActive(false);
-		if (itemInSlot[0].Bouder.typeItem == ItemType.AOGIAP || itemInSlot[0].Bouder.typeItem == ItemType.COTVUABENHVIEN || itemInSlot[0].Bouder.typeItem == ItemType.LONGFLASH || itemInSlot[0].Bouder.typeItem == ItemType.VOVIEN)
+		if (itemInSlot[0].typeItem != TYPEITEM.RUNE)
 		{
 			effectFuseItem.AnimationState.SetEmptyAnimations(0f);
 			effectFuseItem.gameObject.SetActive(true);
-			iconAfterEffectFuseItem.sprite = itemInSlot[0].icon;
+			iconAfterEffectFuseItem.sprite = DataController.instance.GetSpriteItem(itemInSlot[0].typeItem, itemInSlot[0].IndexInData);
 			effectFuseItem.AnimationState.SetAnimation(0, "animation", false);
 			// Handlers are added on every run without being removed, so callbacks pile up over
 			// repeated fuses.
@@ -275,7 +208,7 @@ public class FusePanel : MonoBehaviour
 		}
 		effectFuseRune.AnimationState.SetEmptyAnimations(0f);
 		effectFuseRune.gameObject.SetActive(true);
-		iconAfterEffectFuseRune.sprite = itemInSlot[0].icon;
+		iconAfterEffectFuseRune.sprite = DataController.instance.GetSpriteItem(itemInSlot[0].typeItem, itemInSlot[0].IndexInData);
 		effectFuseRune.AnimationState.SetAnimation(0, "animation", false);
 		effectFuseRune.AnimationState.Event += this.OnEventFuseRune;
 		effectFuseRune.AnimationState.Complete += delegate(TrackEntry trackEntry)
@@ -286,146 +219,90 @@ public class FusePanel : MonoBehaviour
 
 	public void BtnFuse()
 	{
-		SoundDataController sound = MenuController.instance.soundController.Play_UI_Button();
-		if (sound != null)
-		{
-			sound.OnSoundPlayFinished += delegate (SoundDataController s)
-			{
-				AudioController aCtrl = MenuController.instance.soundController;
-				bool isAutoCompleteSound = (aCtrl.audioSource[0].clip != null && aCtrl.m_bPauseForSound) ? aCtrl.audioSource[0].isPlaying : false;
-				if (!isAutoCompleteSound) aCtrl.completeSound();
-			};
-		}
+		MenuController.instance.soundController.Play_UI_Button();
 		DataController dataController = MenuController.instance.dataController;
 		Debug.Log("xxxcc " + dataController.name);
-		Currency currencyKeepValueWithType = NewPlayerDataController.instance.GetCurrencyKeepValueWithType(CurrencyE.WAR_COIN);
-		// The check uses mainConfig's price, but the deduction below uses infoMainConfig's price;
-		// both must match or the coins charged differ from the check.
-		if ((float)currencyKeepValueWithType.amount >= NewPlayerDataController.instance.mainConfig.Get().priceFuseItem)
+		// The fuse is paid in gold at priceFuseItem, and refused when the gold is short.
+		if (dataController.SpendGold(priceFuseItem))
 		{
 			// The new item is added before the old one is removed, so the inventory briefly holds
 			// both.
-			NewPlayerDataController.instance.AddItem(newItem);
-			currencyKeepValueWithType.amount -= dataController.mainConfigController.infoMainConfig.priceFuseItem;
+			newItem = dataController.AddItem(newItem.typeItem, newItem.IndexInData);
 			priceFuseText.color = Color.white;
-			foreach (SaveItem saveItem in NewPlayerDataController.instance.inventory.listItemInInventory)
-			{
-				if (saveItem.Bouder.typeItem == newItem.Bouder.typeItem)
-				{
-					saveItem.itemSlot.slot.UpdateInfo(saveItem.idInData);
-				}
-			}
-			if (itemInSlot[0].Bouder.typeItem == ItemType.AOGIAP || itemInSlot[0].Bouder.typeItem == ItemType.COTVUABENHVIEN || itemInSlot[0].Bouder.typeItem == ItemType.LONGFLASH || itemInSlot[0].Bouder.typeItem == ItemType.VOVIEN)
-			{
-				// Item types are removed from the inventory by GUID; rune types go through
-				// DestroyItem by data id, count 1.
-				int index = NewPlayerDataController.instance.inventory.listItemInInventory.FindIndex((SaveItem item) => item.GUID.Equals(itemInSlot[0].GUID));
-				if (index != -1)
-				{
-					NewPlayerDataController.instance.inventory.listItemInInventory.RemoveAt(index);
-				}
-			}
-			else
-			{
-				NewPlayerDataController.instance.DestroyItem(itemInSlot[0].Bouder.idInInitialData, 1, -1, false);
-			}
-			myInventoryPanel.LoadSlotItemList();
-			// The panel closes before saving and then opens the confirmation; itemInSlot must
-			// still hold the consumed item for its icon.
+			dataController.RemoveItem(itemInSlot[0]);
+			myInventoryPanel.LoadBouderSlotList();
+			// The panel closes and then opens the confirmation; itemInSlot must still hold the
+			// consumed item for its icon.
 			CloseMe();
-			UnityEvent onSaveAndDeposit = NewPlayerDataController.instance.OnSaveAndDeposit;
-			if (onSaveAndDeposit != null)
-			{
-				onSaveAndDeposit.Invoke();
-			}
-			// Save locally through OnSaveAndDeposit, then push to cloud, before showing the
-			// result.
-			CloudSaveController.SaveToCloudGameData();
-			PopUpHolder.instance.fuseConfirm.OpenMe(itemInSlot[0].Bouder.icon, newItem.icon);
+			fuseSucessPanel.OpenMe(DataController.instance.GetSpriteItem(itemInSlot[0].typeItem, itemInSlot[0].IndexInData), DataController.instance.GetSpriteItem(newItem.typeItem, newItem.IndexInData));
 			return;
 		}
-		PopUpHolder.instance.noteForBuyPanel.OpenMe(Language.instance.GetValue("medalReminder"));
+		MenuController.instance.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHGOLD);
 	}
 
+	/// <summary>
+	/// Shows each fuse tile for the type listTempFuse holds at its place, with the item in the fuse
+	/// slot when it is of that type, and the gear or the rune result slots for that item.
+	/// </summary>
 	public void LoadBouderFuseList()
 	{
-		// Capacity, not Count, is tested, so an empty list with reserved space still gets through.
-		if (bouderFuses.Capacity == 0)
+		if (bouderFuses.Count == 0)
 		{
 			return;
 		}
-
+		bool rune = itemInSlot.Count > 0 && itemInSlot[0].typeItem == TYPEITEM.RUNE;
         List<BouderFuseSlot> bouderFuseItemSlots = this.bouderFuseItemSlots;
 		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
 		{
-			bouderFuseItemSlots[i].ChangeContainer(false);
+			bouderFuseItemSlots[i].myItem = newItem;
+			bouderFuseItemSlots[i].ChangeContainer(itemInSlot.Count > 0 && !rune);
 		}
 		bouderFuseItemSlots = bouderFuseRuneSlots;
 		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
 		{
-			bouderFuseItemSlots[i].ChangeContainer(false);
+			bouderFuseItemSlots[i].myItem = newItem;
+			bouderFuseItemSlots[i].ChangeContainer(rune);
 		}
-		// Trim listTempFuse to the rune slot count so the indexed loops below stay in range.
-		while (listTempFuse.Count > bouderFuseItemSlots.Count)
-		{
-			listTempFuse.RemoveAt(listTempFuse.Count - 1);
-		}
-		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
-		{
-			bouderFuseItemSlots[i].ChangeContainer(true);
-		}
-		int j = 0;
-		int num = NewPlayerDataController.instance.allListFuseItem.Count - 1;
-		// Fill entries from the newest end of allListFuseItem backwards while entries remain.
-		while (j < listTempFuse.Count)
-		{
-			if (listTempFuse[j] != 0 || NewPlayerDataController.instance.allListFuseItem.Capacity != 0)
-			{
-				if (num >= 0)
-				{
-					listTempFuse[j] = NewPlayerDataController.instance.allListFuseItem[num--];
-				}
-			}
-			j++;
-		}
-		bouderFuseItemSlots = bouderFuseItemSlots;
-		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
+		for (int i = 0; i < bouderFuses.Count && i < listTempFuse.Count; i++)
 		{
 			bouderFuses[i].itemInSlot = null;
 			bouderFuses[i].DisActive();
-			if (listTempFuse[i] != 0)
+			bouderFuses[i].TypeItem = (TYPEITEM)listTempFuse[i];
+			if (itemInSlot.Count > 0 && itemInSlot[0].typeItem == bouderFuses[i].TypeItem)
 			{
-				SaveItem saveItem = NewPlayerDataController.instance.GetItem(listTempFuse[i]);
-				bouderFuses[i].TypeItem = saveItem.Bouder.typeItem;
-				bouderFuses[i].itemInSlot = saveItem;
-				// If the selected item shares this type, show that selected instance rather than
-				// the stored one.
-				if (itemInSlot.Count > 0 && itemInSlot[0].Bouder.typeItem == saveItem.Bouder.typeItem)
-				{
-					bouderFuses[i].itemInSlot = itemInSlot[0];
-				}
+				bouderFuses[i].itemInSlot = itemInSlot[0];
 				bouderFuses[i].UpdateContainer(bouderFuses[i].itemInSlot, false, true);
 			}
-            
+		}
+	}
 
-        }
-		bouderFuseItemSlots = bouderFuseRuneSlots;
-		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
+	public void UpdateRuneModule()
+	{
+		if (gameObject.activeSelf)
 		{
-			bouderFuses[i].itemInSlot = null;
-			bouderFuses[i].DisActive();
-			if (listTempFuse[i] != 0)
-			{
-				SaveItem saveItem = NewPlayerDataController.instance.GetItem(listTempFuse[i]);
-				bouderFuses[i].TypeItem = saveItem.Bouder.typeItem;
-				bouderFuses[i].itemInSlot = saveItem;
-				if (itemInSlot.Count > 0 && itemInSlot[0].Bouder.typeItem == saveItem.Bouder.typeItem)
-				{
-					bouderFuses[i].itemInSlot = itemInSlot[0];
-				}
-				bouderFuses[i].UpdateContainer(bouderFuses[i].itemInSlot, false, true);
-			}
+			LoadBouderFuseList();
 		}
+	}
+
+	/// <summary>
+	/// Empties the fuse slot.
+	/// </summary>
+	public void RemoveFuseItem()
+	{
+		itemInSlot.Clear();
+		btnFuse.SetActive(false);
+		LoadBouderFuseList();
+	}
+
+	/// <summary>
+	/// The next tier of an item: the ItemData row of its type with the lowest colour above its own.
+	/// </summary>
+	private bool NextTier(SaveItem item, out ItemData.DataItemReadJson next)
+	{
+		List<ItemData.DataItemReadJson> higher = DataController.instance.itemData.dataItem.FindAll((ItemData.DataItemReadJson data) => data.typeItem == item.typeItem && data.Color > (int)item.colorItem);
+		higher.Sort((ItemData.DataItemReadJson x, ItemData.DataItemReadJson y) => x.Color.CompareTo(y.Color));
+		next = (higher.Count > 0) ? higher[0] : default(ItemData.DataItemReadJson);
+		return higher.Count > 0;
 	}
 
 	public GameObject panelLeft;
@@ -487,7 +364,15 @@ public class FusePanel : MonoBehaviour
 
 	private SaveItem newItem;
 
+	/// <summary>
+	/// The TYPEITEM each fuse tile stands for, in the order of bouderFuses.
+	/// </summary>
 	public List<int> listTempFuse;
+
+	/// <summary>
+	/// Gold paid for one fuse.
+	/// </summary>
+	public int priceFuseItem = 500;
 
 	public Image iconAfterEffectFuseItem;
 

@@ -174,6 +174,7 @@ public partial class Gamecontroller : MonoBehaviour
             bestCombohit = totalCombohit;
         }
         txtCombohit.text = "" + bestCombohit;
+        txtCombohit.transform.parent.localScale = Vector3.one;
         tweenTexthit.DORestart();
     }
     void Start()
@@ -185,8 +186,9 @@ public partial class Gamecontroller : MonoBehaviour
     public void InitData()
     {
         stategame = StateGame.LoadPlayer;
+        _datacontrol = DataController.instance;
 
-        _musicgameplay.SetMusicBackgroundGame(MusicGameplay.TypeBG.GamePlay);
+        _musicgameplay.SetMusicBackgroundGame(MusicControlGameplay.TypeBG.GamePlay);
         _musicgameplay.OnPlayMusicGamePlay(this.transform.position);
 
 
@@ -203,13 +205,14 @@ public partial class Gamecontroller : MonoBehaviour
         currentMap = (int)((currentLevel * 1f) / 100) + 1;
         currenChapter = (int)(((currentLevel - 1) * 1f) / 2) + 1;
         typeMode = (currentLevel - 1) % 2;
+        SetMission();
         LoadLevelMap();
         txtWave.text = (currenChapter) + "-" + (typeMode + 1);
 
 
         // lstLevel is indexed by level-1, so LevelGame must be at least 1 and no greater than the
         // list's count.
-        staminaOriginal = Gamecontroller.instance._datacontrol.lstLevel[currentLevel - 1].stamina;
+        staminaOriginal = Gamecontroller.instance._datacontrol.lstLevel[currentLevel - 1].Stamina;
 
         GameData.Instance.indexSeasonUsing = 0;
         GameData.Instance.typeSeasonUsing = 0;
@@ -223,6 +226,7 @@ public partial class Gamecontroller : MonoBehaviour
         numberUseFlashattack = 0;
         totalHitHero = 0;
         numberSwaphero = 0;
+        InitBattle();
     }
     /// <summary>
     /// Speed-up applies only in GamePlay. Space sets 4x and R returns to 1x. Every other state
@@ -232,6 +236,8 @@ public partial class Gamecontroller : MonoBehaviour
     {
         if (stategame == StateGame.GamePlay)
         {
+            timeGameplay += Time.deltaTime;
+            CountDownCombo();
             if (Input.GetKeyDown(KeyCode.Space))
             {
                 Time.timeScale = 4f;
@@ -346,25 +352,43 @@ public partial class Gamecontroller : MonoBehaviour
                 yield return new WaitForSeconds(1.2f);
                 _musicgameplay.InitData();
 
-                _musicgameplay.SetMusicBackgroundGame(MusicGameplay.TypeBG.GamePlay);
+                _musicgameplay.SetMusicBackgroundGame(MusicControlGameplay.TypeBG.GamePlay);
                 _musicgameplay.OnPlayMusicGamePlay(this.transform.position);
             }
         }
         else if (type == TypePopupIngame.Fail)
         {
-            _musicgameplay.SetMusicBackgroundGame(MusicGameplay.TypeBG.Lost);
+            _musicgameplay.SetMusicBackgroundGame(MusicControlGameplay.TypeBG.Lost);
             _musicgameplay.OnPlayMusicVictoryOrLost();
         }
     }
+    /// <summary>
+    /// One star for the win and one for each level quest done.
+    /// </summary>
     public void CheckQuestLevel()
     {
-
+        numberStarWin = 1;
+        foreach (QuestLevel.InfoQuest quest in GetQuestLevel().infoQuest)
+        {
+            if (QuestDone(quest))
+            {
+                numberStarWin += 1;
+            }
+        }
     }
+    /// <summary>
+    /// Opens the hero level-up popup once, when a hero of the team went up a level in this battle.
+    /// </summary>
     public void EventHeroLevelup()
     {
-
+        if (isLvUpHero)
+        {
+            isLvUpHero = false;
+            LoadUI(TypePopupIngame.LevelUpHero);
+        }
     }
     public void DailyQuest(int typeQuest, int values)
     {
+        DailyQuestAndAchievmentPanel.AddProcess(typeQuest, values);
     }
 }

@@ -14,11 +14,27 @@ public class Herocontroller : MonoBehaviour
     [HideInInspector]public DataTableManager _dataIngame;
     [HideInInspector] public DataController _dataMain;
     [HideInInspector] public MusicControlGameplay _musiccontrol;
+    /// <summary>
+    /// The hero's row of HeroData and of the saves.
+    /// </summary>
+    [HideInInspector] public int indexHero;
+    /// <summary>
+    /// Multiplies the run speed (2 once a stage of a run mission is clear).
+    /// </summary>
+    [HideInInspector] public float controllerSpeedHero = 1f;
 
 
     private void Awake()
     {
         instance = this;
+    }
+
+    /// <summary>
+    /// An enemy's body (tagged Enemy, Miniboss, Enemy_summon or Boss).
+    /// </summary>
+    public static bool IsEnemy(Collider2D other)
+    {
+        return other.CompareTag("Enemy") || other.CompareTag("Miniboss") || other.CompareTag("Enemy_summon") || other.CompareTag("Boss");
     }
 
     public void SetJoystick(FixedJoystick _joystick)

@@ -8,8 +8,28 @@ using UnityEngine.UI;
 /// </summary>
 public class InfoChestPanel : PropertiesForPopUp
 {
+	/// <summary>
+	/// One row per rarity, common first; a rarity the chest never gives has no row.
+	/// </summary>
 	public void Fill()
 	{
+		for (int i = 0; i < rates.Length; i++)
+		{
+			if (i == bouderItemInInfoChests.Count)
+			{
+				bouderItemInInfoChests.Add(Instantiate(bouderItemInInfoChest, grid.transform));
+			}
+			bouderItemInInfoChests[i].myInfoChestPanel = this;
+			bouderItemInInfoChests[i].indexInContainer = i;
+			if (rates[i] > 0.0)
+			{
+				bouderItemInInfoChests[i].ActiveMe();
+			}
+			else
+			{
+				bouderItemInInfoChests[i].DisableMe();
+			}
+		}
 	}
 
 	/// <summary>
@@ -18,14 +38,41 @@ public class InfoChestPanel : PropertiesForPopUp
 	/// </summary>
 	public void OpenMe(double rateCommon, double rateUncommon, double rateRare, double rateEpic, double rateUnique, double rateLegend, double rateSoul)
 	{
+		commonText.text = DataParam.RoundNumber(rateCommon, 2) + "%";
+		unCommonText.text = DataParam.RoundNumber(rateUncommon, 2) + "%";
+		rareText.text = DataParam.RoundNumber(rateRare, 2) + "%";
+		epicText.text = DataParam.RoundNumber(rateEpic, 2) + "%";
+		uniqueText.text = DataParam.RoundNumber(rateUnique, 2) + "%";
+		legendText.text = DataParam.RoundNumber(rateLegend, 2) + "%";
+		soulText.text = DataParam.RoundNumber(rateSoul, 2) + "%";
+		soulBouder.SetActive(rateSoul > 0.0);
+		rates = new double[] { rateCommon, rateUncommon, rateRare, rateEpic, rateUnique, rateLegend };
+		isOpenMe = true;
+		Load();
 	}
 
 	public void CloseMe()
 	{
+		isOpenMe = false;
 	}
 
 	public void Load()
 	{
+		Fill();
+		NewItemClick(0);
+	}
+
+	/// <summary>
+	/// Lists in desText the items of the rarity at index, the ones a chest opening can give.
+	/// </summary>
+	public void NewItemClick(int index)
+	{
+		List<ItemData.DataItemReadJson> items = DataController.instance.itemData.dataItem.FindAll(item => item.Color == index && item.typeItem != TYPEITEM.KEY);
+		labelText.ChangeMyKey(((COLORITEM)index).ToString());
+		for (int i = 0; i < desText.Count; i++)
+		{
+			desText[i].text = i < items.Count ? items[i].Name : string.Empty;
+		}
 	}
 
 	public ScrollRect sc;
@@ -59,4 +106,10 @@ public class InfoChestPanel : PropertiesForPopUp
 	public GameObject soulBouder;
 
 	public TextNeedTranslate labelText;
+
+	/// <summary>
+	/// The drop rate of each rarity, common first, of the chest shown.
+	/// </summary>
+	[HideInInspector]
+	public double[] rates;
 }

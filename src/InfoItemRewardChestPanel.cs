@@ -8,6 +8,13 @@ public class InfoItemRewardChestPanel : PropertiesForPopUp
 {
 	public override void OpenMe()
 	{
+		isOpenMe = true;
+		allBtn.SetActive(false);
+		for (int i = 0; i < bouderInfoRewardChest.Length; i++)
+		{
+			bouderInfoRewardChest[i].DisableMyItem();
+		}
+		anim.Play("Open");
 	}
 
 	/// <summary>
@@ -15,6 +22,14 @@ public class InfoItemRewardChestPanel : PropertiesForPopUp
 	/// </summary>
 	public void EventEndAnim1()
 	{
+		// One tile per reward of the opening: the frame skin of its colour and its item's icon.
+		for (int i = 0; i < bouderInfoRewardChest.Length && i < myChestPanel.lstItemRewardChest.Count; i++)
+		{
+			ListItemRewardInfo reward = myChestPanel.lstItemRewardChest[i];
+			bouderInfoRewardChest[i].skin = nameSkin[reward.color];
+			bouderInfoRewardChest[i].icon.sprite = Resources.Load<Sprite>("Sprite/Item/" + DataController.instance.GetItemData((TYPEITEM)reward.type, reward.indexInData).Name);
+			bouderInfoRewardChest[i].ActiveMyItem();
+		}
 	}
 
 	/// <summary>
@@ -22,54 +37,84 @@ public class InfoItemRewardChestPanel : PropertiesForPopUp
 	/// </summary>
 	private void CheckDisplayBtn()
 	{
+		// The buttons open again the kind of chest just opened, as the chest panel offers it.
+		bool silver = !myChestPanel.goldChest;
+		bool free = DataController.instance.saveChest.infoChest[silver ? 0 : 1].free;
+		btnSilverFree.SetActive(silver && free);
+		btnSilverDiamond.SetActive(silver && !free);
+		btnSilverKey.SetActive(silver);
+		btnSilverKey10.SetActive(silver);
+		btnSilverDiamond10.SetActive(silver);
+		btnGoldFree.SetActive(!silver && free);
+		btnGoldDiamond.SetActive(!silver && !free);
+		btnGoldKey.SetActive(!silver);
+		btnGoldKey10.SetActive(!silver);
+		btnGoldDiamond10.SetActive(!silver);
+		diamondSilver1Text.text = myChestPanel.diamondSilver1Text.text;
+		diamondSilver10Text.text = myChestPanel.diamondSilver10Text.text;
+		diamondGold1Text.text = myChestPanel.diamondGold1Text.text;
+		diamondGold10Text.text = myChestPanel.diamondGold10Text.text;
+		allBtn.SetActive(true);
 	}
 
 	public void EventEndAnim2()
 	{
+		CheckDisplayBtn();
 	}
 
 	public override void CloseMe()
 	{
+		isOpenMe = false;
 	}
 
 	public void BtnSilverOpenDiamond1()
 	{
+		myChestPanel.BtnSilverOpenDiamond1();
 	}
 
 	public void BtnSilverOpen10()
 	{
+		myChestPanel.BtnSilverOpen10();
 	}
 
 	public void BtnSilverOpenKey10()
 	{
+		myChestPanel.BtnSilverOpenKey10();
 	}
 
 	public void BtnSilverOpenKey()
 	{
+		myChestPanel.BtnSilverOpenKey();
 	}
 
 	public void BtnSilverOpenFree()
 	{
+		myChestPanel.BtnSilverOpenFree();
 	}
 
 	public void BtnGoldOpenDiamond1()
 	{
+		myChestPanel.BtnGoldOpenDiamond1();
 	}
 
 	public void BtnGoldOpen10()
 	{
+		myChestPanel.BtnGoldOpen10();
 	}
 
 	public void BtnGoldKey10()
 	{
+		myChestPanel.BtnGoldKey10();
 	}
 
 	public void BtnGoldOpenKey()
 	{
+		myChestPanel.BtnGoldOpenKey();
 	}
 
 	public void BtnGoldOpenFree()
 	{
+		myChestPanel.BtnGoldOpenFree();
 	}
 
 	public ChestPanel myChestPanel;

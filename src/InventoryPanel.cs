@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using PotatoTools;
-using PotatoTools.Sound;
 using Spine;
 using Spine.Unity;
 using TMPro;
@@ -18,7 +16,7 @@ public class InventoryPanel : PropertiesForPanel
 {
 	public void SetCharSkin()
 	{
-		this.background.Skeleton.SetSkin(LeanTween.GetThemeJson().inventory[GameController.currentTheme]);
+		this.background.Skeleton.SetSkin("default");
 		this.background.Skeleton.SetSlotsToSetupPose();
 		this.background.AnimationState.SetAnimation(0, "animation", false);
 	}
@@ -29,9 +27,9 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	private void Start()
 	{
-		this.currentHero = GameController.currentHero;
+		this.currentHero = MenuController.instance.currentHero;
 		this.charAnim[this.currentHero].gameObject.SetActive(true);
-		this.charAnim[this.currentHero].Skeleton.SetSkin(LeanTween.GetThemeJson().defaultchar[GameController.currentTheme] + "/" + (this.currentHero + 1).ToString());
+		this.charAnim[this.currentHero].Skeleton.SetSkin(this.SkinName());
 		this.charAnim[this.currentHero].Skeleton.SetSlotsToSetupPose();
 		this.charAnim[this.currentHero].AnimationState.SetAnimation(0, "animation", false);
 		this.charAnim[this.currentHero].AnimationState.Complete += this.OnComplete;
@@ -53,12 +51,13 @@ public class InventoryPanel : PropertiesForPanel
 
 	/// <summary>
 	/// Resets the panel to tab 0 with no gold counted for selling, then shows the current hero and
-	/// unlocks heroes 0 to 3 only once their selectLevel entry reaches 9.
+	/// unlocks heroes 0 to 3 only once they are unlocked.
 	/// </summary>
 	public override void SetUpBegin()
 	{
 		base.SetUpBegin();
-		this.tableInfoSmall.DisableMe();
+		this.LinkPanels();
+		this.tableInfoSmall.CloseMe();
 		for (int i = 0; i < this.bouderSlotInventorys.Count; i++)
 		{
 			this.bouderSlotInventorys[i].HideWarning();
@@ -83,7 +82,7 @@ public class InventoryPanel : PropertiesForPanel
 		// same as -366 + 122 * 6.
 		if (this.currentHero >= 4)
 		{
-			if (!GameController.thief)
+			if (this.HeroLocked(4))
 			{
 				this.lockHeroObj[4].SetActive(true);
 			}
@@ -105,19 +104,13 @@ public class InventoryPanel : PropertiesForPanel
 		this.DisplayAllItemInInventory();
 		this.fusePanel.UpdateRuneModule();
 		this.enhancePanel.UpdateMyUiEnhance();
-		// The translation key mapping is built only once per run, guarded by the static flag.
-		if (!GameManagerScript.translateIsLoaded)
-		{
-			GameManagerScript.ReferenceOldKeyNewTranslate();
-			GameManagerScript.translateIsLoaded = true;
-		}
 		this.runePanel.UpdateRune();
 		this.nameTabText.ChangeMyKey(this.nameTabText.myKey);
-		// Runs last so the lock state from selectLevel overrides the visibility set earlier for
+		// Runs last so the lock state from the saves overrides the visibility set earlier for
 		// heroes 0 to 3.
 		for (int l = 0; l < 4; l++)
 		{
-			if (GameManagerScript.selectLevel[l] < 9)
+			if (this.HeroLocked(l))
 			{
 				this.lockHeroObj[l].SetActive(true);
 				this.charAnim[l].gameObject.SetActive(false);
@@ -131,21 +124,20 @@ public class InventoryPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// At exactly 100 slots the raw count is shown; any other capacity goes through
-	/// Parsers.GetMuchNumber for both numbers.
+	/// Shows the items in the bag of the current tab over its capacity.
 	/// </summary>
 	public void DisplayTotalSlot()
 	{
-		if (GameController.maxStorage == 100)
+		if (this.MaxStorage() == 100)
 		{
-			this.slotText.text = GameController.slot + "/100";
+			this.slotText.text = this.BagItems().Count + "/100";
 			return;
 		}
 		this.slotText.text = string.Concat(new object[]
 		{
-			string.Concat(Parsers.GetMuchNumber(((long)GameController.slot).ToString())),
+			this.BagItems().Count.ToString(),
 			"/",
-			Parsers.GetMuchNumber(((long)GameController.maxStorage).ToString())
+			this.MaxStorage().ToString()
 		});
 	}
 
@@ -156,39 +148,40 @@ public class InventoryPanel : PropertiesForPanel
 
 	/// <summary>
 	/// Redraws the bag for the current tab. Tab 0 shows every entry; other tabs show an item only
-	/// if its level is below lockLevel and show an empty slot otherwise. Each entry is placed by
-	/// its own position field, so positions must be valid indices into bouderSlotInventorys.
+	/// if its level reaches lockLevel and show an empty slot otherwise. Each entry is placed by
+	/// its index in the bag, so bouderSlotInventorys must hold the whole bag.
 	/// </summary>
 	public void DisplayAllItemInInventory()
 	{
+		List<SaveItem> bag = this.BagItems();
 		this.countListTab = 0;
 		for (int i = 0; i < this.bouderSlotInventorys.Count; i++)
 		{
-			this.bouderSlotInventorys[i]._itemsTable.DisableMe();
+			this.bouderSlotInventorys[i].DisableMe();
 		}
 		if (this.currentTab == 0)
 		{
 			// countListTab is reset to 0 above, so the loop always starts at the first entry, and
 			// afterwards it holds the number of entries drawn.
-			for (int j = this.countListTab; j < GameController.dataItemInventory.tabItem;)
+			for (int j = this.countListTab; j < bag.Count;)
 			{
-				SaveItem saveItem = GameController.dataItemInventory.storedItemTabList[this.currentTab].tabItem[j];
-				this.bouderSlotInventorys[saveItem.position]._itemsTable.EnableMe(saveItem);
+				SaveItem saveItem = bag[j];
+				this.bouderSlotInventorys[j].EnableMe(saveItem);
 				j++;
 				this.countListTab = j;
 			}
 			this.DisplayAgainLockAllSlot();
 			return;
 		}
-		for (int k = this.countListTab; k < GameController.dataItemInventory.tabItem;)
+		for (int k = this.countListTab; k < bag.Count;)
 		{
-			if (GameController.dataItemInventory.storedItemTabList[this.currentTab].tabItem[k].level < GameController.dataItemInventory.lockLevel)
+			if (bag[k].Level >= InventoryPanel.lockLevel)
 			{
-				this.bouderSlotInventorys[GameController.dataItemInventory.storedItemTabList[this.currentTab].tabItem[k].position]._itemsTable.EnableMe(GameController.dataItemInventory.storedItemTabList[this.currentTab].tabItem[k]);
+				this.bouderSlotInventorys[k].EnableMe(bag[k]);
 			}
 			else
 			{
-				this.bouderSlotInventorys[GameController.dataItemInventory.storedItemTabList[this.currentTab].tabItem[k].position]._itemsTable.EnableMe();
+				this.bouderSlotInventorys[k].EnableMe();
 			}
 			k++;
 			this.countListTab = k;
@@ -205,38 +198,38 @@ public class InventoryPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// Fills the equip slots for the current hero. A stored level of 1000 or more marks a slot as
-	/// locked, and a locked slot is not counted in countSet.
+	/// Fills the equip slots for the current hero, slot i holding TYPEITEM i. A level of 1000 or
+	/// more marks a slot as locked, and a locked slot is not counted in countSet.
 	/// </summary>
 	public void DisplayAllItemInEquip()
 	{
 		this.countSet = 0;
 		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
-			if (GameController.dataItemInventory.storedItemTabList[i].tabItem[this.currentHero].level >= 1000)
+			if (this.EquipOf(i).Level >= 1000)
 			{
 				this.bouderEquipInventorys[i].SetDataSlotLock(true);
 			}
 			else
 			{
-				this.bouderEquipInventorys[i].SetDataSlotLock(false, GameController.dataItemInventory.storedItemTabList[i].tabItem[this.currentHero]);
-				if (GameController.dataItemInventory.storedItemTabList[i].tabItem[this.currentHero].itemName != Database.emptyItems)
+				this.bouderEquipInventorys[i].SetDataSlotLock(false, this.EquipOf(i));
+				if (this.EquipOf(i).Name != DataParam.NAMEEMPTYSLOT)
 				{
 					this.countSet++;
 				}
 			}
 		}
-		// Slot 6 can only be pressed once at least six slots are filled; with all seven filled the
-		// warnings are hidden, and otherwise they are shown on every tab except tab 0.
-		if (this.countSet >= 6)
+		// The last slot can only be pressed once all the others are filled; with every slot filled
+		// the warnings are hidden, and otherwise they are shown on every tab except tab 0.
+		if (this.countSet >= this.bouderEquipInventorys.Count - 1)
 		{
-			this.bouderEquipInventorys[6].GetComponent<Button>().interactable = true;
+			this.bouderEquipInventorys[this.bouderEquipInventorys.Count - 1].GetComponent<Button>().interactable = true;
 		}
 		else
 		{
-			this.bouderEquipInventorys[6].GetComponent<Button>().interactable = false;
+			this.bouderEquipInventorys[this.bouderEquipInventorys.Count - 1].GetComponent<Button>().interactable = false;
 		}
-		if (this.countSet >= 7)
+		if (this.countSet >= this.bouderEquipInventorys.Count)
 		{
 			this.warningObj[0].SetActive(false);
 			this.warningObj[1].SetActive(false);
@@ -253,8 +246,7 @@ public class InventoryPanel : PropertiesForPanel
 
 	/// <summary>
 	/// Call after any change to the hero's gear: it refreshes stats, the open item card, the
-	/// enhance, rune and fuse views and the bag, and updates the boss-time and PvP views if they
-	/// exist.
+	/// enhance, rune and fuse views and the bag.
 	/// </summary>
 	public void CalcualteAgainAfterChangeItemHero()
 	{
@@ -268,29 +260,17 @@ public class InventoryPanel : PropertiesForPanel
 		this.runePanel.UpdateRune();
 		this.fusePanel.UpdateRuneModule();
 		this.BtnChangeTab(this.currentTab);
-		BossTimeController bossTimeController = GameManagerScript.bossTimeController;
-		if (bossTimeController != null)
-		{
-			bossTimeController.DisplayAllListInMyScrollVView(bossTimeController._bossTimeModel.myTeam, bossTimeController._bossTimeModel.rentHero);
-		}
-		var pvpController = GameManagerScript.pVPController;
-		if (pvpController != null)
-		{
-			pvpController.UpdateInfoPvP(pvpController.myCurrentChosing, pvpController._pvpModel.rentHero);
-		}
-		GameManagerScript._bouderArena.UpdateCp();
 	}
 
 	/// <summary>
-	/// Counts filled slots across the first seven tabs for the current hero, whatever their lock
-	/// state.
+	/// Counts the filled equip slots of the current hero, whatever their lock state.
 	/// </summary>
 	public int CountSetItem()
 	{
 		int num = 0;
-		for (int i = 0; i < 7; i++)
+		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
-			if (GameController.dataItemInventory.storedItemTabList[i].tabItem[this.currentHero].itemName != Database.emptyItems)
+			if (this.EquipOf(i).Name != DataParam.NAMEEMPTYSLOT)
 			{
 				num++;
 			}
@@ -305,67 +285,66 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	private void DisplayInfoHero()
 	{
-		HeroAllData heroAllData = GameController.CalculateTotalOfAllStats(this.currentHero);
-		if (this.nameText.text != global::Database.heroDatabase[this.currentHero].Info.nameHero)
+		SaveHero heroAllData = DataController.instance.saveHero[this.currentHero];
+		if (this.nameText.text != heroAllData.Name)
 		{
-			this.nameText.text = global::Database.heroDatabase[this.currentHero].Info.nameHero;
+			this.nameText.text = heroAllData.Name;
 		}
-		if (this.levelText.text != "Lv " + GameController.dataUser.expTeam[this.currentHero].level.ToString())
+		if (this.levelText.text != "Lv " + heroAllData.currentLevel.ToString())
 		{
-			this.levelText.text = "Lv " + GameController.dataUser.expTeam[this.currentHero].level.ToString();
+			this.levelText.text = "Lv " + heroAllData.currentLevel.ToString();
 		}
-		// The second argument to CP is true only when StarNumberPercent returns exactly 100.
-		if (this.combatPowerText.text != Parsers.GetLongNumber((long)global::Database.heroDatabase[this.currentHero].CP(heroAllData, GameManagerScript.StarNumberPercent(this.currentHero) == 100)).ToString())
+		if (this.combatPowerText.text != Utilities.ConvertCash(heroAllData.combatPowerHero))
 		{
-			this.combatPowerText.text = Parsers.GetLongNumber((long)global::Database.heroDatabase[this.currentHero].CP(heroAllData, GameManagerScript.StarNumberPercent(this.currentHero) == 100)).ToString();
+			this.combatPowerText.text = Utilities.ConvertCash(heroAllData.combatPowerHero);
 		}
-		if (this.damageText.text != Parsers.AbbrevationNumber(heroAllData.totalDamage))
+		if (this.damageText.text != Utilities.ConvertCash(heroAllData.damageHero))
 		{
-			this.damageText.text = Parsers.AbbrevationNumber(heroAllData.totalDamage);
+			this.damageText.text = Utilities.ConvertCash(heroAllData.damageHero);
 		}
-		if (this.hpText.text != Parsers.AbbrevationNumber(heroAllData.totalHp))
+		if (this.hpText.text != Utilities.ConvertCash(heroAllData.hpHero))
 		{
-			this.hpText.text = Parsers.AbbrevationNumber(heroAllData.totalHp);
+			this.hpText.text = Utilities.ConvertCash(heroAllData.hpHero);
 		}
-		if (this.defText.text != Parsers.AbbrevationNumber(heroAllData.totalDef))
+		if (this.defText.text != Utilities.ConvertCash(heroAllData.defHero))
 		{
-			this.defText.text = Parsers.AbbrevationNumber(heroAllData.totalDef);
+			this.defText.text = Utilities.ConvertCash(heroAllData.defHero);
 		}
-		if (this.attackSpeedText.text != Mathf.Round(heroAllData.totalAttackSpeed).ToString() + "%")
+		if (this.attackSpeedText.text != Mathf.Round((float)heroAllData.attackSpeedHero).ToString() + "%")
 		{
-			this.attackSpeedText.text = Mathf.Round(heroAllData.totalAttackSpeed).ToString() + "%";
+			this.attackSpeedText.text = Mathf.Round((float)heroAllData.attackSpeedHero).ToString() + "%";
 		}
-		if (this.critRateText.text != Mathf.Round(heroAllData.totalCritRate).ToString() + "%")
+		if (this.critRateText.text != Mathf.Round((float)heroAllData.critRateHero).ToString() + "%")
 		{
-			this.critRateText.text = Mathf.Round(heroAllData.totalCritRate).ToString() + "%";
+			this.critRateText.text = Mathf.Round((float)heroAllData.critRateHero).ToString() + "%";
 		}
-		if (this.critDamageText.text != Mathf.Round(heroAllData.totalCritDamage).ToString() + "%")
+		if (this.critDamageText.text != Mathf.Round((float)heroAllData.critDamageHero).ToString() + "%")
 		{
-			this.critDamageText.text = Mathf.Round(heroAllData.totalCritDamage).ToString() + "%";
+			this.critDamageText.text = Mathf.Round((float)heroAllData.critDamageHero).ToString() + "%";
 		}
-		if (this.moveSpeedText.text != Mathf.Round(heroAllData.totalMoveSpeed).ToString() + "%")
+		if (this.moveSpeedText.text != Mathf.Round((float)heroAllData.moveSpeedHero).ToString() + "%")
 		{
-			this.moveSpeedText.text = Mathf.Round(heroAllData.totalMoveSpeed).ToString() + "%";
+			this.moveSpeedText.text = Mathf.Round((float)heroAllData.moveSpeedHero).ToString() + "%";
 		}
-		if (this.resistanceText.text != Mathf.Round(heroAllData.totalResitance).ToString() + "%")
+		if (this.resistanceText.text != Mathf.Round((float)heroAllData.resistance).ToString() + "%")
 		{
-			this.resistanceText.text = Mathf.Round(heroAllData.totalResitance).ToString() + "%";
+			this.resistanceText.text = Mathf.Round((float)heroAllData.resistance).ToString() + "%";
 		}
-		if (this.lifeStealText.text != Mathf.Round(heroAllData.totalLifeSteal).ToString() + "%")
+		if (this.lifeStealText.text != Mathf.Round((float)heroAllData.lifeStealHero).ToString() + "%")
 		{
-			this.lifeStealText.text = Mathf.Round(heroAllData.totalLifeSteal).ToString() + "%";
+			this.lifeStealText.text = Mathf.Round((float)heroAllData.lifeStealHero).ToString() + "%";
 		}
-		if (this.cdreductionText.text != Mathf.Round(heroAllData.totalCdReduction).ToString() + "%")
+		if (this.cdreductionText.text != Mathf.Round((float)heroAllData.coolDownSkill).ToString() + "%")
 		{
-			this.cdreductionText.text = Mathf.Round(heroAllData.totalCdReduction).ToString() + "%";
+			this.cdreductionText.text = Mathf.Round((float)heroAllData.coolDownSkill).ToString() + "%";
 		}
 	}
 
 	public void BtnFullInfoHero()
 	{
 		int currentHero = this.currentHero;
-		// Hero 4 has no full info until thief is set.
-		if (currentHero == 4 && !GameController.thief)
+		// Hero 4 has no full info until it is unlocked.
+		if (currentHero == 4 && this.HeroLocked(4))
 		{
 			return;
 		}
@@ -375,15 +354,15 @@ public class InventoryPanel : PropertiesForPanel
 			this.fullInfoHeroPanel.OpenMe(this.currentHero);
 		});
 		// The full-info panel opens from the listener handed to showAdsIfCanShow, not directly.
-		GameManagerScript.showAdsIfCanShow(unityEvent);
+		this.ShowAdsIfCanShow(unityEvent);
 	}
 
 	/// <summary>
-	/// Returns true while an item card, a chosen item, or any fuse step is active.
+	/// Returns true while an item card, a chosen item, or the fuse view is active.
 	/// </summary>
 	private bool CanNotChangeTab()
 	{
-		return this.infoItemInventoryPanel.gameObject.activeSelf || this.chosenItem != null || this.fusePanel.gameObject.activeSelf || this.fusePanel.isFirst || this.fusePanel.isSecond || this.fusePanel.isThird;
+		return this.infoItemInventoryPanel.gameObject.activeSelf || this.chosenItem != null || this.fusePanel.gameObject.activeSelf;
 	}
 
 	/// <summary>
@@ -396,7 +375,14 @@ public class InventoryPanel : PropertiesForPanel
 		{
 			return;
 		}
-		this.sellListPanel.gameObject.SetActive(open);
+		if (open)
+		{
+			this.sellListPanel.OpenMe();
+		}
+		else
+		{
+			this.sellListPanel.CloseMe();
+		}
 		this.BtnChangeTab(this.currentTab);
 	}
 
@@ -412,7 +398,7 @@ public class InventoryPanel : PropertiesForPanel
 			this.cannotChangeTab = true;
 			return;
 		}
-		if (GameController.maxStorage < 140)
+		if (this.MaxStorage() < 140)
 		{
 			this.btnAddSlot.SetActive(true);
 		}
@@ -432,6 +418,7 @@ public class InventoryPanel : PropertiesForPanel
 		}
 		this.CheckBtnActive();
 		this.DisplayAllItemInInventory();
+		this.DisplayTotalSlot();
 	}
 
 	public void BtnFuse(bool open)
@@ -445,34 +432,33 @@ public class InventoryPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// For each of the seven slot types, finds the entry with the highest upgrade, where index 0
+	/// For each equip slot type, finds the unworn item with the highest power, where the first
 	/// wins ties, and equips it only if it is filled, not locked (level below 1000), no higher than
-	/// the hero's level, and at least as upgraded as the entry at the hero's index.
+	/// the hero's level, and at least as strong as what the hero wears.
 	/// </summary>
 	public void BtnAutoEquip()
 	{
-		for (int i = 0; i < 7; i++)
+		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
 			int num = 0;
-			for (int j = 0; j < GameController.dataItemInventory.storedItemTabList[i].tabItem.Length; j++)
+			List<SaveItem> list = DataController.instance.GetListItem((TYPEITEM)i).FindAll((SaveItem item) => item.typeItem == (TYPEITEM)i && !item.selected);
+			for (int j = 0; j < list.Count; j++)
 			{
-				if (GameController.dataItemInventory.storedItemTabList[i].tabItem[j].itemName != Database.emptyItems && GameController.dataItemInventory.storedItemTabList[i].tabItem[j].itemName != Database.emptyItems && GameController.dataItemInventory.storedItemTabList[i].tabItem[j].upgrade > GameController.dataItemInventory.storedItemTabList[i].tabItem[num].upgrade)
+				if (list[j].Name != DataParam.NAMEEMPTYSLOT && list[j].Name != DataParam.NAMEEMPTYSLOT && list[j].powerItem > list[num].powerItem)
 				{
 					num = j;
 				}
 			}
-			if (GameController.dataItemInventory.storedItemTabList[i].tabItem[num].itemName != Database.emptyItems && GameController.dataItemInventory.storedItemTabList[i].tabItem[num].level < 1000 && GameController.dataItemInventory.storedItemTabList[i].tabItem[num].level <= GameController.dataUser.expTeam[this.currentHero].level && GameController.dataItemInventory.storedItemTabList[i].tabItem[num].upgrade >= GameController.dataItemInventory.storedItemTabList[i].tabItem[this.currentHero].upgrade)
+			if (list.Count > 0 && list[num].Name != DataParam.NAMEEMPTYSLOT && list[num].Level < 1000 && list[num].Level <= DataController.instance.saveHero[this.currentHero].currentLevel && list[num].powerItem >= this.EquipOf(i).powerItem)
 			{
-				// A new SaveItem is built for the current hero from the item database name and
-				// base level plus the stored level and upgrade.
-				SaveItem itemDataForSaveSlotEquip = new global::SaveItem(this.currentHero, ItemDatabase.items[(int)GameController.dataItemInventory.storedItemTabList[i].tabItem[num].itemName].itemName, ItemDatabase.items[(int)GameController.dataItemInventory.storedItemTabList[i].tabItem[num].itemName].level, GameController.dataItemInventory.storedItemTabList[i].tabItem[num].level, GameController.dataItemInventory.storedItemTabList[i].tabItem[num].upgrade);
+				SaveItem itemDataForSaveSlotEquip = list[num];
 				this.bouderEquipInventorys[i].SetDataSlotEquip(itemDataForSaveSlotEquip);
 			}
 		}
 		this.CalcualteAgainAfterChangeItemHero();
 		this.tableInfoSmall.CloseMe();
 		this.chosenItem = null;
-		GameController.SaveData(0);
+		DataController.instance.SaveAllData();
 		EventController.LogOP(EventController.keyOP.click_btnAutoEquip);
 	}
 
@@ -497,22 +483,19 @@ public class InventoryPanel : PropertiesForPanel
 			return;
 		}
 		// Clicking a locked hero only shows its lock; the current hero does not change.
-		if (i <= 3 && GameManagerScript.selectLevel[i] < 9)
+		if (i <= 3 && this.HeroLocked(i))
 		{
 			this.lockHeroObj[i].SetActive(true);
 			return;
 		}
-		// For index 4 and up, the branch below that switches heroes never runs; with thief set the
-		// method just returns.
 		if (i >= 4)
 		{
-			if (!GameController.thief)
+			if (this.HeroLocked(4))
 			{
 				this.lockHeroObj[4].SetActive(true);
 				return;
 			}
 		}
-		else
 		{
 			if (this.currentHero == 4 && this.charAnim[this.currentHero] != null && this.charAnim[this.currentHero].AnimationState != null)
 			{
@@ -527,7 +510,7 @@ public class InventoryPanel : PropertiesForPanel
 				this.charAnim[j].gameObject.SetActive(false);
 			}
 			this.charAnim[this.currentHero].gameObject.SetActive(true);
-			this.charAnim[this.currentHero].Skeleton.SetSkin(LeanTween.GetThemeJson().defaultchar[GameController.currentTheme] + "/" + (this.currentHero + 1).ToString());
+			this.charAnim[this.currentHero].Skeleton.SetSkin(this.SkinName());
 			this.charAnim[this.currentHero].Skeleton.SetSlotsToSetupPose();
 			this.charAnim[this.currentHero].AnimationState.SetAnimation(0, "animation", false);
 			this.selectHeroObj.transform.DOKill(false);
@@ -549,7 +532,7 @@ public class InventoryPanel : PropertiesForPanel
 			}
 			this.iconBtn[6].color = Color.white;
 			this.iconBtn[6].rectTransform.localScale = new Vector3(0.9f, 0.8f, 0.8f);
-			GameController.currentHero = this.currentHero;
+			MenuController.instance.currentHero = this.currentHero;
 			this.char2DAnim.Skeleton.SetSkin((this.currentHero + 1).ToString());
 			this.char2DAnim.Skeleton.SetSlotsToSetupPose();
 			this.char2DAnim.AnimationState.SetAnimation(0, "idle monitor5_0.5ver", true);
@@ -559,19 +542,6 @@ public class InventoryPanel : PropertiesForPanel
 			this.enhancePanel.UpdateMyUiEnhance();
 			this.runePanel.UpdateRune();
 			this.DisplayInfoHero();
-			GameManagerScript.ResetSkin();
-			GameManagerScript.UpdateTranscendences();
-			GameManagerScript instance = Singleton<GameManagerScript>.Instance;
-			if (instance == null)
-			{
-				return;
-			}
-			// The skin change runs 0.1 seconds later on the game manager's coroutine, and is
-			// skipped if there is no instance.
-			instance.StartCoroutine(this.IEFunc(0.1f, delegate()
-			{
-				GameManagerScript.ChangeSkinWhenChangeHero();
-			}));
 			return;
 		}
 	}
@@ -583,15 +553,13 @@ public class InventoryPanel : PropertiesForPanel
 	public void ClickItem(SaveItem _chosenItem)
 	{
 		this.chosenItem = _chosenItem;
-		if (this.chosenItem.level >= GameController.dataItemInventory.lockLevel)
+		if (this.chosenItem.Level >= InventoryPanel.lockLevel)
 		{
 			this.tableInfoSmall.DisplayMe(this.chosenItem, this.currentHero);
 		}
 		else
 		{
-			UIBlockTime uiblockTime = UiBlockManager.Instance.UiBlockTime();
-			uiblockTime.SetUp(LeanTween.GetKeyLang(Database.SettingString[3]), 2f, false);
-			uiblockTime.ShowMe();
+			MenuController.instance.warningPanel.OpenMe(DataParam.NOTICENOTAVAILABLE);
 		}
 		this.CheckBtnActive();
 	}
@@ -602,19 +570,19 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public void UnEquipItem()
 	{
-		for (int i = 0; i < GameController.maxStorage; i++)
+		for (int i = 0; i < this.MaxStorage(); i++)
 		{
-			if (this.bouderSlotInventorys[i]._itemsTable.saveItem.itemName == Database.emptyItems)
+			if (this.bouderSlotInventorys[i].myItem.Name == DataParam.NAMEEMPTYSLOT)
 			{
-				this.bouderSlotInventorys[i]._itemsTable.EnableMe(this.chosenItem);
+				this.bouderSlotInventorys[i].EnableMe(this.chosenItem);
 				break;
 			}
 		}
-		this.bouderEquipInventorys[(int)this.chosenItem.itemposition].SetDataSlotEquip(Database.SaveItemEmpty(this.chosenItem.itemposition, this.currentHero));
+		this.bouderEquipInventorys[(int)this.chosenItem.typeItem].SetDataSlotEquip(InventoryPanel.EmptySave((int)this.chosenItem.typeItem));
 		this.CalcualteAgainAfterChangeItemHero();
 		this.tableInfoSmall.CloseMe();
 		this.chosenItem = null;
-		GameController.SaveData(0);
+		DataController.instance.SaveAllData();
 		EventController.LogOP(EventController.keyOP.click_btnUnEquipItem);
 	}
 
@@ -626,23 +594,23 @@ public class InventoryPanel : PropertiesForPanel
 	{
 		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
-			if (this.bouderEquipInventorys[i].GetSaveItemData((int)this.chosenItem.itemposition, this.currentHero).itemName != Database.emptyItems)
+			if (this.bouderEquipInventorys[i].GetSaveItemData((int)this.chosenItem.typeItem, this.currentHero).Name != DataParam.NAMEEMPTYSLOT)
 			{
-				for (int j = 0; j < GameController.maxStorage; j++)
+				for (int j = 0; j < this.MaxStorage(); j++)
 				{
-					if (this.bouderSlotInventorys[j]._itemsTable.saveItem.itemName == Database.emptyItems)
+					if (this.bouderSlotInventorys[j].myItem.Name == DataParam.NAMEEMPTYSLOT)
 					{
-						this.bouderSlotInventorys[j]._itemsTable.EnableMe(this.bouderEquipInventorys[i].GetSaveItemData((int)this.chosenItem.itemposition, this.currentHero));
+						this.bouderSlotInventorys[j].EnableMe(this.bouderEquipInventorys[i].GetSaveItemData((int)this.chosenItem.typeItem, this.currentHero));
 						break;
 					}
 				}
 			}
 		}
-		this.bouderEquipInventorys[(int)this.chosenItem.itemposition].SetDataSlotEquip(this.chosenItem);
+		this.bouderEquipInventorys[(int)this.chosenItem.typeItem].SetDataSlotEquip(this.chosenItem);
 		this.CalcualteAgainAfterChangeItemHero();
 		this.tableInfoSmall.CloseMe();
 		this.chosenItem = null;
-		GameController.SaveData(0);
+		DataController.instance.SaveAllData();
 		EventController.LogOP(EventController.keyOP.click_btnEquipItem);
 	}
 
@@ -654,9 +622,9 @@ public class InventoryPanel : PropertiesForPanel
 	{
 		bool flag = false;
 		int num = -1;
-		for (int i = 0; i < this.sellListPanel.saveItemsForSell.Length; i++)
+		for (int i = 0; i < this.sellListPanel.sellPrepareList.Count; i++)
 		{
-			if (this.sellListPanel.saveItemsForSell[i] == null)
+			if (this.sellListPanel.sellPrepareList[i] == null)
 			{
 				if (!flag)
 				{
@@ -664,7 +632,7 @@ public class InventoryPanel : PropertiesForPanel
 					flag = true;
 				}
 			}
-			else if (this.sellListPanel.saveItemsForSell[i] == _itemforsell)
+			else if (this.sellListPanel.sellPrepareList[i] == _itemforsell)
 			{
 				flag = false;
 				break;
@@ -672,18 +640,18 @@ public class InventoryPanel : PropertiesForPanel
 		}
 		if (flag && num != -1 && _itemforsell != null)
 		{
-			this.sellListPanel.saveItemsForSell[num] = _itemforsell;
+			this.sellListPanel.sellPrepareList[num] = _itemforsell;
 			this.CalculateGoldSellItem();
 		}
 	}
 
 	public void RemoveItemForPrepareSell(SaveItem _itemforsell)
 	{
-		for (int i = 0; i < this.sellListPanel.saveItemsForSell.Length; i++)
+		for (int i = 0; i < this.sellListPanel.sellPrepareList.Count; i++)
 		{
-			if (this.sellListPanel.saveItemsForSell[i] == _itemforsell)
+			if (this.sellListPanel.sellPrepareList[i] == _itemforsell)
 			{
-				this.sellListPanel.saveItemsForSell[i] = null;
+				this.sellListPanel.sellPrepareList[i] = null;
 				break;
 			}
 		}
@@ -697,9 +665,9 @@ public class InventoryPanel : PropertiesForPanel
 	{
 		bool flag = false;
 		int num = -1;
-		for (int i = 0; i < this.enhancePanel.saveItemEnhance.Length; i++)
+		for (int i = 0; i < this.enhancePanel.enhancePrepareList.Count; i++)
 		{
-			if (this.enhancePanel.saveItemEnhance[i] == null)
+			if (this.enhancePanel.enhancePrepareList[i] == null)
 			{
 				if (!flag)
 				{
@@ -707,7 +675,7 @@ public class InventoryPanel : PropertiesForPanel
 					flag = true;
 				}
 			}
-			else if (this.enhancePanel.saveItemEnhance[i] == _itemforenhance)
+			else if (this.enhancePanel.enhancePrepareList[i] == _itemforenhance)
 			{
 				flag = false;
 				break;
@@ -715,18 +683,18 @@ public class InventoryPanel : PropertiesForPanel
 		}
 		if (flag && num != -1 && _itemforenhance != null)
 		{
-			this.enhancePanel.saveItemEnhance[num] = _itemforenhance;
+			this.enhancePanel.enhancePrepareList[num] = _itemforenhance;
 			this.enhancePanel.UpdateMyUiEnhance();
 		}
 	}
 
 	public void RemoveItemForPrepareEnhance(SaveItem _itemforenhance)
 	{
-		for (int i = 0; i < this.enhancePanel.saveItemEnhance.Length; i++)
+		for (int i = 0; i < this.enhancePanel.enhancePrepareList.Count; i++)
 		{
-			if (this.enhancePanel.saveItemEnhance[i] == _itemforenhance)
+			if (this.enhancePanel.enhancePrepareList[i] == _itemforenhance)
 			{
-				this.enhancePanel.saveItemEnhance[i] = null;
+				this.enhancePanel.enhancePrepareList[i] = null;
 				break;
 			}
 		}
@@ -734,32 +702,22 @@ public class InventoryPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// Each item is worth price plus levelUpCost times (1 + upgrade), times the rounded value of
-	/// 1.075 raised to (level - 1). Each ascend step adds levelUpCost * 1.1^(step - 1). The total
-	/// is then halved and rounded: price 100, levelUpCost 10, upgrade 0 and level 1 gives 110,
-	/// which halves to 55.
+	/// Each item is worth its Sell price at its level (ItemData.Sell).
 	/// </summary>
 	private void CalculateGoldSellItem()
 	{
 		this.totalGoldSell = 0;
-		int num = 1;
-		if (this.sellListPanel.saveItemsForSell == null || this.sellListPanel.saveItemsForSell.Length == 0)
+		if (this.sellListPanel.sellPrepareList == null || this.sellListPanel.sellPrepareList.Count == 0)
 		{
 			return;
 		}
-		for (int i = 0; i < this.sellListPanel.saveItemsForSell.Length; i++)
+		for (int i = 0; i < this.sellListPanel.sellPrepareList.Count; i++)
 		{
-			if (this.sellListPanel.saveItemsForSell[i] != null && this.sellListPanel.saveItemsForSell[i].itemName != Database.emptyItems)
+			if (this.sellListPanel.sellPrepareList[i] != null && this.sellListPanel.sellPrepareList[i].Name != DataParam.NAMEEMPTYSLOT)
 			{
-				num = Mathf.RoundToInt(Mathf.Pow(1.075f, (float)(this.sellListPanel.saveItemsForSell[i].level - 1)));
-				this.totalGoldSell += (ItemDatabase.items[(int)this.sellListPanel.saveItemsForSell[i].itemName].price + ItemDatabase.items[(int)this.sellListPanel.saveItemsForSell[i].itemName].levelUpCost * (1 + this.sellListPanel.saveItemsForSell[i].upgrade)) * num;
-				foreach (int num2 in this.sellListPanel.saveItemsForSell[i].ascend)
-				{
-					this.totalGoldSell += Mathf.RoundToInt((float)ItemDatabase.items[(int)this.sellListPanel.saveItemsForSell[i].itemName].levelUpCost * Mathf.Pow(1.1f, (float)(num2 - 1)));
-				}
+				this.totalGoldSell += this.sellListPanel.sellPrepareList[i].Sell;
 			}
 		}
-		this.totalGoldSell = Mathf.RoundToInt((float)this.totalGoldSell / 2f);
 	}
 
 	public int TotalGoldForSell()
@@ -768,35 +726,33 @@ public class InventoryPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// Sold entries are replaced with emptySave rather than null. If the chosen item was sold, it
-	/// is cleared only after the bag has been redrawn.
+	/// Sold entries leave their save lists and their sell slots are emptied. If the chosen item was
+	/// sold, it is cleared only after the bag has been redrawn.
 	/// </summary>
 	public void SellItem()
 	{
 		bool flag = false;
-		if (this.sellListPanel.saveItemsForSell == null || this.sellListPanel.saveItemsForSell.Length == 0)
+		if (this.sellListPanel.sellPrepareList == null || this.sellListPanel.sellPrepareList.Count == 0)
 		{
 			return;
 		}
-		for (int i = 0; i < this.sellListPanel.saveItemsForSell.Length; i++)
+		for (int i = 0; i < this.sellListPanel.sellPrepareList.Count; i++)
 		{
-			if (this.sellListPanel.saveItemsForSell[i] != null && this.sellListPanel.saveItemsForSell[i].itemName != Database.emptyItems)
+			if (this.sellListPanel.sellPrepareList[i] != null && this.sellListPanel.sellPrepareList[i].Name != DataParam.NAMEEMPTYSLOT)
 			{
-				if (this.sellListPanel.saveItemsForSell[i] == this.chosenItem)
+				if (this.sellListPanel.sellPrepareList[i] == this.chosenItem)
 				{
 					flag = true;
 				}
-				this.sellListPanel.saveItemsForSell[i] = Database.emptySave;
+				DataController.instance.RemoveItem(this.sellListPanel.sellPrepareList[i]);
+				this.sellListPanel.sellPrepareList[i] = null;
 			}
 		}
-		GameManagerScript.RemovePurposeUpgradeItem();
 		this.tableInfoSmall.CloseMe();
-		this.sellListPanel.GetMyScrollView().UpdateData();
-		this.sellListPanel.GetMyScrollView().SetItemsCount(0);
+		this.sellListPanel.DisplayAllItemPrepareSell();
 		this.sellListPanel.gameObject.SetActive(false);
-		GameController.SaveData(0);
+		DataController.instance.SaveAllData();
 		EventController.LogOP(EventController.keyOP.click_btnSellItem);
-		GameManagerScript.heroBag.sortByDefault();
 		this.DisplayAllItemInInventory();
 		this.DisplayAgainLockAllSlot();
 		if (flag)
@@ -808,7 +764,7 @@ public class InventoryPanel : PropertiesForPanel
 
 	public void ShowConfirmInventoryPanel(int number, bool sellMore)
 	{
-		this.confirmInventoryPanel.SetUp(number, sellMore);
+		this.confirmInventoryPanel.OpenMe(number, sellMore);
 	}
 
 	/// <summary>
@@ -829,13 +785,13 @@ public class InventoryPanel : PropertiesForPanel
 		this.panelRight.transform.localPosition = new Vector3(376f, 0f, 0f);
 		this.DisplayTotalSlot();
 		this.panelLeft.transform.localScale = Vector3.one;
-		this.tableInfoSmall.myRect.pivot = new Vector2(0f, 0.5f);
-		this.tableInfoSmall.myRect.anchoredPosition = new Vector2(-20f, 0f);
+		this.tableInfoSmall.rect.pivot = new Vector2(0f, 0.5f);
+		this.tableInfoSmall.rect.anchoredPosition = new Vector2(-20f, 0f);
 		this.panelLeft.transform.DOLocalMove(new Vector3(0f, 0f, 0f), 0.2f, false);
 		this.panelRight.transform.DOLocalMove(new Vector3(0f, 0f, 0f), 0.2f, false);
-		// Loops up to maxStorage, so bouderSlotInventorys must hold at least that many slots; the
+		// Loops up to MaxStorage, so bouderSlotInventorys must hold at least that many slots; the
 		// same holds in EquipItem and UnEquipItem.
-		for (int i = 0; i < GameController.maxStorage; i++)
+		for (int i = 0; i < this.MaxStorage(); i++)
 		{
 			this.bouderSlotInventorys[i].ResetBorder();
 		}
@@ -866,7 +822,6 @@ public class InventoryPanel : PropertiesForPanel
 		this.addSlotPanel.gameObject.SetActive(false);
 		this.infoItemInventoryPanel.gameObject.SetActive(false);
 		this.sellListPanel.gameObject.SetActive(false);
-		GameManagerScript.heroBag.sortByDefault();
 		// Assumes lockHeroObj holds at least 8 entries.
 		for (int i = 0; i < 8; i++)
 		{
@@ -876,11 +831,11 @@ public class InventoryPanel : PropertiesForPanel
 			}
 			this.lockHeroObj[i].SetActive(false);
 		}
-		if (GameController.currentHero >= 4 && !GameController.thief)
+		if (MenuController.instance.currentHero >= 4 && this.HeroLocked(4))
 		{
 			this.lockHeroObj[4].SetActive(true);
 		}
-		this.lockHeroObj[GameController.currentHero].SetActive(false);
+		this.lockHeroObj[MenuController.instance.currentHero].SetActive(false);
 		this.fullInfoHeroPanel.CloseMe();
 	}
 
@@ -896,10 +851,130 @@ public class InventoryPanel : PropertiesForPanel
 		}
 		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
-			this.bouderEquipInventorys[i].SetDataSlotEquip(GameController.dataItemInventory.storedItemTabList[i].tabItem[this.currentHero]);
+			this.bouderEquipInventorys[i].SetDataSlotEquip(this.EquipOf(i));
 		}
 		this.CalcualteAgainAfterChangeItemHero();
 	}
+
+	/// <summary>
+	/// The bag of the current tab: the items of the tab's save list that no hero wears. Tabs 0 to 4
+	/// hold weapons, helms/armors/boots, necklaces/rings, runes, and stones/keys.
+	/// </summary>
+	public List<SaveItem> BagItems()
+	{
+		return DataController.instance.GetListItem(InventoryPanel.tabTypes[this.currentTab]).FindAll((SaveItem item) => !item.selected);
+	}
+
+	/// <summary>
+	/// The capacity of the current tab's bag: runes have their own.
+	/// </summary>
+	public int MaxStorage()
+	{
+		if (InventoryPanel.tabTypes[this.currentTab] == TYPEITEM.RUNE)
+		{
+			return DataController.instance.player.totalSlotRuneInventory;
+		}
+		return DataController.instance.player.totalSlotItemInventory;
+	}
+
+	/// <summary>
+	/// The item of this type the current hero wears, or an empty slot.
+	/// </summary>
+	public SaveItem EquipOf(int type)
+	{
+		return InventoryPanel.EquipOf(type, this.currentHero);
+	}
+
+	public static SaveItem EquipOf(int type, int hero)
+	{
+		return DataController.instance.saveHero[hero].equipItems.Find((SaveItem item) => item.typeItem == (TYPEITEM)type) ?? InventoryPanel.EmptySave(type);
+	}
+
+	/// <summary>
+	/// An empty slot of this type, named DataParam.NAMEEMPTYSLOT.
+	/// </summary>
+	public static SaveItem EmptySave(int type)
+	{
+		return new SaveItem
+		{
+			Name = DataParam.NAMEEMPTYSLOT,
+			typeItem = (TYPEITEM)type
+		};
+	}
+
+	/// <summary>
+	/// A hero is locked until its save says it is unlocked; an index past the heroes stays locked.
+	/// </summary>
+	private bool HeroLocked(int hero)
+	{
+		return hero >= DataController.instance.saveHero.Count || !DataController.instance.saveHero[hero].Unlock;
+	}
+
+	/// <summary>
+	/// The current hero's Spine skin: the name of the costume it wears.
+	/// </summary>
+	private string SkinName()
+	{
+		return DataController.instance.costumeData.costumeData[DataController.instance.saveHero[this.currentHero].costumeSelect].Name;
+	}
+
+	/// <summary>
+	/// The interstitial gate: an interstitial plays first when one is ready and the event runs when
+	/// it closes; with none ready the event runs at once.
+	/// </summary>
+	private void ShowAdsIfCanShow(UnityEvent unityEvent)
+	{
+		if (VideoMaster.instance.isAdReady("interstitial"))
+		{
+			VideoMaster.instance.ShowInterstitial("interstitial", unityEvent.Invoke);
+			return;
+		}
+		unityEvent.Invoke();
+	}
+
+	/// <summary>
+	/// Hands the popups under this panel to the ones that use them, and every bag and equip slot
+	/// this panel and its place.
+	/// </summary>
+	private void LinkPanels()
+	{
+		this.tableInfoSmall = base.GetComponentInChildren<TableInfoSmall>(true);
+		this.confirmInventoryPanel = base.GetComponentInChildren<ConfirmPanelInInventory>(true);
+		this.addSlotPanel = base.GetComponentInChildren<AddSlotPanel>(true);
+		this.fullInfoHeroPanel = base.GetComponentInChildren<FullInfoHeroPanel>(true);
+		this.confirmInventoryPanel.myInventoryPanel = this;
+		this.addSlotPanel.myInventoryPanel = this;
+		this.fusePanel.fuseSucessPanel = base.GetComponentInChildren<FuseConfirmPanel>(true);
+		this.fusePanel.fuseSucessPanel.myFusePanel = this.fusePanel;
+		this.runePanel.runeConfirmPanel = base.GetComponentInChildren<ConfirmAttachRunePanel>(true);
+		this.runePanel.runeConfirmPanel.runePanel = this.runePanel;
+		foreach (PropertiesForBouderDisplayItem bouder in base.GetComponentsInChildren<PropertiesForBouderDisplayItem>(true))
+		{
+			bouder.myInventoryPanel = this;
+		}
+		for (int i = 0; i < this.bouderSlotInventorys.Count; i++)
+		{
+			this.bouderSlotInventorys[i].indexInContainer = i;
+		}
+		for (int j = 0; j < this.bouderEquipInventorys.Count; j++)
+		{
+			this.bouderEquipInventorys[j].indexInContainer = j;
+		}
+	}
+
+	/// <summary>
+	/// Items start at level 1, so every item reaches it.
+	/// </summary>
+	private const int lockLevel = 1;
+
+	private static readonly TYPEITEM[] tabTypes = new TYPEITEM[]
+	{
+		TYPEITEM.WEAPON,
+		TYPEITEM.ARMOR,
+		TYPEITEM.RING,
+		TYPEITEM.RUNE,
+		TYPEITEM.STONE
+	};
 
 	public GameObject panelLeft;
 
@@ -908,6 +983,8 @@ public class InventoryPanel : PropertiesForPanel
 	public SkeletonGraphic background;
 
 	public SkeletonGraphic[] charAnim;
+
+	public SkeletonGraphic char2DAnim;
 
 	public Sprite[] highlightBtn;
 

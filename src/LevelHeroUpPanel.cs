@@ -7,8 +7,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Level-up popup: it opens the background, plays the effect, counts a LEVEL_UP_HERO mission and
-/// keeps retreat disabled until it closes.
+/// Level-up popup: it opens the background, plays the effect, shows the hero's stats before and
+/// after, and keeps retreat disabled until it closes.
 /// </summary>
 public class LevelHeroUpPanel : PropertiesForPopUp
 {
@@ -39,7 +39,7 @@ public class LevelHeroUpPanel : PropertiesForPopUp
 	{
 		if (e.Data.Name == "SFX_level_up_effect")
 		{
-			Singleton<SoundController>.Instance.PlaysfxItemUpgrade(0);
+			SoundController.instance.PlaysfxItemUpgrade(0);
 			return;
 		}
 		if (e.Data.Name == "SFX_level_up_effect_scale")
@@ -54,11 +54,23 @@ public class LevelHeroUpPanel : PropertiesForPopUp
 		}
 	}
 
+	/// <summary>
+	/// The arguments are the hero's stats before the level up; each text shows them and the hero's
+	/// stats now.
+	/// </summary>
 	public void OpenMe(double damageOrigin, double defOrigin, double hpOrigin, double critRateOrign, double critDamgeOringin, int _currentHero)
 	{
-		this.battlePanel.btnRetreat.interactable = false;
+		this.btnRetreat.interactable = false;
 		this.SetUpBegin();
 		this.currenthero = _currentHero;
+		this._dataController = DataController.instance;
+		SaveHero hero = this._dataController.saveHero[_currentHero];
+		this.damageText.text = Utilities.ConvertCash(damageOrigin) + " > " + Utilities.ConvertCash(hero.damageHero);
+		this.defText.text = Utilities.ConvertCash(defOrigin) + " > " + Utilities.ConvertCash(hero.defHero);
+		this.hpText.text = Utilities.ConvertCash(hpOrigin) + " > " + Utilities.ConvertCash(hero.hpHero);
+		this.critrateText.text = critRateOrign + "% > " + hero.critRateHero + "%";
+		this.critdamageText.text = critDamgeOringin + "% > " + hero.critDamageHero + "%";
+		this.levelText.text = "Lv " + hero.currentLevel;
 		// The panel is placed 186 units per hero from x 93, for example hero 1 at x 279. Heroes 4
 		// and above are fixed at x 372.
 		this.bouderInfo.GetComponent<RectTransform>().localPosition = new Vector3(186f * (float)_currentHero + 100f - 7f, 0f, 0f);
@@ -72,7 +84,6 @@ public class LevelHeroUpPanel : PropertiesForPopUp
 		// Activated after SetUpBegin, so the effect restarts from its setup pose; the close button
 		// stays hidden until the scale event fires.
 		this.gameObject.SetActive(true);
-		MissionController._missionModel.MissionTrigger(Type.LEVEL_UP_HERO, 1, false, "", _currentHero);
 		this.parentEffect.AnimationState.SetAnimation(0, "animation", false);
 		this.btnClose.SetActive(false);
 		EventController.LogOP(EventController.keyOP.view_panelLevelHeroUP);
@@ -84,7 +95,8 @@ public class LevelHeroUpPanel : PropertiesForPopUp
 	public override void CloseMe()
 	{
 		base.CloseMe();
-		this.battlePanel.btnRetreat.interactable = true;
+		base.gameObject.SetActive(false);
+		this.btnRetreat.interactable = true;
 	}
 
 	public TextMeshProUGUI damageText;
@@ -115,4 +127,13 @@ public class LevelHeroUpPanel : PropertiesForPopUp
 	public SoundController _soundController;
 
 	public int currenthero;
+
+	/// <summary>
+	/// The retreat button of the screen behind, off while the popup shows.
+	/// </summary>
+	public Button btnRetreat;
+
+	public Transform myOtherBG;
+
+	public float timeAnim = 0.1f;
 }

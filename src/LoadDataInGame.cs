@@ -1,13 +1,13 @@
 using UnityEngine;
 
 using LitJson;
-using Mission_Easy;
-using Mission_Normal;
-using Mission_Hard;
-using Enemy_Data;
+using static Mission_Easy;
+using static Mission_Normal;
+using static Mission_Hard;
+using static Enemy_Data;
 using UnityEngine.SceneManagement;
-using Boss_Data;
-using Miniboss_Data;
+using static Boss_Data;
+using static Miniboss_Data;
 
 /// <summary>
 /// Loads level, wave, turn, enemy, miniboss and boss tables from bundled JSON text assets into the
@@ -204,14 +204,15 @@ public class LoadDataIngame : MonoBehaviour
         }
 
         int indexTurn = 0;
-        // listTurn is never cleared here, so each call appends the turns again; two calls leave
-        // every turn listed twice.
+        // listTurn is cleared first, so a reload replaces the turns.
+        infochapter_easy.listTurn.Clear();
         InfoMapTurnEasy map = JsonUtility.FromJson<InfoMapTurnEasy>(dataTurn);
         while (indexTurn < map.inforTurn.Count)
         {
             infochapter_easy.listTurn.Add(map.inforTurn[indexTurn]);
             indexTurn += 1;
         }
+        new DataTableManager(DataManager.WAVE).GetData<DataWave>().SetChapter(infochapter_easy);
     }
 
     /// <summary>
@@ -279,13 +280,15 @@ public class LoadDataIngame : MonoBehaviour
         }
 
         int indexTurn = 0;
-        // listTurn is appended to without clearing, so turns pile up across calls.
+        // listTurn is cleared first, so a reload replaces the turns.
+        infochapter_normal.listTurn.Clear();
         InfoMapTurnNormal map = JsonUtility.FromJson<InfoMapTurnNormal>(dataTurn);
         while (indexTurn < map.inforTurn.Count)
         {
             infochapter_normal.listTurn.Add(map.inforTurn[indexTurn]);
             indexTurn += 1;
         }
+        new DataTableManager(DataManager.WAVE_NORMAL).GetData<DataWave_Normal>().SetChapter(infochapter_normal);
     }
 
     /// <summary>
@@ -353,13 +356,15 @@ public class LoadDataIngame : MonoBehaviour
         }
 
         int indexTurn = 0;
-        // listTurn is appended to without clearing, so turns pile up across calls.
+        // listTurn is cleared first, so a reload replaces the turns.
+        infochapter_hard.listTurn.Clear();
         InfoMapTurnHard map = JsonUtility.FromJson<InfoMapTurnHard>(dataTurn);
         while (indexTurn < map.inforTurn.Count)
         {
             infochapter_hard.listTurn.Add(map.inforTurn[indexTurn]);
             indexTurn += 1;
         }
+        new DataTableManager(DataManager.WAVE_HARD).GetData<DataWave_Hard>().SetChapter(infochapter_hard);
     }
 
     /// <summary>

@@ -24,6 +24,16 @@ public class LoadingPanel : MonoBehaviour
 			ShowProcess(Mathf.Clamp01(time / timeLoad));
 			yield return null;
 		}
+		LoadDataIngame loadData = FindObjectOfType<LoadDataIngame>();
+		if (loadData != null)
+		{
+			loadData.LoadDataMission_Easy();
+			loadData.LoadDataMission_Normal();
+			loadData.LoadDataMission_Hard();
+			loadData.LoadDataEnemy();
+			loadData.LoadDataMiniboss();
+			loadData.LoadDataBoss();
+		}
 		SceneManager.LoadScene(indexScene);
 	}
 

@@ -52,9 +52,9 @@ public class Mapcontroller : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // JumpCharacter.instance must exist before Start, because the table it returns drives
+        // The DataTableManager must exist before Start, because the table it returns drives
         // InitData.
-        _dataTable = JumpCharacter.instance.LoadData();
+        _dataTable = DataTableManager.instance;
 
         InitData();
     }
@@ -341,14 +341,15 @@ public class Mapcontroller : MonoBehaviour
     /// </summary>
     public bool CheckDieAllEnemy()
     {
-        // This stays true after the last kill, so the mode actions below repeat every frame.
-        if (allEnemyNormal <= 0 && currentWave == totalWave)
+        // dieAll is set on the first frame after the last kill, so the level ends once.
+        if (!dieAll && allEnemyNormal <= 0 && currentWave == totalWave)
         {
+            dieAll = true;
             currentMode = Gamecontroller.instance.CheckSetMode;
 
             if (currentMode == 1) //Mode chạy
             {
-                ControllerHero.instance.controllerSpeedHero = 2;
+                Herocontroller.instance.controllerSpeedHero = 2;
             }
             else if (currentMode == 2) // Mode nhảy
             {
@@ -370,7 +371,7 @@ public class Mapcontroller : MonoBehaviour
                     anim_blackmask.SetTrigger("StartBlackMask");
                 }
             }
-            // dieAll is never set in this class, so both branches return false.
+            Gamecontroller.instance.GameWin();
             return dieAll;
 
         }

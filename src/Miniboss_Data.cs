@@ -11,6 +11,10 @@ public class Miniboss_Data : ScriptableObject
     public class TypeMiniboss
     {
         public List<InfoMiniboss> inforMiniboss;
+        /// <summary>
+        /// The miniboss text assets hold each entry as a JSON string; LoadDataIngame parses them.
+        /// </summary>
+        public List<string> infoMinibosses;
     }
     [System.Serializable]
     public class InfoMiniboss

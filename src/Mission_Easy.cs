@@ -22,6 +22,11 @@ public class Mission_Easy : ScriptableObject
 
         public List<InfoWaveEasy> wave;
 
+        /// <summary>
+        /// Runtime flag of a level row; LoadDataIngame clears it on rows read from a fresh table.
+        /// </summary>
+        public bool isOpening;
+
     }
 
     [System.Serializable]
@@ -59,12 +64,37 @@ public class Mission_Easy : ScriptableObject
     public class InfoChapter_Easy
     {
         public List<InfoMapEasy> dataMap;
+
+        /// <summary>
+        /// Filled by LoadDataIngame: the level rows, the waves and the turns read from the text
+        /// assets. A chapter of DataWave.inforChapter holds one level: levelIndex is its row and
+        /// _TotalCurrentStageStart its number of turns.
+        /// </summary>
+        public List<InfoLevelEasy> _datalevel = new List<InfoLevelEasy>();
+        public List<InfoWaveEasy> listWave = new List<InfoWaveEasy>();
+        public List<InfoTurnEasy> listTurn = new List<InfoTurnEasy>();
+        public int levelIndex;
+        public int _TotalCurrentStageStart;
     }
 
     [System.Serializable]
     public class InfoMapEasy
     {
         public List<InfoLevelEasy> dataLevel;
+
+        /// <summary>
+        /// The wave text asset's content: one JSON string per wave.
+        /// </summary>
+        public List<string> inforWave;
+    }
+
+    /// <summary>
+    /// Turn text asset.
+    /// </summary>
+    [System.Serializable]
+    public class InfoMapTurnEasy
+    {
+        public List<InfoTurnEasy> inforTurn;
     }
 
     /// <summary>

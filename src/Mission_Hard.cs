@@ -22,6 +22,11 @@ public class Mission_Hard : ScriptableObject
 
         public List<InfoWaveHard> wave;
 
+        /// <summary>
+        /// Runtime flag of a level row; LoadDataIngame clears it on rows read from a fresh table.
+        /// </summary>
+        public bool isOpening;
+
     }
 
     [System.Serializable]
@@ -58,12 +63,37 @@ public class Mission_Hard : ScriptableObject
     public class InfoChapter_Hard
     {
         public List<InfoMapHard> dataMap;
+
+        /// <summary>
+        /// Filled by LoadDataIngame: the level rows, the waves and the turns read from the text
+        /// assets. A chapter of DataWave_Hard.inforChapter holds one level: levelIndex is its row and
+        /// _TotalCurrentStageStart its number of turns.
+        /// </summary>
+        public List<InfoLevelHard> _datalevel = new List<InfoLevelHard>();
+        public List<InfoWaveHard> listWave = new List<InfoWaveHard>();
+        public List<InfoTurnHard> listTurn = new List<InfoTurnHard>();
+        public int levelIndex;
+        public int _TotalCurrentStageStart;
     }
 
     [System.Serializable]
     public class InfoMapHard
     {
         public List<InfoLevelHard> dataLevel;
+
+        /// <summary>
+        /// The wave text asset's content: one JSON string per wave.
+        /// </summary>
+        public List<string> inforWave;
+    }
+
+    /// <summary>
+    /// Turn text asset.
+    /// </summary>
+    [System.Serializable]
+    public class InfoMapTurnHard
+    {
+        public List<InfoTurnHard> inforTurn;
     }
 
     /// <summary>

@@ -23,6 +23,11 @@ public class Mission_Normal : ScriptableObject
 
         public List<InfoWaveNormal> wave;
 
+        /// <summary>
+        /// Runtime flag of a level row; LoadDataIngame clears it on rows read from a fresh table.
+        /// </summary>
+        public bool isOpening;
+
     }
 
     [System.Serializable]
@@ -59,12 +64,37 @@ public class Mission_Normal : ScriptableObject
     public class InfoChapter_Normal
     {
         public List<InfoMapNormal> dataMap;
+
+        /// <summary>
+        /// Filled by LoadDataIngame: the level rows, the waves and the turns read from the text
+        /// assets. A chapter of DataWave_Normal.inforChapter holds one level: levelIndex is its row and
+        /// _TotalCurrentStageStart its number of turns.
+        /// </summary>
+        public List<InfoLevelNormal> _datalevel = new List<InfoLevelNormal>();
+        public List<InfoWaveNormal> listWave = new List<InfoWaveNormal>();
+        public List<InfoTurnNormal> listTurn = new List<InfoTurnNormal>();
+        public int levelIndex;
+        public int _TotalCurrentStageStart;
     }
 
     [System.Serializable]
     public class InfoMapNormal
     {
         public List<InfoLevelNormal> dataLevel;
+
+        /// <summary>
+        /// The wave text asset's content: one JSON string per wave.
+        /// </summary>
+        public List<string> inforWave;
+    }
+
+    /// <summary>
+    /// Turn text asset.
+    /// </summary>
+    [System.Serializable]
+    public class InfoMapTurnNormal
+    {
+        public List<InfoTurnNormal> inforTurn;
     }
 
     /// <summary>

@@ -17,6 +17,8 @@ public class ObjectPoolerManager : MonoBehaviour
 
     private void Awake()
     {
+        Instance = this;
+        Init();
     }
 
     public List<ObjectPooler> AllPool;
@@ -24,17 +26,43 @@ public class ObjectPoolerManager : MonoBehaviour
     GameObject go;
     public void ClearAllPool()
     {
+        foreach (ObjectPooler pool in AllPool)
+        {
+            foreach (GameObject pooled in pool.pooledObjects)
+            {
+                Destroy(pooled);
+            }
+        }
+        AllPool.Clear();
+        listPooler.Clear();
     }
 
+    /// <summary>
+    /// Builds one pool per unit of unitPooler, in the same order, under this object.
+    /// </summary>
     public void Init()
     {
+        listPooler = new List<ObjectPooler>();
+        AllPool = new List<ObjectPooler>();
+        foreach (UnitPooler pooler in unitPooler)
+        {
+            ObjectPooler pool = new ObjectPooler(pooler.unit, pooler.amount, transform);
+            listPooler.Add(pool);
+            AllPool.Add(pool);
+        }
     }
     private void Update()
     {
 
     }
 
+    /// <summary>
+    /// Shows a clone of unitPooler[index] at pos.
+    /// </summary>
     public void SpawnUnit(int index, Vector2 pos)
     {
+        _unit = listPooler[index].GetPooledObject(transform);
+        _unit.transform.position = pos;
+        _unit.SetActive(true);
     }
 }

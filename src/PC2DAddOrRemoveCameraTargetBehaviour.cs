@@ -18,7 +18,7 @@ using UnityEngine.Timeline;
         /// <summary>
         /// Whether to add or remove the camera target.
         /// </summary>
-        public PC2DAddOrRemoveCameraTarget action = PC2DAddOrRemoveCameraTarget.DoAdd;
+        public PC2DAddOrRemoveCameraTarget action = PC2DAddOrRemoveCameraTarget.Add;
 
         /// <summary>
         /// Timeline clip reference set by the asset when creating the playable.

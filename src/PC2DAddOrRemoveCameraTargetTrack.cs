@@ -17,6 +17,11 @@ using UnityEngine.Timeline;
         /// <param name="inputCount">The number of playables this track mixes.</param>
         /// <returns>A playable with the number of inputs set to that requested.</returns>
         public override Playable CreateTrackMixer(PlayableGraph graph, GameObject go, int inputCount) {
+            // Each clip asset learns its timeline clip, so its behaviour knows when the clip starts.
+            foreach (TimelineClip clip in GetClips()) {
+                PC2DAddOrRemoveCameraTargetClip asset = clip.asset as PC2DAddOrRemoveCameraTargetClip;
+                if (asset != null) asset.ClipReference = clip;
+            }
             // The mixer gets one input for each clip on the track.
             return ScriptPlayable<PC2DAddOrRemoveCameraTargetMixerBehaviour>.Create(graph, inputCount);
         }

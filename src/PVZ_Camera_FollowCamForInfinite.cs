@@ -12,7 +12,6 @@ public class PVZ_Camera_FollowCamForInfinite : MonoBehaviour
     void Awake()
     {
         thisTrans = transform;
-        target = GameController.instance.sc_herospw.heroTransform;
     }
 
      Vector3 temp;
@@ -23,7 +22,10 @@ public class PVZ_Camera_FollowCamForInfinite : MonoBehaviour
     {
         // Below y = 0 the camera holds still. The SmoothDamp velocity keeps its old value for when
         // following resumes.
-        if (target.position.y >0f)
+        // The hero in play is spawned after this camera wakes and changes on a swap, so it is read
+        // each step.
+        target = Herocontroller.instance != null ? Herocontroller.instance.transform : null;
+        if (target != null && target.position.y >0f)
         {
             temp = thisTrans.position;
             temp.x = Mathf.SmoothDamp(thisTrans.position.x, target.position.x, ref velocity.x,smoothing );

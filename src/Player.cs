@@ -59,6 +59,11 @@ public class Player {
 
     public int currentAvatar;
 
+    /// <summary>
+    /// Index into Language.instance.languages (0 = English).
+    /// </summary>
+    public int currentLanguage;
+
     public string UserName;
 
     public bool firstTimeItem;
@@ -112,4 +117,9 @@ public class Player {
     public string facebookId;
     public string googleId;
     public string appstoreId;
+
+    /// <summary>
+    /// The campaign's first-stage booster count (CampainPanel): +5 a x1 claim, +30 a x10 claim.
+    /// </summary>
+    public string firstRewardabc;
 } 

@@ -9,6 +9,7 @@ public class PointInssEnemy : MonoBehaviour
 {
 	private void OnEnable()
 	{
+		posSpawn = transform.position;
 	}
 
 	private void Start()
@@ -17,10 +18,33 @@ public class PointInssEnemy : MonoBehaviour
 
 	private void Update()
 	{
+		// The enemy comes _timeInss seconds after the point is enabled, once.
+		_timeInss -= Time.deltaTime;
+		if (_timeInss <= 0)
+		{
+			enabled = false;
+			InssEnemy();
+		}
 	}
 
 	public void InssEnemy()
 	{
+		// Types 0 to 7 are Enemy1 to Enemy8, 8 and 9 the bosses of maps 1 and 2.
+		enemy = Instantiate(Resources.Load<GameObject>(_typeEnemy < 8 ? "Enemy/Enemy" + (_typeEnemy + 1) : "Enemy/Boss_Map" + (_typeEnemy - 7)), posSpawn, Quaternion.identity).GetComponent<UnitParent>();
+		// It comes in facing the hero.
+		localScale = enemy.transform.localScale;
+		localScale.x = Mathf.Abs(localScale.x) * Mathf.Sign(Mapcontroller.instance.targetHero.position.x - posSpawn.x);
+		enemy.transform.localScale = new Vector3(localScale.x, localScale.y, 1);
+		Mapcontroller.instance.allEnemySummon.Add(enemy);
+		if (enemy is Enemy3)
+			enemy.LoadBaseDataEnemy3(_typeEnemy, _levelEne, false, 1, -1);
+		else if (enemy is Enemy7)
+			enemy.LoadBaseDataEnemy7(_typeEnemy, _levelEne, false, transform, -1);
+		else if (_typeEnemy >= 8)
+			enemy.LoadBaseDataBoss(_typeEnemy - 8, _levelEne);
+		else
+			enemy.LoadBaseDataEnemy(_typeEnemy, _levelEne, false, -1);
+		Instantiate(Resources.Load<GameObject>("Enemy/AppearEffect"), posSpawn, Quaternion.identity).GetComponent<UnitParent>().ApearEffect1(0);
 	}
 
 	[HideInInspector]

@@ -17,6 +17,13 @@ public class Rocket_hero2 : UnitParent
     public SkeletonAnimation boomExplosion;
     public GameObject rocket;
     private bool isCollision = false;
+    /// <summary>
+    /// Flight time along the path (0.3, 0.25 or 0.2 s), the damage it carries, and a score shown
+    /// where it hits (none when empty).
+    /// </summary>
+    public float duration;
+    public float damage;
+    public string textScore = "";
 
     
     /// <summary>
@@ -56,6 +63,11 @@ public class Rocket_hero2 : UnitParent
         isCollision = false;
         crrPath = new List<Vector3>();
         crrPath.AddRange(_path.wps.ToArray());
+        // The path's points are local to it, as it rides with the hero.
+        for (int i = 0; i < crrPath.Count; i++)
+        {
+            crrPath[i] = _path.transform.TransformPoint(crrPath[i]);
+        }
 
         // A path turned exactly 180 degrees resets the rocket to unit scale rather than flipping
         // it.
@@ -120,7 +132,7 @@ public class Rocket_hero2 : UnitParent
         if(textScore != "")
         {
             var ctrUI = GameObject.Find("GameController");
-            var ui = ctrUI.GetComponent<UIIngame>();
+            var ui = ctrUI.GetComponent<Gamecontroller>();
 
             var _pointMove = ui.gameObject;
             var point = Instantiate(GameObject.Find("pointText"), _pointMove.transform);
@@ -129,7 +141,7 @@ public class Rocket_hero2 : UnitParent
             point.GetComponent<TextMesh_Point>().SetBox_SkillBet(ui.textPointBox.transform.position);
         }
 
-        var trpTrigger = other.gameObject.GetComponent<TrapController>();
+        var trpTrigger = Herocontroller.IsEnemy(other) ? other.gameObject.GetComponent<UnitParent>() : null;
         if (trpTrigger != null)
         {
             // Marks the hit so the end-of-path explosion in FalseObj is skipped.
@@ -144,13 +156,13 @@ public class Rocket_hero2 : UnitParent
             // A damage of exactly 30 picks the stun sound; both branches play the same animation.
             if (damage == 30f)
             {
-                SoundController.instance.PlaySFXOneShot(GameAssets.instance.Attack_HookBullet_Stun);
+                SoundController.instance.PlaySFXOneShot(MusicControlGameplay.Instance.hero2_espAtk);
                 boomExplosion.transform.localScale = Vector3.one;
                 boomExplosion.AnimationState.SetAnimation(0, "BoomRocketSkill2", false);
             }
             else
             {
-                SoundController.instance.PlaySFXOneShot(GameAssets.instance.Attack_HookBullet_Explosion);
+                SoundController.instance.PlaySFXOneShot(MusicControlGameplay.Instance.hero2_skill2);
                 boomExplosion.transform.localScale = Vector3.one;
                 boomExplosion.AnimationState.SetAnimation(0, "BoomRocketSkill2", false);
             }

@@ -23,4 +23,8 @@ public class SaveDailyQuest
         public bool done;
     }
     public int totalPoint;
+    /// <summary>
+    /// The day the daily quests and video rewards were last renewed.
+    /// </summary>
+    public DateTime dateReset;
 }

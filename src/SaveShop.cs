@@ -13,5 +13,11 @@ public class SaveShop
         public bool isFirstTime;
         public bool bought;
         public int countBuy;
+        /// <summary>
+        /// When a daily pack was bought (DateTime.MinValue: never) and how many of its daily
+        /// rewards were granted since.
+        /// </summary>
+        public DateTime timeBuy;
+        public int dayReceived;
     }
 }

@@ -15,5 +15,6 @@ public class SetEventFalseGenaral : MonoBehaviour
     /// </summary>
     public void FalseObj()
     {
+        gameObject.SetActive(false);
     }
 }

@@ -19,9 +19,23 @@ public class SetEventWin : MonoBehaviour
 
     public void ShowTitleEvent(int numberstep)
     {
+        uivictory.ShowTitle(numberstep);
     }
 
+    /// <summary>
+    /// The end of the victory show: the user's level-up popup when the user went up a level (the
+    /// heroes' follows it), else the heroes'.
+    /// </summary>
     public void SetEventLevelUpHero()
     {
+        Gamecontroller gamecontrol = Gamecontroller.instance;
+        if (gamecontrol.crrLvUser > gamecontrol.oldLvUpUser)
+        {
+            gamecontrol.LoadUI(TypePopupIngame.LevelUpUser);
+        }
+        else
+        {
+            gamecontrol.EventHeroLevelup();
+        }
     }
 }

@@ -33,10 +33,10 @@ public class ShowTextLable : UnitParent
 		}
 		if (_damage > 0f)
 		{
-			this.txtShowDamage.text = "-" + StringExtensions.UnitFormatter((double)_damage);
+			this.txtShowDamage.text = "-" + Utilities.ConvertCash((double)_damage);
 			return;
 		}
-		this.txtShowDamage.text = "+" + StringExtensions.UnitFormatter(Mathf.Abs(_damage));
+		this.txtShowDamage.text = "+" + Utilities.ConvertCash(Mathf.Abs(_damage));
 	}
 
 	public void EventFalseObj()

@@ -25,10 +25,19 @@ public class SkillSlot : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 
     private void Start()
     {
+        ResetSwapHero();
     }
 
+    /// <summary>
+    /// The mask runs down over timecooldown seconds, with the seconds left.
+    /// </summary>
     private void Update()
     {
+        if (maskImage.fillAmount > 0)
+        {
+            maskImage.fillAmount = Mathf.Max(0f, maskImage.fillAmount - Time.deltaTime / timecooldown);
+            txtCooldown.text = maskImage.fillAmount > 0 ? Mathf.CeilToInt(maskImage.fillAmount * timecooldown).ToString() : "";
+        }
     }
 
     private void FixedUpdate()
@@ -37,10 +46,23 @@ public class SkillSlot : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 
     public void ResetSwapHero()
     {
+        maskImage.fillAmount = 0f;
+        txtCooldown.text = "";
     }
 
+    /// <summary>
+    /// Casts this slot's skill (slot i is skill i, button code 3 + i) when it is unlocked, cooled
+    /// down and the hero can; the cooldown starts.
+    /// </summary>
     public void OnPointerDown(PointerEventData eventData)
     {
+        int index = _skillmanager.skillImage.IndexOf(this);
+        if (maskImage.fillAmount > 0 || _skillmanager.lockSkill[index].activeSelf || !_skillmanager.ClickSkill(isUsing_fly))
+        {
+            return;
+        }
+        _skillmanager.ButtonAttackDown(3 + index);
+        maskImage.fillAmount = 1f;
     }
 
     public void OnDrag(PointerEventData eventData)

@@ -1,4 +1,5 @@
 public enum StateGame
 {
-    begin, pause, win, lose
+    begin, pause, win, lose,
+    Init, LoadPlayer, GamePlay
 }

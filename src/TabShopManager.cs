@@ -10,14 +10,38 @@ public class TabShopManager : MonoBehaviour
 {
 	public void OpenMe()
 	{
+		gameObject.SetActive(true);
+		Load();
 	}
 
 	public void CloseMe()
 	{
+		gameObject.SetActive(false);
 	}
 
+	/// <summary>
+	/// One tile per pack of this tab's ShopData row; tiles beyond the first are copies of it under
+	/// grid.
+	/// </summary>
 	public void Load()
 	{
+		dataPackShop = myShop._dataController.shopData.dataShop[index];
+		firstPack = myShop.IndexPack(index, 0);
+		for (int i = 0; i < dataPackShop.Name.Length || i < bouderPackShops.Count; i++)
+		{
+			if (i == bouderPackShops.Count)
+			{
+				bouderPackShops.Add(Instantiate(bouderPackShops[0], grid.transform));
+			}
+			bouderPackShops[i].gameObject.SetActive(i < dataPackShop.Name.Length);
+			if (i < dataPackShop.Name.Length)
+			{
+				bouderPackShops[i].myTab = this;
+				bouderPackShops[i].index = i;
+				bouderPackShops[i].Display();
+				bouderPackShops[i].DisplayCountBuy(dataPackShop.Name[i]);
+			}
+		}
 	}
 
 	public int index;
@@ -27,4 +51,13 @@ public class TabShopManager : MonoBehaviour
 	public List<BouderPackShop> bouderPackShops;
 
 	public GameObject grid;
+
+	[HideInInspector]
+	public ShopData.DataShopReadJson dataPackShop;
+
+	/// <summary>
+	/// Index in SaveShop.infoShop of this tab's first pack.
+	/// </summary>
+	[HideInInspector]
+	public int firstPack;
 }

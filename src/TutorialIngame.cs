@@ -16,13 +16,17 @@ public class TutorialIngame : MonoBehaviour
 		this.btnjump.enabled = false;
 		this.btnDash.enabled = false;
 		// A saved step at or past the step count means the tutorial was already finished, so the
-		// object is removed with every control still disabled.
-		if (DataUser.instance.GetDataStep(DataUser.STEPTUTORIAL_GAMEPLAY) >= this.allStepTutorial.Count)
+		// controls are given back and the object is removed.
+		if (PlayerPrefs.GetInt(STEPTUTORIAL_GAMEPLAY) >= this.allStepTutorial.Count)
 		{
+			this.joystick.enabled = true;
+			this.btnAttack.enabled = true;
+			this.btnjump.enabled = true;
+			this.btnDash.enabled = true;
 			UnityEngine.Object.Destroy(base.gameObject);
 			return;
 		}
-		this.currentTuto = DataUser.instance.GetDataStep(DataUser.STEPTUTORIAL_GAMEPLAY);
+		this.currentTuto = PlayerPrefs.GetInt(STEPTUTORIAL_GAMEPLAY);
 		this.ShowTutorial(this.currentTuto);
 	}
 
@@ -44,7 +48,7 @@ public class TutorialIngame : MonoBehaviour
 		int num = this.currentTuto;
 		if (num == 0)
 		{
-			if (GameManager.instance.gameController.assistJoystick.isMoving)
+			if (Gamecontroller.instance._joystick.Direction != Vector2.zero)
 			{
 				this.EndStepTutorial(this.currentTuto);
 				return;
@@ -53,19 +57,19 @@ public class TutorialIngame : MonoBehaviour
 		else if (num == 2)
 		{
 			// Switching weapon hides the hand hint but does not finish step 2; only firing does.
-			if (GameManager.instance.gameController.buttonAttack.changWeapon)
+			if (Gamecontroller.instance.numberSwaphero > 0)
 			{
 				this.handGo.gameObject.SetActive(false);
 				return;
 			}
-			if (GameManager.instance.gameController.buttonAttack.isFireBullet)
+			if (Herocontroller.instance is Hero1 ? ((Hero1)Herocontroller.instance).isAttack : ((Hero2)Herocontroller.instance).isAttack)
 			{
 				this.handGo.gameObject.SetActive(false);
 				this.EndStepTutorial(this.currentTuto);
 				return;
 			}
 		}
-		else if (num == 3 && GameManager.instance.gameController.buttonJump.isJump)
+		else if (num == 3 && (Herocontroller.instance is Hero1 ? ((Hero1)Herocontroller.instance).isJump : ((Hero2)Herocontroller.instance).isJump))
 		{
 			this.EndStepTutorial(this.currentTuto);
 		}
@@ -77,6 +81,7 @@ public class TutorialIngame : MonoBehaviour
 	public void ShowTutorial(int step)
 	{
 		this.allStepTutorial[step].SetActive(true);
+		this.isPlayTuTorial = true;
 		this.maskTuto.SetActive(false);
 		this.handGo.SetActive(false);
 		switch (step)
@@ -108,7 +113,7 @@ public class TutorialIngame : MonoBehaviour
 		// The step is saved right after advancing, so a restart resumes at the next unfinished
 		// step.
 		this.currentTuto++;
-		DataUser.instance.SetDataStep(DataUser.STEPTUTORIAL_GAMEPLAY, this.currentTuto);
+		PlayerPrefs.SetInt(STEPTUTORIAL_GAMEPLAY, this.currentTuto);
 		this.maskTuto.SetActive(false);
 		this.handGo.SetActive(false);
 		if (this.currentTuto >= this.allStepTutorial.Count)
@@ -118,6 +123,7 @@ public class TutorialIngame : MonoBehaviour
 			this.btnjump.enabled = true;
 			this.btnDash.enabled = true;
 			this.lockAllButton.SetActive(false);
+			this.isPlayTuTorial = false;
 			// The delay lets the final frame finish before the object goes away.
 			UnityEngine.Object.Destroy(base.gameObject, 0.5f);
 			return;
@@ -146,4 +152,10 @@ public class TutorialIngame : MonoBehaviour
 	public GameObject lockAllButton;
 
 	private int currentTuto;
+
+	/// <summary>
+	/// A step is on screen.
+	/// </summary>
+	[HideInInspector]
+	public bool isPlayTuTorial;
 }

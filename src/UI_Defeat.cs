@@ -16,10 +16,19 @@ public class UI_Defeat : MonoBehaviour
 
     private void Start()
     {
+        ShowTitle();
     }
 
+    /// <summary>
+    /// The stage that was lost and the defeat title.
+    /// </summary>
     public void ShowTitle()
     {
+        Gamecontroller gamecontrol = Gamecontroller.instance;
+        currentStage.ChangeMyKey("Stage");
+        currentStage.numberNeed = " " + gamecontrol.currenChapter + "-" + (gamecontrol.typeMode + 1);
+        animTitle.AnimationState.SetAnimation(0, "ui_defeat", false);
+        StartCoroutine(DelayAnimStar(1f));
     }
 
     /// <summary>
@@ -27,30 +36,40 @@ public class UI_Defeat : MonoBehaviour
     /// </summary>
     private IEnumerator DelayAnimStar(float timeDelay)
     {
-        return null;
+        yield return new WaitForSeconds(timeDelay);
+        animTitle.AnimationState.SetAnimation(0, "ui_defeat_loop", true);
     }
 
     public void BtnReplay()
     {
+        Gamecontroller.instance.PlayLevel();
     }
 
     public void BtnHome()
     {
+        Gamecontroller.instance.GoHome();
     }
 
+    /// <summary>
+    /// Getting stronger happens in the menu: fuse, skills, shop and chests all go home.
+    /// </summary>
     public void BtnFuse()
     {
+        BtnHome();
     }
 
     public void BtnUpgradeSkil()
     {
+        BtnHome();
     }
 
     public void BtnShop()
     {
+        BtnHome();
     }
 
     public void BtnChest()
     {
+        BtnHome();
     }
 }

@@ -41,10 +41,36 @@ public class UI_Leveluphero : MonoBehaviour
 
     private void Awake()
     {
+        _gamecontrol = Gamecontroller.instance;
+        _datacontrol = DataController.instance;
     }
 
+    /// <summary>
+    /// The first hero of the team that went up a level: its new level, and its damage, HP,
+    /// defence, critical rate and critical damage before and the gain.
+    /// </summary>
     private void OnEnable()
     {
+        int slot = 0;
+        while (slot < _gamecontrol.totalHero - 1 && _gamecontrol.crrLevelHero[slot] <= _gamecontrol.lvHero_original[slot])
+        {
+            slot++;
+        }
+        int hero = _datacontrol.player.currentHero[slot];
+        SaveHero save = _datacontrol.saveHero[hero];
+        imgHero.sprite = iconHero[hero];
+        txtLevelHero.text = "Lv." + _gamecontrol.crrLevelHero[slot];
+        float[] original = { _gamecontrol.damageOriginal[slot], _gamecontrol.hpOriginal[slot], _gamecontrol.defOriginal[slot], _gamecontrol.crrateOriginal[slot], _gamecontrol.crDamageoriginal[slot] };
+        double[] now = { save.damageHero, save.hpHero, save.defHero, save.critRateHero, save.critDamageHero };
+        for (int i = 0; i < txtIndexOriginal.Count && i < original.Length; i++)
+        {
+            txtIndexOriginal[i].text = Mathf.RoundToInt(original[i]).ToString();
+            txtIndexPlus[i].text = "+" + Mathf.RoundToInt((float)now[i] - original[i]);
+        }
+        btnExit.SetActive(false);
+        _timer = 1.5f;
+        _gamecontrol._musicgameplay.HeroLevelup_Sound();
+        StartCoroutine(DelaySetAnim(0.3f));
     }
 
     private void Start()
@@ -56,14 +82,21 @@ public class UI_Leveluphero : MonoBehaviour
     /// </summary>
     private IEnumerator DelaySetAnim(float timeDelay)
     {
-        return null;
+        yield return new WaitForSeconds(timeDelay);
+        animTitle.AnimationState.SetAnimation(0, "ui_hero_level_up", false);
     }
 
     private void Update()
     {
+        if (_timer > 0)
+        {
+            _timer -= Time.deltaTime;
+            btnExit.SetActive(_timer <= 0);
+        }
     }
 
     public void BtnExit()
     {
+        Destroy(gameObject);
     }
 }

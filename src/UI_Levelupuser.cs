@@ -37,26 +37,52 @@ public class UI_Levelupuser : MonoBehaviour
 
     private void Awake()
     {
+        _gamecontrol = Gamecontroller.instance;
+        _datacontrol = DataController.instance;
     }
 
     private void Start()
     {
     }
 
+    /// <summary>
+    /// The user's level and stamina cap before and after; exit shows after a moment.
+    /// </summary>
     private void OnEnable()
     {
+        List<PlayerData.InfoPlayer> info = _datacontrol.playerData.infoPlayer;
+        txtIndexOriginal[0].text = "Lv." + _gamecontrol.oldLvUpUser;
+        txtIndexPlus[0].text = "Lv." + _gamecontrol.crrLvUser;
+        txtIndexOriginal[1].text = info[_gamecontrol.oldLvUpUser - 1].Stamina.ToString();
+        txtIndexPlus[1].text = info[_gamecontrol.crrLvUser - 1].Stamina.ToString();
+        _gamecontrol.oldLvUpUser = _gamecontrol.crrLvUser;
+        btnExit.SetActive(false);
+        _timer = 1.5f;
+        _gamecontrol._musicgameplay.UserLevelup_Sound();
+        StartCoroutine(DelaySetAnim(0.3f));
     }
 
     private IEnumerator DelaySetAnim(float timeDelay)
     {
-        return null;
+        yield return new WaitForSeconds(timeDelay);
+        animTitle.AnimationState.SetAnimation(0, "ui_level_up", false);
     }
 
     private void Update()
     {
+        if (_timer > 0)
+        {
+            _timer -= Time.deltaTime;
+            btnExit.SetActive(_timer <= 0);
+        }
     }
 
+    /// <summary>
+    /// Closes; a hero's level-up popup follows when a hero went up too.
+    /// </summary>
     public void BtnExit()
     {
+        Destroy(gameObject);
+        _gamecontrol.EventHeroLevelup();
     }
 }

@@ -29,8 +29,22 @@ public class UI_Pause : MonoBehaviour
     [HideInInspector]
     public Gamecontroller _gamecontrol;
 
+    /// <summary>
+    /// Shows the saved volumes and the level quests with their progress, and stops the game.
+    /// </summary>
     private void OnEnable()
     {
+        _datacontrol = DataController.instance;
+        _gamecontrol = Gamecontroller.instance;
+        slMusic.value = (float)_datacontrol.player.music;
+        slSound.value = (float)_datacontrol.player.sound;
+        QuestLevel quest = _gamecontrol.GetQuestLevel();
+        for (int i = 0; i < txtQuest.Length && i < quest.infoQuest.Count; i++)
+        {
+            txtQuest[i].ChangeMyKey("Quest" + quest.infoQuest[i].type);
+            txtQuest[i].numberNeed = " " + quest.infoQuest[i].currentNumber + "/" + quest.infoQuest[i].maxNumber;
+        }
+        SetTimeScale(0);
     }
 
     private void Start()
@@ -46,22 +60,34 @@ public class UI_Pause : MonoBehaviour
     /// </summary>
     public void SlMusic()
     {
+        _datacontrol.player.music = slMusic.value;
+        _gamecontrol._musicgameplay.ControlMusic(slMusic.value);
+        SoundController.instance.Setting();
+        _datacontrol.SaveData(DataParam.PLAYER);
     }
 
     public void SlSound()
     {
+        _datacontrol.player.sound = slSound.value;
+        _gamecontrol._musicgameplay.ControlSound(slSound.value);
+        SoundController.instance.Setting();
+        _datacontrol.SaveData(DataParam.PLAYER);
     }
 
     public void BtnHome()
     {
+        _gamecontrol.GoHome();
     }
 
     public void BtnRestart()
     {
+        _gamecontrol.PlayLevel();
     }
 
     public void BtnResume()
     {
+        SetTimeScale(1);
+        Destroy(gameObject);
     }
 
     /// <summary>
@@ -69,5 +95,6 @@ public class UI_Pause : MonoBehaviour
     /// </summary>
     public void SetTimeScale(int typeTimescale)
     {
+        Time.timeScale = typeTimescale;
     }
 }

@@ -46,15 +46,36 @@ public class UI_Victory : MonoBehaviour
         instance = this;
     }
 
+    /// <summary>
+    /// The exp won: the user's bar, then one for each hero of the team.
+    /// </summary>
     public void DisPlaySlider()
     {
+        Gamecontroller gamecontrol = Gamecontroller.instance;
+        List<int> team = _datacontrol.player.currentHero;
+        txtExpSlot1.text = "+" + gamecontrol.expUserReward;
+        fillSlotUser1.fillAmount = gamecontrol.ExpRatioUser();
+        infoSlot2.SetActive(team.Count > 0);
+        infoSlot3.SetActive(team.Count > 1);
+        if (team.Count > 0)
+        {
+            txtNameSlot2.text = _datacontrol.heroData.dataHero[team[0]].Name;
+            txtExpSlot2.text = "+" + gamecontrol.expHeroReward;
+            fillSlot2.fillAmount = gamecontrol.ExpRatioHero(team[0]);
+        }
+        if (team.Count > 1)
+        {
+            txtNameSlot3.text = _datacontrol.heroData.dataHero[team[1]].Name;
+            txtExpSlot3.text = "+" + gamecontrol.expHeroReward;
+            fillSlot3.fillAmount = gamecontrol.ExpRatioHero(team[1]);
+        }
     }
     
     void Start()
     {
         _datacontrol = GameObject.Find("DataController").GetComponent<DataController>();
-        _healbar = GameController.instance.h_herocontrol;
-        _musiccontrol = MusicControlGameplay.instance;
+        _healbar = Gamecontroller.instance.healbarHero;
+        _musiccontrol = MusicControlGameplay.Instance;
         StartCoroutine(DelayShow());
     }
     IEnumerator DelayShow()
@@ -73,9 +94,42 @@ public class UI_Victory : MonoBehaviour
     {
     }
 
+    /// <summary>
+    /// Step 1: the stage and its stars; 2: the rewards and the gold (which a video can double); 3:
+    /// the exp bars.
+    /// </summary>
     public void ShowTitle(int step)
     {
-
+        Gamecontroller gamecontrol = Gamecontroller.instance;
+        switch (step)
+        {
+            case 1:
+                numberStar = gamecontrol.numberStarWin;
+                currentStage.ChangeMyKey("Stage");
+                currentStage.numberNeed = " " + gamecontrol.currenChapter + "-" + (gamecontrol.typeMode + 1);
+                for (int i = 1; i <= numberStar; i++)
+                {
+                    StartCoroutine(DelayAnimStar(0.3f * i, i));
+                    StartCoroutine(DelaySound(0.3f * i, numberStar));
+                }
+                break;
+            case 2:
+                List<ChapterData.InfoRewardLevel> rewards = gamecontrol.lstReward;
+                for (int i = 0; i < slotItems.Count; i++)
+                {
+                    slotItems[i].SetActive(i < rewards.Count);
+                    if (i < rewards.Count)
+                    {
+                        textNumber[i].text = rewards[i].Name + " x" + rewards[i].Number;
+                    }
+                }
+                coinPlus = gamecontrol.goldReward;
+                txtCoinX.text = "+" + coinPlus;
+                break;
+            case 3:
+                DisPlaySlider();
+                break;
+        }
     }
 
     void ShowAnimVictory()
@@ -90,24 +144,41 @@ public class UI_Victory : MonoBehaviour
     IEnumerator DelaySound(float timeDelay, int totalStar)
     {
         yield return new WaitForSeconds(timeDelay);
-        AudioController.shared.PlayAudioUI(AudioController.Sound.sfx_star_appear);
+        _musiccontrol.StarSoundWin();
     }
     
     IEnumerator DelayAnimStar(float timeDelay, int _numberStar)
     {
         yield return new WaitForSeconds(timeDelay);
+        animTitle.AnimationState.SetAnimation(1, "star" + _numberStar, false);
     }
 
     private void Update()
     {
     }
     //Panel
+    /// <summary>
+    /// A rewarded video doubles the level's gold, once, when one is ready.
+    /// </summary>
     public void BtnVideoXcoin()
     {
+        if (VideoMaster.instance.isAdReady("xcoin"))
+        {
+            PlusCoinVideo();
+        }
     }
 
     public void PlusCoinVideo()
     {
+        _datacontrol.AddGold(coinPlus);
+        _datacontrol.player.countWatchVideoXCoinInWin += 1;
+        _datacontrol.player.countTotalWatchVideo += 1;
+        _datacontrol.SaveData(DataParam.PLAYER);
+        txtcoinPlus.text = "+" + coinPlus;
+        txtcoinPlus.gameObject.SetActive(true);
+        animCoinFly.SetActive(true);
+        coinPlus *= 2;
+        Invoke("CompleteCoinFly", 1f);
     }
     public void CompleteCoinFly()
     {
@@ -121,10 +192,12 @@ public class UI_Victory : MonoBehaviour
     }
     public void BtnComback()
     {
+        Gamecontroller.instance.PlayLevel();
     }
 
     public void BtnHome()
     {
+        Gamecontroller.instance.GoHome();
     }
     
     public void BtnNext()
@@ -134,8 +207,8 @@ public class UI_Victory : MonoBehaviour
         if(isClickNext) return;
         isClickNext = true;
         PlayerPrefs.SetInt("CheckLat", 1);
-        if (TutorialController.instance != null) TutorialController.instance.isPlayTuTorial = false;
-        GameController.instance.AddActionNextLevel();
+        if (TutorialIngame.instance != null) TutorialIngame.instance.isPlayTuTorial = false;
+        Gamecontroller.instance.AddActionNextLevel();
 
         // The full hierarchy path must match exactly. If any name along it changes, Find returns
         // null and the guide line stays on.

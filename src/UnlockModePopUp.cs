@@ -8,14 +8,25 @@ public class UnlockModePopUp : PropertiesForPopUp
 	/// </summary>
 	public override void OpenMe(string value)
 	{
+		nameunlock = value;
+		desText.ChangeMyKey("Unlock mode");
+		desText.numberNeed = " " + nameunlock;
+		SetRect();
+		isOpenMe = true;
 	}
 
 	public override void CloseMe()
 	{
+		isOpenMe = false;
 	}
 
+	/// <summary>
+	/// Goes straight to the campaign to play the unlocked mode.
+	/// </summary>
 	public void BtnPlayNow()
 	{
+		CloseMe();
+		_menuController.BtnCampain();
 	}
 
 	public TextNeedTranslate desText;

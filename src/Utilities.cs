@@ -1,9 +1,13 @@
+using System;
+using System.Globalization;
 using UnityEngine;
 
 public class Utilities : MonoBehaviour
 {
 	private void Awake()
 	{
+		Utilities.instance = this;
+		JsonUtility.FromJsonOverwrite(Resources.Load<TextAsset>(DataController.PATHDATA + "Utilities").text, this);
 	}
 
 	/// <summary>
@@ -11,12 +15,21 @@ public class Utilities : MonoBehaviour
 	/// </summary>
 	public static string ConvertCash(double cash)
 	{
-		return null;
+		int index = 0;
+		while (cash >= 1000 && index < instance.cashFormat.Length - 1)
+		{
+			cash /= 1000;
+			index++;
+		}
+		return DataParam.RoundNumber(cash, 1) + instance.cashFormat[index];
 	}
 
+	/// <summary>
+	/// Whole seconds from a saved date (invariant culture, e.g. DateTime.ToString("o")) until now.
+	/// </summary>
 	public static int GetOfflineTime(string dateTime)
 	{
-		return 0;
+		return (int)(DateTime.Now - DateTime.Parse(dateTime, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind)).TotalSeconds;
 	}
 
 	private static Utilities instance;

@@ -9,11 +9,26 @@ public class WarningPanel : PropertiesForPopUp
 	/// </summary>
 	public override void OpenMe(string text)
 	{
+		warningText.ChangeMyKey(text);
+		timeCount = timeShow;
+		SetRectSmall();
+		isOpenMe = true;
+	}
+
+	public override void CloseMe()
+	{
+		isOpenMe = false;
 	}
 
 	private void Update()
 	{
+		OnUpdate();
 	}
 
 	public TextNeedTranslate warningText;
+
+	/// <summary>
+	/// Seconds the warning stays before it closes itself.
+	/// </summary>
+	public float timeShow = 2f;
 }

@@ -7,8 +7,29 @@ public class _2DC_ShaderLerpDemo : MonoBehaviour {
     private float sum = 0;
     public bool isRun = false;
     public GameObject parent;
+    /// <summary>
+    /// Where the amount starts each time the object is enabled (set it before SetActive(true)).
+    /// </summary>
+    public float _fillAmountStart;
+    /// <summary>
+    /// Glow of the dissolving edge, written beside the amount as variableEmit.
+    /// </summary>
+    public float _fillAmountEmit;
+    public string variableEmit = "_EmitAmount";
+    public E_STATE _state = E_STATE.Forward;
+
+    /// <summary>
+    /// Forward: the amount grows from _fillAmountStart to 1.
+    /// </summary>
+    public enum E_STATE
+    {
+        Forward
+    }
 
 	void OnEnable () {
+        // Enabled again (a pooled enemy dies once more), the effect starts over.
+        sum = _fillAmountStart;
+        isRun = true;
     }
 	// Use this for initialization
 	void Start () {
@@ -29,6 +50,7 @@ public class _2DC_ShaderLerpDemo : MonoBehaviour {
                 // are kept.
                 meshRenderer.GetPropertyBlock(mat);
                 mat.SetFloat(variable, sum);
+                mat.SetFloat(variableEmit, _fillAmountEmit);
                 sum += Time.deltaTime * 3 * Commons.speedtime;
                 meshRenderer.SetPropertyBlock(mat);
             }

@@ -42,6 +42,11 @@ namespace CompleteProject
 			instance = this;
 		}
 
+		void Start()
+		{
+			SetUp();
+		}
+
 		// Initialization process.
 		public static void SetUp ()
 		{
@@ -83,6 +88,10 @@ namespace CompleteProject
 			// Kick off the remainder of the set-up with an asynchrounous call, passing the configuration 
 			// and this class' instance. Expect a response either in OnInitialized or OnInitializeFailed.
 			UnityPurchasing.Initialize (instance, builder);
+			#else
+			// Elsewhere (the editor, a desktop player) the store is set up with the products
+			// InitializePurchasing registers.
+			instance.InitializePurchasing();
 			#endif
         }
 
@@ -180,8 +189,8 @@ namespace CompleteProject
 				// ... report the situation and stop restoring. Consider either waiting longer, or retrying initialization.
 				Debug.Log("RestorePurchases FAIL. Not initialized.");
 
-				if (UiController.instance != null)
-					UiController.instance.RestoreFail();
+				if (UIController.instance != null)
+					UIController.instance.RestoreFail();
 
 				return;
 			}
@@ -253,6 +262,19 @@ namespace CompleteProject
 			Debug.Log("OnInitializeFailed InitializationFailureReason:" + error);
 		}
 
+		/// <summary>
+		/// Grants a pack's contents: gold, stones, runes, silver and gold keys, and items (weapon 0).
+		/// </summary>
+		private static void AddPack(int gold, int stone, int rune, int silverKey, int goldKey, int item)
+		{
+			DataController.instance.AddGold(gold);
+			DataController.instance.AddReward("stone", 0, stone);
+			DataController.instance.AddReward("rune", 0, rune);
+			DataController.instance.AddReward("key", 0, silverKey);
+			DataController.instance.AddReward("key", 1, goldKey);
+			DataController.instance.AddReward("weapon", 0, item);
+		}
+
 		private void AddMoneyInApp(string pack)
 		{
 			int reward = 0;
@@ -288,20 +310,32 @@ namespace CompleteProject
 			if (MenuController.instance != null)
 				MenuController.instance.GemAddMainMenu(reward);
 			else
-				UiController.instance.GemAddIncrement(reward);
-			DataController.instance.RequestGemAdd(reward);
+				UIController.instance.GemAddIncrement(reward);
+			DataController.instance.AddDiamond(reward);
 		}
 
         public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args) {
 			Debug.Log("ProcessPurchase 2 called");
+			// The first store purchase also brings the first-purchase offer's rewards.
+			if (!DataController.instance.player.firstPurchased)
+			{
+				FirstPurchaseData.InfoFirstPurchase first = DataController.instance.firstPurchaseData.infoFirstPurchase[0];
+				AddPack(first.gold, first.stone, first.rune, first.sliver_key, 0, first.item);
+				DataController.instance.player.firstPurchased = true;
+				DataController.instance.SaveData(DataParam.PLAYER);
+			}
+
 			if (String.Equals(args.purchasedProduct.definition.id, starterPack, StringComparison.Ordinal))
 			{
-				PlayerController._playerController.starterPurchased = "true";
+				StarterPackData.InfoStarterPack starter = DataController.instance.starterPackData.infoStarterPack[0];
+				AddPack(starter.gold, starter.stone, starter.rune, starter.sliver_key, starter.gold_key, starter.item);
+				DataController.instance.player.starterPacked = true;
+				DataController.instance.SaveData(DataParam.PLAYER);
 			}
 
 			if (String.Equals(args.purchasedProduct.definition.id, costumePack, StringComparison.Ordinal))
 			{
-				PlayerController._playerController.costumePurchased = "true";
+				CostumePackPopUp.UnlockCostume(DataController.instance.player.nameCostumeCanBuy);
 			}
 
 			for (int i = 0; i < skinpacks.Length; i++)
@@ -310,13 +344,10 @@ namespace CompleteProject
 				{
 					if (String.Equals(args.purchasedProduct.definition.id, skinpacks[i].skinPack[j], StringComparison.Ordinal))
 					{
-						PlayerController._skinsPurchased.skinpacksOwned[i].skinNumber += (j + 1) + "+";
-						string text = JsonUtility.ToJson(PlayerController._skinsPurchased);
-						PlayerPrefs.SetString("skinspack", text);
-						if (UiController.instance != null)
-							UiController.instance.SkinLoader();
-						else
-							SkinManager.instance.SkinLoader();
+						DataController.instance.saveHero[i].costumeUnlock[j] = true;
+						DataController.instance.SaveData(DataParam.SAVEHERODATA);
+						if (UIController.instance != null)
+							UIController.instance.SkinLoader();
 					}
 				}
             }
@@ -353,7 +384,7 @@ namespace CompleteProject
 					if(MenuController.instance!= null)
 						MenuController.instance.PurchaseSucceed();
 					else
-						UiController.instance.PurchaseSucceed();
+						UIController.instance.PurchaseSucceed();
 				}
 			}
             #endregion
@@ -366,8 +397,8 @@ namespace CompleteProject
 
         public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
 		{
-			if (UiController.instance != null)
-				UiController.instance.PurchaseFail();
+			if (UIController.instance != null)
+				UIController.instance.PurchaseFail();
 			// A product purchase attempt did not succeed. Check failureReason for more detail. Consider sharing 
 			// this reason with the user to guide their troubleshooting actions.
 			Debug.Log(string.Format("OnPurchaseFailed: FAIL. Product: '{0}', PurchaseFailureReason: {1}", product.definition.storeSpecificId, failureReason));

@@ -29,9 +29,10 @@ namespace ConvertJson {
             }
             
             DontDestroyOnLoad(this.gameObject);
-            // Only urlLink is used for uploads; urlTest and testServer are not read by the code in
-            // this class.
-            urlLink="URL LOCAL";
+            // urlLink, the profile server's user address, is used for uploads and fetches; the
+            // server's own address is the setting PROFILE_SERVER_URL. urlTest and testServer are
+            // not read by the code in this class.
+            urlLink=(Environment.GetEnvironmentVariable("PROFILE_SERVER_URL") ?? "http://localhost:8080")+"/user";
             urlTest="URL TEST";
             
             
@@ -63,19 +64,19 @@ namespace ConvertJson {
             uwr.SetRequestHeader("Content-Type", "application/json");
 
             yield return uwr.SendWebRequest();
-            
+            DataParam.disableWaitPanel?.Invoke(true);
 
             // Network and HTTP failures share this branch; the popup appears only when the caller
             // asked for a notice, and the response body is never read.
             if (uwr.isNetworkError || uwr.isHttpError)
             {
                 if(showNotice){
-                    // Needs _dataController, which is set in Start, so an upload that fails before
-                    // Start has run cannot show the popup.
-                    var popup=Instantiate(_dataController.templatePopup);
+                    // The menu's notice shows it, so an upload that fails outside the menu cannot show
+                    // the popup.
+                    var popup=MenuController.instance.warningPanel;
                     
                     
-                    popup.GetComponent<PopupController>().SetTextPopup("Lỗi xảy ra, vui lòng thử lại sau");
+                    popup.OpenMe("Lỗi xảy ra, vui lòng thử lại sau");
                     
                 }
                 
@@ -85,7 +86,7 @@ namespace ConvertJson {
             else
             {
                 yield return null;
-                // Only the raw response text is kept and logged; the profile in globalData is not
+                // Only the raw response text is kept and logged; the profile in saveInfoServer is not
                 // updated from the upload reply.
                 jsonDataGet = uwr.downloadHandler.text;
 
@@ -102,13 +103,14 @@ namespace ConvertJson {
         {
             // Each identifier becomes one path segment with no escaping, so an empty id gives an
             // empty segment and characters such as '/' change the path.
-            string url="https://game-api.example/user/"+Id+"/"+facebookId+"/"+googleId+"/"+appstoreId;
+            string url=urlLink+"/"+Id+"/"+facebookId+"/"+googleId+"/"+appstoreId;
             var uwr = new UnityWebRequest(url, "GET");
 
             uwr.downloadHandler = (DownloadHandler)new DownloadHandlerBuffer();
              uwr.SetRequestHeader("Content-Type", "application/json");
 
             yield return uwr.SendWebRequest();
+            DataParam.disableWaitPanel?.Invoke(true);
             
             if (uwr.isNetworkError || uwr.isHttpError)
             {
@@ -120,53 +122,53 @@ namespace ConvertJson {
                 yield return null;
                 jsonDataGet = uwr.downloadHandler.text;
                 // Parsing runs only on a successful request; malformed JSON throws here and ends
-                // the coroutine before globalData is touched.
+                // the coroutine before saveInfoServer is touched.
                 user = ClientServerData.User.FromJson(jsonDataGet);
 
                 
-                // A response without a dataResponseUser object leaves globalData untouched, but
+                // A response without a dataResponseUser object leaves saveInfoServer untouched, but
                 // the completion message is still logged.
                 if(user.dataResponseUser!=null){
-                    _dataController.globalData.id=this.user.dataResponseUser.Id;
-                    _dataController.globalData.deviceid=this.user.dataResponseUser.deviceid;    
-                    _dataController.globalData.adsid=this.user.dataResponseUser.adsid;  
+                    _dataController.saveInfoServer.id=this.user.dataResponseUser.Id;
+                    _dataController.saveInfoServer.deviceid=this.user.dataResponseUser.deviceid;    
+                    _dataController.saveInfoServer.adsid=this.user.dataResponseUser.adsid;  
                     
-                    _dataController.globalData.facebookId=this.user.dataResponseUser.facebookId;  
-                    _dataController.globalData.googleId=this.user.dataResponseUser.googleId;  
-                    _dataController.globalData.appstoreId=this.user.dataResponseUser.appstoreId;  
+                    _dataController.saveInfoServer.facebookId=this.user.dataResponseUser.facebookId;  
+                    _dataController.saveInfoServer.googleId=this.user.dataResponseUser.googleId;  
+                    _dataController.saveInfoServer.appstoreId=this.user.dataResponseUser.appstoreId;  
 
-                    _dataController.globalData.NameuserClient=this.user.dataResponseUser.NameuserClient;  
-                    _dataController.globalData.coinClient=this.user.dataResponseUser.coinClient;    
-                    _dataController.globalData.diamondClient=this.user.dataResponseUser.diamondClient;  
+                    _dataController.saveInfoServer.NameuserClient=this.user.dataResponseUser.NameuserClient;  
+                    _dataController.saveInfoServer.coinClient=double.Parse(this.user.dataResponseUser.coinClient);    
+                    _dataController.saveInfoServer.diamondClient=double.Parse(this.user.dataResponseUser.diamondClient);  
                     
-                    _dataController.globalData.userlevelClient=this.user.dataResponseUser.userlevelClient;  
-                    _dataController.globalData.levelmapClient=this.user.dataResponseUser.levelmapClient;  
-                    _dataController.globalData.countvideoClient=this.user.dataResponseUser.countvideoClient;  
+                    _dataController.saveInfoServer.userlevelClient=int.Parse(this.user.dataResponseUser.userlevelClient);  
+                    _dataController.saveInfoServer.levelmapClient=this.user.dataResponseUser.levelmapClient;  
+                    _dataController.saveInfoServer.countvideoClient=int.Parse(this.user.dataResponseUser.countvideoClient);  
 
-                    _dataController.globalData.moneyinappClient=this.user.dataResponseUser.moneyinappClient;  
-                    _dataController.globalData.internumberClient=this.user.dataResponseUser.internumberClient;
+                    _dataController.saveInfoServer.moneyinappClient=double.Parse(this.user.dataResponseUser.moneyinappClient);  
+                    _dataController.saveInfoServer.internumberClient=int.Parse(this.user.dataResponseUser.internumberClient);
 
-                    _dataController.globalData.typeUserClient=this.user.dataResponseUser.typeUserClient;    
-                    _dataController.globalData.sessionnumberClient=this.user.dataResponseUser.sessionnumberClient;  
+                    _dataController.saveInfoServer.typeUserClient=this.user.dataResponseUser.typeUserClient;    
+                    _dataController.saveInfoServer.sessionnumberClient=int.Parse(this.user.dataResponseUser.sessionnumberClient);  
 
-                    _dataController.globalData.first_loginClient=this.user.dataResponseUser.first_loginClient;    
-                    _dataController.globalData.last_loginClient=this.user.dataResponseUser.last_loginClient;  
+                    _dataController.saveInfoServer.first_loginClient=this.user.dataResponseUser.first_loginClient;    
+                    _dataController.saveInfoServer.last_loginClient=this.user.dataResponseUser.last_loginClient;  
                     
-                    _dataController.globalData.jsondataClient=this.user.dataResponseUser.jsondataClient;    
-                    _dataController.globalData.saveOnlyId=this.user.dataResponseUser.saveOnlyId;  
+                    _dataController.saveInfoServer.jsondataClient=this.user.dataResponseUser.jsondataClient;    
+                    _dataController.saveInfoServer.saveOnlyId=this.user.dataResponseUser.saveOnlyId;  
 
                     // Clears the parsed response and raw text once every field is copied, so later
-                    // reads must use globalData rather than user.dataResponseUser.
+                    // reads must use saveInfoServer rather than user.dataResponseUser.
                     this.user.dataResponseUser=null;
                     this.jsonDataGet=default;
                     
                     
-                    // CheckCreateDate is given the first-login value just copied into globalData,
+                    // CheckCreateDate is given the first-login value just copied into saveInfoServer,
                     // so this check must stay after the copy block.
-                    bool checkTime=CheckCreateDate(_dataController.globalData.first_loginClient);
+                    bool checkTime=CheckCreateDate(_dataController.saveInfoServer.first_loginClient);
 
                     if(checkTime==false){
-                        _dataController.scriptAppMaster.HideElementLevelMapIfTimeNotInter();
+                        MenuController.instance.campainPanel.HideElementLevelMapIfTimeNotInter();
                     }
                     
                     
@@ -183,18 +185,18 @@ namespace ConvertJson {
 
 
         public void CreateDataUserToServer(bool showNotice){
-            // Serializes the whole shared profile from DataController.globalData and posts it to
+            // Serializes the whole shared profile from DataController.saveInfoServer and posts it to
             // urlLink; nothing here waits for or reads the result, so callers cannot tell whether
             // the upload succeeded.
-            string jsonMyUser=Data.SerializeObject<DmeDypSed.Proto.Data>(_dataController.globalData);
+            string jsonMyUser=JsonConvert.SerializeObject(_dataController.saveInfoServer);
             StartCoroutine(PostRequest(urlLink,jsonMyUser,showNotice));
             
             
         }
 
         /// <summary>
-        /// Every counter, currency and date arrives as a string and is copied into globalData
-        /// unchanged, with no parsing.
+        /// Every counter, currency and date arrives as a string; the counters and currencies are
+        /// parsed into saveInfoServer's number fields, the rest copied unchanged.
         /// </summary>
         public class DataResponseUser{
             public int Id {get;set;}

@@ -18,6 +18,23 @@ namespace UnityEngine
             Played.Add(name);
             Debug.Log("[sound] " + name);
         }
+
+        public void PlayOneShot(AudioClip clip, float volumeScale) { PlayOneShot(clip); }
+
+        public AudioClip clip { get; set; }
+        public bool loop { get; set; }
+        public bool mute { get; set; }
+        public bool isPlaying { get; private set; }
+
+        /// <summary>Starts clip (recorded like a one-shot); it "plays" until Stop. No clip, no play.</summary>
+        public void Play()
+        {
+            if (!clip) return;
+            PlayOneShot(clip);
+            isPlaying = true;
+        }
+
+        public void Stop() { isPlaying = false; }
     }
 
     public class AudioListener : Behaviour { }

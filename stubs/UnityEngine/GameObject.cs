@@ -79,12 +79,44 @@ namespace UnityEngine
 
         internal Component AddComponentUnrequired(Type type)
         {
+            if (type == typeof(RectTransform) || typeof(EventSystems.UIBehaviour).IsAssignableFrom(type)) UseRectTransform();
             if (typeof(Transform).IsAssignableFrom(type)) return transform;
             var c = (Component)Activator.CreateInstance(type, true);
+            if (c is MonoBehaviour) InitSerialized(c, 0);
             c.owner = this;
             components.Add(c);
             EngineHost.ComponentAdded(c);
             return c;
+        }
+
+        /// <summary>A UI component puts a RectTransform in place of the Transform, as in Unity.</summary>
+        void UseRectTransform()
+        {
+            Transform old = transform;
+            if (old is RectTransform) return;
+            var rect = new RectTransform { owner = this };
+            rect.Replace(old);
+            components[0] = rect;
+            old.destroyed = true;
+        }
+
+        /// <summary>As Unity's serializer: a serialized string, array, list or [Serializable] class is never null.</summary>
+        internal static void InitSerialized(object target, int depth)
+        {
+            foreach (FieldInfo f in Object.SerializedFields(target.GetType()))
+            {
+                if (f.GetValue(target) != null) continue;
+                Type t = f.FieldType;
+                if (t == typeof(string)) f.SetValue(target, "");
+                else if (t.IsArray) f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(t));
+                else if (depth < 7 && t.IsClass && !typeof(Object).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false) && t.GetConstructor(Type.EmptyTypes) != null)
+                {
+                    object value = Activator.CreateInstance(t);
+                    InitSerialized(value, depth + 1);
+                    f.SetValue(target, value);
+                }
+            }
         }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }

@@ -250,6 +250,7 @@ namespace UnityEngine
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
+            GameObject.InitSerialized(so, 0);
             so.name = type.Name;
             return so;
         }

@@ -14,7 +14,13 @@ namespace UnityEngine
 
     public class Rigidbody2D : Component
     {
-        public Vector2 velocity { get; set; }
+        Vector2 currentVelocity;
+
+        public Vector2 velocity
+        {
+            get { return currentVelocity; }
+            set { currentVelocity = value; sleeping = false; }
+        }
         public float gravityScale { get; set; } = 1f;
         public float mass { get; set; } = 1f;
         public bool simulated { get; set; } = true;

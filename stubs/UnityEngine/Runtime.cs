@@ -74,11 +74,28 @@ namespace UnityEngine
 
         public static string version { get { return "1.0"; } }
 
+        public static string identifier { get { return "com.security.game"; } }
+
+        /// <summary>Nothing opens here: the address is printed "[url] ..." and kept in OpenedURLs.</summary>
+        public static void OpenURL(string url)
+        {
+            OpenedURLs.Add(url);
+            Debug.Log("[url] " + url);
+        }
+
+        public static readonly List<string> OpenedURLs = new List<string>();
+
     }
 
     public static class QualitySettings
     {
         public static int vSyncCount { get; set; }
+
+        static int qualityLevel;
+
+        public static int GetQualityLevel() { return qualityLevel; }
+
+        public static void SetQualityLevel(int index) { qualityLevel = index; }
     }
 
     public enum KeyCode { None = 0, Escape = 27, Space = 32, R = 114 }

@@ -57,6 +57,18 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Takes the place of another transform of the same object (Transform to RectTransform).</summary>
+        internal void Replace(Transform old)
+        {
+            parentTransform = old.parentTransform;
+            if (parentTransform != null) parentTransform.children[parentTransform.children.IndexOf(old)] = this;
+            children.AddRange(old.children);
+            foreach (Transform c in children) c.parentTransform = this;
+            localPos = old.localPos;
+            localRot = old.localRot;
+            localScl = old.localScl;
+        }
+
         static float Div(float a, float b) { return b == 0f ? a : a / b; }
 
         public Vector3 localPosition { get { return localPos; } set { localPos = value; } }

@@ -32,7 +32,14 @@ namespace I2.Loc
 
 		public static string SetSpecializedText(string text, string newText, string specialization)
 		{
-			return null;
+			var specializations = GetSpecializations(text);
+			specializations[string.IsNullOrEmpty(specialization) ? "Any" : specialization] = newText;
+
+			string result = specializations["Any"];
+			foreach (var spec in specializations)
+				if (spec.Key != "Any")
+					result += cSpecializationIDStart + spec.Key + "]" + spec.Value;
+			return result;
 		}
 
 		public static string SetSpecializedText(Dictionary<string, string> specializations)
@@ -80,6 +87,15 @@ namespace I2.Loc
 
 		public static void AppendSpecializations(string text, [Optional] List<string> list)
 		{
+			if (list == null)
+				list = slFoundSpecialFields;
+
+			foreach (System.Text.RegularExpressions.Match match in GetRegex().Matches(text))
+			{
+				string spec = match.Groups[1].Value;
+				if (!list.Contains(spec))
+					list.Add(spec);
+			}
 		}
 	}
 }
