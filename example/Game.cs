@@ -1,6 +1,8 @@
-// What the start registers with the engine stand-in: the scenes (build order: Loading first) and
-// the prefabs that src/ loads by path. Each builder's objects get placeholders for the engine
-// fields it leaves unset (Placeholders), then wake up together, as a loaded scene does.
+// What the start registers with the engine stand-in: the scenes (build order: Loading, Main,
+// GamePlay, Afk) and the prefabs that src/ loads by path; and the profile server's stand-in on
+// this machine, which the setting PROFILE_SERVER_URL points the game at. Each builder's objects
+// get placeholders for the engine fields it leaves unset (Placeholders), then wake up together,
+// as a loaded scene does.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -10,9 +12,22 @@ namespace Example
 {
     public static class Game
     {
+        static ProfileServer server;
+
         public static void Register()
         {
+            if (server == null)
+            {
+                server = ProfileServer.Start();
+                Environment.SetEnvironmentVariable("PROFILE_SERVER_URL", server.Url);
+            }
             Scene("Loading", Scenes.Loading.Build);
+            Scene("Main", Scenes.Main.Build);
+            Scene("GamePlay", Scenes.GamePlay.Build);
+            Scene("Afk", Scenes.Afk.Build);
+            Prefabs.Battle.Register();
+            Prefabs.Enemies.Register();
+            Prefabs.Menu.Register();
         }
 
         public static void Start()
@@ -33,7 +48,8 @@ namespace Example
             });
         }
 
-        static void Prefab(string path, Func<GameObject> build)
+        /// <summary>A prefab that src/ loads by this path, built (with its placeholders) on first load.</summary>
+        public static void Prefab(string path, Func<GameObject> build)
         {
             EngineHost.RegisterPrefab(path, () => Placeholders.Fill(build()));
         }

@@ -47,7 +47,11 @@ namespace UnityEngine
         public static void Log(object message) { Write(LogType.Log, message); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
-        public static void LogException(Exception e) { Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace); }
+        public static void LogException(Exception e)
+        {
+            string at = (e.StackTrace ?? "").Split('\n')[0].Trim();
+            Write(LogType.Exception, e.GetType().Name + ": " + e.Message + (at.Length > 0 ? " (" + at + ")" : ""), e.StackTrace);
+        }
 
         static void Write(LogType type, object message, string stack = "")
         {

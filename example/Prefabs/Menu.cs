@@ -1,0 +1,12 @@
+// The prefabs the menu code loads by path.
+using UnityEngine;
+
+namespace Example.Prefabs
+{
+    public static class Menu
+    {
+        public static void Register()
+        {
+        }
+    }
+}
