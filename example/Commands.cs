@@ -1,5 +1,6 @@
 // The typed commands of the start:
 //   click Type.Method [args]  calls a button handler on the active component of that type
+//                             (a pointer handler such as SkillSlot.OnPointerDown gets the pointer event)
 //   wait SECONDS              runs frames
 //   key CODE                  presses a key for one frame
 //   touch X Y                 touches the world at (X, Y): OnMouseDown on what is there
@@ -76,16 +77,23 @@ namespace Example
             MethodInfo method = null;
             for (Type t = component.GetType(); t != null && method == null; t = t.BaseType)
                 method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
-                    .FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == args.Length);
+                    .FirstOrDefault(m => m.Name == methodName && (m.GetParameters().Length == args.Length || Pointer(m, args)));
             if (method == null)
             {
                 Console.WriteLine("no " + methodName + " with " + args.Length + " argument(s) on " + typeName);
                 return;
             }
-            object[] values = method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
+            object[] values = Pointer(method, args) ? new object[] { new PointerEventData(EventSystem.current) }
+                : method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
             try { method.Invoke(component, values); }
             catch (TargetInvocationException e) { EngineHost.Errors.Add(e.InnerException); Debug.LogException(e.InnerException); }
             EngineHost.Frame();
+        }
+
+        /// <summary>A pointer handler (OnPointerDown, ...) clicked with no arguments gets the event, as the EventSystem gives it.</summary>
+        static bool Pointer(MethodInfo m, string[] args)
+        {
+            return args.Length == 0 && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(PointerEventData);
         }
 
         static object Convert(string value, Type type)
