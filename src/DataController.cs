@@ -105,6 +105,10 @@ public class DataController : MonoBehaviour
 	public SaveVideoReward saveVideoReward;
 	public List<SaveDailyLogin> saveDailyLogin;
 	public SaveInfoServer saveInfoServer;
+	/// <summary>
+	/// The profile server's copy of the user (ClientServerData's name for saveInfoServer).
+	/// </summary>
+	public SaveInfoServer globalData { get { return saveInfoServer; } }
 	#endregion
 
 	private static readonly string[] saveKeys =
@@ -399,7 +403,7 @@ public class DataController : MonoBehaviour
 			Name = heroData.dataHero[index].Name,
 			currentLevel = 1,
 			Unlock = index == 0,
-			costumeUnlock = costumeData.costumeData.Select(costume => false).ToList(),
+			costumeUnlock = costumeData.costumeData.Select(costume => costume.Class == index && costume.Price == 0).ToList(),
 			equipItems = new List<SaveItem>(),
 			propertiesSetUnlock = new List<PropertiesItem>()
 		};
@@ -560,7 +564,7 @@ public class DataController : MonoBehaviour
 
 	/// <summary>
 	/// Grants one reward by its table name: "gold", "diamond", "stamina", "soul", "exp" or a TYPEITEM
-	/// name (any case), which adds Number items of that type and indexInData.
+	/// name (any case), which adds Number items of that type and indexInData, or "runesupport".
 	/// </summary>
 	public void AddReward(string name, int indexInData, int number)
 	{
@@ -571,12 +575,31 @@ public class DataController : MonoBehaviour
 			case "stamina": AddStamina(number); return;
 			case "soul": AddSoul(number); return;
 			case "exp": AddExpUser(number); return;
+			case "runesupport": AddRuneSupport(indexInData, number); return;
 		}
 		TYPEITEM type = (TYPEITEM)Enum.Parse(typeof(TYPEITEM), name, true);
 		for (int i = 0; i < number; i++)
 		{
 			AddItem(type, indexInData);
 		}
+	}
+
+	/// <summary>
+	/// Adds level 1 rune supports of that RuneSupportData row, raises DataParam.newRuneSupport and saves.
+	/// </summary>
+	public void AddRuneSupport(int indexInData, int number)
+	{
+		RuneSupportData.DataRuneSupportReadJson data = runeSupportData.dataRune[indexInData];
+		for (int i = 0; i < number; i++)
+		{
+			saveRuneSupport.Add(new SaveRuneSupport
+			{
+				Name = data.Name, indexInData = indexInData, Level = 1, Class = data.Class, typeRune = data.Type_rune,
+				goldUpgrade = data.Gold_upgrade[0], Color = data.Color, Stats = data.Stats[0], newItem = true
+			});
+		}
+		DataParam.newRuneSupport = true;
+		SaveData(DataParam.SAVERUNESUPPORT);
 	}
 	#endregion
 

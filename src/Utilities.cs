@@ -16,7 +16,7 @@ public class Utilities : MonoBehaviour
 	public static string ConvertCash(double cash)
 	{
 		int index = 0;
-		while (cash >= 1000 && index < instance.cashFormat.Length - 1)
+		while (Math.Round(cash, 1) >= 1000 && index < instance.cashFormat.Length - 1)
 		{
 			cash /= 1000;
 			index++;
