@@ -25,6 +25,7 @@ namespace Example
             Scene("Main", Scenes.Main.Build);
             Scene("GamePlay", Scenes.GamePlay.Build);
             Scene("Afk", Scenes.Afk.Build);
+            Scene("Examples", Scenes.Examples.Build);
             Prefabs.Battle.Register();
             Prefabs.Enemies.Register();
             Prefabs.Menu.Register();

@@ -29,9 +29,9 @@ namespace ConvertJson {
             }
             
             DontDestroyOnLoad(this.gameObject);
-            // urlLink, the profile server's user address, is used for uploads and fetches; the
-            // server's own address is the setting PROFILE_SERVER_URL. urlTest and testServer are
-            // not read by the code in this class.
+            // Only urlLink is used for uploads; urlTest and testServer are not read by the code in
+            // this class.
+            // urlLink is the user address of the profile server named by the setting PROFILE_SERVER_URL.
             urlLink=(Environment.GetEnvironmentVariable("PROFILE_SERVER_URL") ?? "http://localhost:8080")+"/user";
             urlTest="URL TEST";
             
@@ -86,7 +86,7 @@ namespace ConvertJson {
             else
             {
                 yield return null;
-                // Only the raw response text is kept and logged; the profile in saveInfoServer is not
+                // Only the raw response text is kept and logged; the profile in globalData is not
                 // updated from the upload reply.
                 jsonDataGet = uwr.downloadHandler.text;
 
@@ -122,50 +122,50 @@ namespace ConvertJson {
                 yield return null;
                 jsonDataGet = uwr.downloadHandler.text;
                 // Parsing runs only on a successful request; malformed JSON throws here and ends
-                // the coroutine before saveInfoServer is touched.
+                // the coroutine before globalData is touched.
                 user = ClientServerData.User.FromJson(jsonDataGet);
 
                 
-                // A response without a dataResponseUser object leaves saveInfoServer untouched, but
+                // A response without a dataResponseUser object leaves globalData untouched, but
                 // the completion message is still logged.
                 if(user.dataResponseUser!=null){
-                    _dataController.saveInfoServer.id=this.user.dataResponseUser.Id;
-                    _dataController.saveInfoServer.deviceid=this.user.dataResponseUser.deviceid;    
-                    _dataController.saveInfoServer.adsid=this.user.dataResponseUser.adsid;  
+                    _dataController.globalData.id=this.user.dataResponseUser.Id;
+                    _dataController.globalData.deviceid=this.user.dataResponseUser.deviceid;    
+                    _dataController.globalData.adsid=this.user.dataResponseUser.adsid;  
                     
-                    _dataController.saveInfoServer.facebookId=this.user.dataResponseUser.facebookId;  
-                    _dataController.saveInfoServer.googleId=this.user.dataResponseUser.googleId;  
-                    _dataController.saveInfoServer.appstoreId=this.user.dataResponseUser.appstoreId;  
+                    _dataController.globalData.facebookId=this.user.dataResponseUser.facebookId;  
+                    _dataController.globalData.googleId=this.user.dataResponseUser.googleId;  
+                    _dataController.globalData.appstoreId=this.user.dataResponseUser.appstoreId;  
 
-                    _dataController.saveInfoServer.NameuserClient=this.user.dataResponseUser.NameuserClient;  
-                    _dataController.saveInfoServer.coinClient=double.Parse(this.user.dataResponseUser.coinClient);    
-                    _dataController.saveInfoServer.diamondClient=double.Parse(this.user.dataResponseUser.diamondClient);  
+                    _dataController.globalData.NameuserClient=this.user.dataResponseUser.NameuserClient;  
+                    _dataController.globalData.coinClient=double.Parse(this.user.dataResponseUser.coinClient);    
+                    _dataController.globalData.diamondClient=double.Parse(this.user.dataResponseUser.diamondClient);  
                     
-                    _dataController.saveInfoServer.userlevelClient=int.Parse(this.user.dataResponseUser.userlevelClient);  
-                    _dataController.saveInfoServer.levelmapClient=this.user.dataResponseUser.levelmapClient;  
-                    _dataController.saveInfoServer.countvideoClient=int.Parse(this.user.dataResponseUser.countvideoClient);  
+                    _dataController.globalData.userlevelClient=int.Parse(this.user.dataResponseUser.userlevelClient);  
+                    _dataController.globalData.levelmapClient=this.user.dataResponseUser.levelmapClient;  
+                    _dataController.globalData.countvideoClient=int.Parse(this.user.dataResponseUser.countvideoClient);  
 
-                    _dataController.saveInfoServer.moneyinappClient=double.Parse(this.user.dataResponseUser.moneyinappClient);  
-                    _dataController.saveInfoServer.internumberClient=int.Parse(this.user.dataResponseUser.internumberClient);
+                    _dataController.globalData.moneyinappClient=double.Parse(this.user.dataResponseUser.moneyinappClient);  
+                    _dataController.globalData.internumberClient=int.Parse(this.user.dataResponseUser.internumberClient);
 
-                    _dataController.saveInfoServer.typeUserClient=this.user.dataResponseUser.typeUserClient;    
-                    _dataController.saveInfoServer.sessionnumberClient=int.Parse(this.user.dataResponseUser.sessionnumberClient);  
+                    _dataController.globalData.typeUserClient=this.user.dataResponseUser.typeUserClient;    
+                    _dataController.globalData.sessionnumberClient=int.Parse(this.user.dataResponseUser.sessionnumberClient);  
 
-                    _dataController.saveInfoServer.first_loginClient=this.user.dataResponseUser.first_loginClient;    
-                    _dataController.saveInfoServer.last_loginClient=this.user.dataResponseUser.last_loginClient;  
+                    _dataController.globalData.first_loginClient=this.user.dataResponseUser.first_loginClient;    
+                    _dataController.globalData.last_loginClient=this.user.dataResponseUser.last_loginClient;  
                     
-                    _dataController.saveInfoServer.jsondataClient=this.user.dataResponseUser.jsondataClient;    
-                    _dataController.saveInfoServer.saveOnlyId=this.user.dataResponseUser.saveOnlyId;  
+                    _dataController.globalData.jsondataClient=this.user.dataResponseUser.jsondataClient;    
+                    _dataController.globalData.saveOnlyId=this.user.dataResponseUser.saveOnlyId;  
 
                     // Clears the parsed response and raw text once every field is copied, so later
-                    // reads must use saveInfoServer rather than user.dataResponseUser.
+                    // reads must use globalData rather than user.dataResponseUser.
                     this.user.dataResponseUser=null;
                     this.jsonDataGet=default;
                     
                     
-                    // CheckCreateDate is given the first-login value just copied into saveInfoServer,
+                    // CheckCreateDate is given the first-login value just copied into globalData,
                     // so this check must stay after the copy block.
-                    bool checkTime=CheckCreateDate(_dataController.saveInfoServer.first_loginClient);
+                    bool checkTime=CheckCreateDate(_dataController.globalData.first_loginClient);
 
                     if(checkTime==false){
                         MenuController.instance.campainPanel.HideElementLevelMapIfTimeNotInter();
@@ -185,10 +185,10 @@ namespace ConvertJson {
 
 
         public void CreateDataUserToServer(bool showNotice){
-            // Serializes the whole shared profile from DataController.saveInfoServer and posts it to
+            // Serializes the whole shared profile from DataController.globalData and posts it to
             // urlLink; nothing here waits for or reads the result, so callers cannot tell whether
             // the upload succeeded.
-            string jsonMyUser=JsonConvert.SerializeObject(_dataController.saveInfoServer);
+            string jsonMyUser=JsonConvert.SerializeObject(_dataController.globalData);
             StartCoroutine(PostRequest(urlLink,jsonMyUser,showNotice));
             
             
@@ -196,7 +196,7 @@ namespace ConvertJson {
 
         /// <summary>
         /// Every counter, currency and date arrives as a string; the counters and currencies are
-        /// parsed into saveInfoServer's number fields, the rest copied unchanged.
+        /// parsed into globalData's number fields, the rest copied unchanged.
         /// </summary>
         public class DataResponseUser{
             public int Id {get;set;}

@@ -2,8 +2,10 @@
 // TextAsset "I2Languages" in Resources: {"languages":[{"name":"English","code":"en"},...],
 // "terms":{"Term":["text in language 0","text in language 1",...]}}. GetTranslation gives a term's
 // text in the current language, takes the part of the current specialization ("PC text[i2s_Touch]
-// touch text": Touch on phones, PC elsewhere) and replaces {[Param]} tokens through the registered
-// RegisterGlobalParameters. The chosen language is saved through PersistentStorage, which uses
+// touch text": Touch on phones, PC elsewhere) through the game's SpecializationManager, as the
+// plugin's TermData does, and replaces {[Param]} tokens through the registered
+// RegisterGlobalParameters. The table's "objects" are terms that name an asset (I2's term type
+// Object). The chosen language is saved through PersistentStorage, which uses
 // the game's I2CustomPersistentStorage (PlayerPrefs "I2 Language"); a change re-localizes every
 // Localize component. A localized asset is asked of the registered bundle managers, then of
 // Resources. Members the real plugin lacks but the game's I2 files call are marked "(game's)".
@@ -25,6 +27,7 @@ namespace I2.Loc
         {
             public List<Language> languages = new List<Language>();
             public Dictionary<string, List<string>> terms = new Dictionary<string, List<string>>();
+            public List<string> objects = new List<string>();
         }
 
         class Language
@@ -62,7 +65,12 @@ namespace I2.Loc
         {
             get
             {
-                if (source == null) source = JsonConvert.DeserializeObject<Source>(Resources.Load<TextAsset>("I2Languages").text);
+                if (source == null)
+                {
+                    source = JsonConvert.DeserializeObject<Source>(Resources.Load<TextAsset>("I2Languages").text);
+                    foreach (string text in source.terms.Values.SelectMany(t => t))
+                        Game("I2.Loc.SpecializationManager").GetMethod("AppendSpecializations").Invoke(null, new object[] { text, null });
+                }
                 return source;
             }
         }
@@ -97,8 +105,7 @@ namespace I2.Loc
             int index = Data.languages.FindIndex(l => l.name == CurrentLanguage);
             string text = index < texts.Count ? texts[index] : null;
             if (string.IsNullOrEmpty(text)) return null;
-            if (text.Contains(BaseSpecializationManager.cSpecializationIDStart))
-                text = BaseSpecializationManager.DoGetSpecializedText(BaseSpecializationManager.GetRegex(), text, BaseSpecializationManager.PlatformSpecialization());
+            text = (string)Game("I2.Loc.SpecializationManager").GetMethod("GetSpecializedText").Invoke(null, new object[] { text, BaseSpecializationManager.PlatformSpecialization() });
             return Regex.Replace(text, @"\{\[(.*?)\]\}", m =>
             {
                 foreach (RegisterGlobalParameters p in ParamManagers)
@@ -109,6 +116,15 @@ namespace I2.Loc
                 return m.Value;
             });
         }
+
+        /// <summary>A class of the game's I2 files, which compile beside the plugin and are found by name.</summary>
+        internal static Type Game(string name)
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).First(t => t != null);
+        }
+
+        /// <summary>True for a term whose translations name an asset.</summary>
+        public static bool IsObjectTerm(string Term) { return Data.objects.Contains(Term); }
 
         static List<string> Texts(string Term)
         {
@@ -169,7 +185,7 @@ namespace I2.Loc
     /// <summary>(game's) How SetTermTranslation takes the text: DontCheck stores it as given.</summary>
     public enum eSpecialization { DontCheck }
 
-    /// <summary>Shows its term's translation on the Text beside it; LocalizeEvent ("On Modify Localization") runs first.</summary>
+    /// <summary>Shows its term's translation on the Text beside it (an asset term: the text of that TextAsset); LocalizeEvent ("On Modify Localization") runs first.</summary>
     public class Localize : MonoBehaviour
     {
         public string mTerm;
@@ -182,7 +198,7 @@ namespace I2.Loc
         public void OnLocalize()
         {
             LocalizeEvent.Invoke();
-            string text = LocalizationManager.GetTranslation(mTerm);
+            string text = LocalizationManager.IsObjectTerm(mTerm) ? LocalizationManager.GetTranslatedObjectByTermName<TextAsset>(mTerm)?.text : LocalizationManager.GetTranslation(mTerm);
             Text label = GetComponent<Text>();
             if (text != null && label != null) label.text = text;
         }
@@ -265,8 +281,7 @@ namespace I2.Loc
             {
                 if (mStorage == null)
                 {
-                    Type custom = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType("I2.Loc.I2CustomPersistentStorage")).First(t => t != null);
-                    mStorage = (I2BasePersistentStorage)Activator.CreateInstance(custom);
+                    mStorage = (I2BasePersistentStorage)Activator.CreateInstance(LocalizationManager.Game("I2.Loc.I2CustomPersistentStorage"));
                 }
                 return mStorage;
             }

@@ -105,14 +105,16 @@ namespace UnityEngine.Playables
         public abstract Playable CreatePlayable(PlayableGraph graph, GameObject owner);
     }
 
-    /// <summary>Plays its playableAsset (a TimelineAsset) over game time; the exposed references it was given resolve the clips' scene objects.</summary>
+    /// <summary>Plays its playableAsset (a TimelineAsset) over game time, from its first frame when playOnAwake; the exposed references it was given resolve the clips' scene objects.</summary>
     public class PlayableDirector : Behaviour, IExposedPropertyTable
     {
         readonly Dictionary<string, Object> references = new Dictionary<string, Object>();
         readonly List<Playable> mixers = new List<Playable>();
-        bool playing;
+        bool playing, awoken;
 
         public PlayableAsset playableAsset;
+
+        public bool playOnAwake = true;
 
         public double time { get; private set; }
 
@@ -150,6 +152,12 @@ namespace UnityEngine.Playables
 
         internal override void EngineUpdate()
         {
+            if (!awoken)
+            {
+                awoken = true;
+                if (playOnAwake) Play();
+                return;
+            }
             if (!playing) return;
             time += Time.deltaTime;
             Evaluate();

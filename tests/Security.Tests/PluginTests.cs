@@ -1,0 +1,142 @@
+// The plugin examples and small helpers (issue 12), reached as the start reaches them: the Examples
+// scene from Loading, the battle's camera, damage numbers and enemies from the menu.
+using System.Collections.Generic;
+using Com.LuisPedroFonseca.ProCamera2D;
+using Example;
+using I2.Loc;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class PluginTests
+    {
+        static string OpenExamples(List<string> log = null)
+        {
+            Play.Boot();
+            if (log != null) Application.logMessageReceived += (text, trace, type) => log.Add(text);
+            Play.Click("LoadingPanel.SetProcessPanel", "4");
+            Play.Wait(1.2f);
+            return Play.Show("Example_ChangeLanguage");
+        }
+
+        [Fact]
+        public void SwitchingTheLanguageRelocalizesTheTexts()
+        {
+            Assert.Contains("Bonjour: \"Hello\"", OpenExamples());
+            Play.Click("Example_ChangeLanguage.SetLanguage_French");
+            Assert.Contains("Bonjour: \"Bonjour\"", Play.Show("Example_ChangeLanguage"));
+        }
+
+        [Fact]
+        public void TheChosenLanguageIsKeptThroughTheGamesStorage()
+        {
+            OpenExamples();
+            Play.Click("Example_ChangeLanguage.SetLanguage_Spanish");
+            Play.Restart();
+            Play.Click("LoadingPanel.SetProcessPanel", "4");
+            Play.Wait(1.2f);
+            Assert.Contains("Bonjour: \"Hola\"", Play.Show("Example_ChangeLanguage"));
+        }
+
+        [Fact]
+        public void ATranslationAddedAtRuntimeIsShown()
+        {
+            Assert.Contains("Runtime: \"Text added on the runtime, not serialized by the asset\"", OpenExamples());
+        }
+
+        [Fact]
+        public void TheLocalizedStringTranslatesItsTerm()
+        {
+            var log = new List<string>();
+            Assert.Contains("LocalizedString: \"Hello\"", OpenExamples(log));
+            Assert.Contains("Parameter 1 is Value 1", log);
+            Assert.Equal("Hello", Play.Find<Example_LocalizedString>()._NormalString);
+        }
+
+        [Fact]
+        public void GlobalParametersFillTheirTokens()
+        {
+            Assert.Contains("Parameters: \"Parameter 1 is Value 1\"", OpenExamples());
+        }
+
+        [Fact]
+        public void TheLocalizedAssetComesFromTheBundle()
+        {
+            Assert.Contains("Welcome: \"Welcome\"", OpenExamples());
+            Play.Click("Example_ChangeLanguage.SetLanguage_French");
+            Assert.Contains("Welcome: \"Bienvenue\"", Play.Show("Example_ChangeLanguage"));
+        }
+
+        [Fact]
+        public void TextTaggedPerPlatformShowsThePlatformsPart()
+        {
+            Assert.Contains("Specialization: \"Text for PC\"", OpenExamples());
+            Application.platform = RuntimePlatform.Android;
+            try
+            {
+                Play.Click("Example_ChangeLanguage.SetLanguage_French");
+                Assert.Contains("Specialization: \"Texte tactile\"", Play.Show("Example_ChangeLanguage"));
+            }
+            finally { Application.platform = RuntimePlatform.LinuxPlayer; }
+        }
+
+        [Fact]
+        public void SpecializedTextKeepsAPartPerSpecialization()
+        {
+            string text = SpecializationManager.SetSpecializedText("Any[i2s_Touch]Touch", "Two", "2");
+            Assert.Equal("Any[i2s_Touch]Touch[i2s_2]Two", text);
+            Assert.Equal("Any[i2s_Touch]New[i2s_2]Two", SpecializationManager.SetSpecializedText(text, "New", "Touch"));
+            Assert.Equal("Two", SpecializationManager.GetSpecializedText(text, "2"));
+            Assert.Equal("Any", SpecializationManager.GetSpecializedText(text, "PC"));
+            var found = new List<string> { "Touch" };
+            SpecializationManager.AppendSpecializations(text, found);
+            Assert.Equal(new[] { "Touch", "2" }, found);
+        }
+
+        [Fact]
+        public void TheTimelineTrackAddsThenRemovesTheCameraTarget()
+        {
+            OpenExamples();
+            ProCamera2D camera = Play.Find<ProCamera2D>();
+            Assert.Single(camera.CameraTargets);
+            Play.Wait(1f);
+            Assert.Equal(2, camera.CameraTargets.Count);
+            Assert.Equal(15f, camera.transform.position.x, 3);
+            Play.Wait(1f);
+            Assert.Single(camera.CameraTargets);
+        }
+
+        [Fact]
+        public void RoomTransitionsAreLogged()
+        {
+            var log = new List<string>();
+            OpenExamples(log);
+            Play.Wait(2.5f);
+            Assert.Contains("Started transition between current | previous: 1 0", log);
+            Assert.Contains("Finished transition between current | previous: 0 1", log);
+        }
+
+        [Fact]
+        public void AnimationEventsHideTheirObjects()
+        {
+            OpenExamples();
+            string shown = Play.Show();
+            Assert.Contains("Notice shown", shown);
+            Assert.Contains("Flash shown", shown);
+            Play.Wait(1.5f);
+            shown = Play.Show();
+            Assert.DoesNotContain("Notice shown", shown);
+            Assert.DoesNotContain("Flash shown", shown);
+        }
+
+        [Fact]
+        public void EscapeReloadsTheFirstScene()
+        {
+            OpenExamples();
+            Commands.Run("key Escape");
+            Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+        }
+    }
+}
