@@ -15,7 +15,7 @@ public class BouderInfoRewardChest : UIBouder
 	{
 		// Track 1 is cleared and the skin reapplied when the animation fires "show_reward";
 		// Update(0.1f) advances the skeleton so the new skin is drawn.
-		if (e.Data.Name.Contains("show_reward"))
+		if (e.Data.Name.ContainsIn("show_reward"))
 		{
 			this.anim.AnimationState.ClearTrack(1);
 			this.anim.Skeleton.SetSkin(this.skin);

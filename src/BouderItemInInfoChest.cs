@@ -1,13 +1,18 @@
+using System;
 using UnityEngine;
+using LanguageManager = Language;
 using UnityEngine.UI;
 
 public class BouderItemInInfoChest : UIBouder
 {
 	public void ActiveMe()
 	{
-		// The row shows the drop rate of the rarity at indexInContainer in the chest shown.
-		this.rateText.text = string.Format("hero_amount".GetText(true), DataParam.RoundNumber(this.myInfoChestPanel.rates[this.indexInContainer], 2));
-		this.tierText.myKeyString = ((COLORITEM)this.indexInContainer).ToString();
+		// The row shows the drop rate, in whole percents, of the rarity at indexInContainer in the
+		// chest shown.
+		int num = (int)Math.Round(this.myInfoChestPanel.rates[this.indexInContainer]);
+		this.rateText.text = LanguageManager.GetInstance().getIngame("hero_amount", num, 0, 0, false);
+		this.iconObj.gameObject.SetActive(false);
+		this.tierText.myKeyString = InfoChestPanel.tierKeyNameChestConst[this.indexInContainer];
 		this.tierText.TranslateMe(0);
 		this.nameText.TranslateMe(0);
 		base.gameObject.SetActive(true);
@@ -24,6 +29,8 @@ public class BouderItemInInfoChest : UIBouder
 	}
 
 	public Text rateText;
+
+	public Image iconObj;
 
 	public TextNeedTranslate tierText;
 

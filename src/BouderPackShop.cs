@@ -1,4 +1,5 @@
 using System;
+using LanguageManager = Language;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,7 +12,7 @@ public class BouderPackShop : MonoBehaviour
 	/// </summary>
 	public void Display()
 	{
-		this.priceText.text = this.myTab.dataPackShop.Price[this.index].ToString();
+		this.priceText.text = this.myTab.dataPackShop[this.index].priceIOS;
 		for (int i = 0; i < this.iconRewards.Length; i++)
 		{
 			this.iconRewards[i].enabled = false;
@@ -36,11 +37,11 @@ public class BouderPackShop : MonoBehaviour
 		{
 			this.totalRewardTexts[n].text = string.Empty;
 		}
-		this.nameBundleText.myKeyString = this.myTab.dataPackShop.Name[this.index];
+		this.nameBundleText.myKeyString = this.myTab.dataPackShop[this.index].nameBundle;
 		this.nameBundleText.TranslateMe(0);
-		// Sprite index 0, 1 and 2 of the bouder icon arrays stand for gem, gold and keys (ShopData
-		// Type_items 1, 0, and 2 or 3).
-		if (this.myTab.dataPackShop.Type_items[this.index] == 1)
+		// Sprite index 0, 1 and 2 of the bouder icon arrays stand for gem, gold and event points;
+		// the gold amount is compared as a double.
+		if (this.myTab.dataPackShop[this.index].gemReward > 0)
 		{
 			for (int num = 0; num < this.iconRewards.Length; num++)
 			{
@@ -48,7 +49,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.iconRewards[num].enabled = true;
 					this.iconRewards[num].sprite = this.bouderIconRewards[0].sprite;
-					this.numberRewardTexts[num].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Value[this.index].ToString());
+					this.numberRewardTexts[num].text = this.myTab.dataPackShop[this.index].gemReward.ConvertCurrency();
 					break;
 				}
 			}
@@ -58,7 +59,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.dailyRewards[num2].enabled = true;
 					this.dailyRewards[num2].sprite = this.bouderIconDailyRewards[0].sprite;
-					this.dailyRewardTexts[num2].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Daily_value[this.index].ToString());
+					this.dailyRewardTexts[num2].text = this.myTab.dataPackShop[this.index].gemRewardInDayEachDay.ConvertCurrency();
 					break;
 				}
 			}
@@ -68,12 +69,12 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.totalRewards[num3].enabled = true;
 					this.totalRewards[num3].sprite = this.bouderIconTotalRewards[0].sprite;
-					this.totalRewardTexts[num3].text = DataParam.ParseChuoi((this.myTab.dataPackShop.Daily_value[this.index] * ShopPanel.DAYDAILYPACK).ToString());
+					this.totalRewardTexts[num3].text = this.myTab.dataPackShop[this.index].gemRewardInTotalDay.ConvertCurrency();
 					break;
 				}
 			}
 		}
-		if (this.myTab.dataPackShop.Type_items[this.index] == 0)
+		if (this.myTab.dataPackShop[this.index].goldReward > 0.0)
 		{
 			for (int num4 = 0; num4 < this.iconRewards.Length; num4++)
 			{
@@ -81,7 +82,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.iconRewards[num4].enabled = true;
 					this.iconRewards[num4].sprite = this.bouderIconRewards[1].sprite;
-					this.numberRewardTexts[num4].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Value[this.index].ToString());
+					this.numberRewardTexts[num4].text = this.myTab.dataPackShop[this.index].goldReward.ConvertCurrency();
 					break;
 				}
 			}
@@ -91,7 +92,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.dailyRewards[num5].enabled = true;
 					this.dailyRewards[num5].sprite = this.bouderIconDailyRewards[1].sprite;
-					this.dailyRewardTexts[num5].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Daily_value[this.index].ToString());
+					this.dailyRewardTexts[num5].text = this.myTab.dataPackShop[this.index].goldRewardInDayEachDay.ConvertCurrency();
 					break;
 				}
 			}
@@ -101,12 +102,12 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.totalRewards[num6].enabled = true;
 					this.totalRewards[num6].sprite = this.bouderIconTotalRewards[1].sprite;
-					this.totalRewardTexts[num6].text = DataParam.ParseChuoi((this.myTab.dataPackShop.Daily_value[this.index] * ShopPanel.DAYDAILYPACK).ToString());
+					this.totalRewardTexts[num6].text = this.myTab.dataPackShop[this.index].goldRewardInTotalDay.ConvertCurrency();
 					break;
 				}
 			}
 		}
-		if (this.myTab.dataPackShop.Type_items[this.index] >= 2)
+		if (this.myTab.dataPackShop[this.index].eventPointReward > 0)
 		{
 			for (int num7 = 0; num7 < this.iconRewards.Length; num7++)
 			{
@@ -114,7 +115,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.iconRewards[num7].enabled = true;
 					this.iconRewards[num7].sprite = this.bouderIconRewards[2].sprite;
-					this.numberRewardTexts[num7].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Value[this.index].ToString());
+					this.numberRewardTexts[num7].text = this.myTab.dataPackShop[this.index].eventPointReward.ConvertCurrency();
 					break;
 				}
 			}
@@ -124,7 +125,7 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.dailyRewards[num8].enabled = true;
 					this.dailyRewards[num8].sprite = this.bouderIconDailyRewards[2].sprite;
-					this.dailyRewardTexts[num8].text = DataParam.ParseChuoi(this.myTab.dataPackShop.Daily_value[this.index].ToString());
+					this.dailyRewardTexts[num8].text = this.myTab.dataPackShop[this.index].eventPointRewardEachDay.ConvertCurrency();
 					break;
 				}
 			}
@@ -134,26 +135,26 @@ public class BouderPackShop : MonoBehaviour
 				{
 					this.totalRewards[num9].enabled = true;
 					this.totalRewards[num9].sprite = this.bouderIconTotalRewards[2].sprite;
-					this.totalRewardTexts[num9].text = DataParam.ParseChuoi((this.myTab.dataPackShop.Daily_value[this.index] * ShopPanel.DAYDAILYPACK).ToString());
+					this.totalRewardTexts[num9].text = this.myTab.dataPackShop[this.index].eventPointRewardInTotalDay.ConvertCurrency();
 					break;
 				}
 			}
 		}
 		// DateTime.MinValue in the tracker means the daily pack was never bought, so the days-left
 		// label is blank.
-		if (DataController.instance.saveShop.infoShop[this.myTab.firstPack + this.index].timeBuy == DateTime.MinValue)
+		if (ShopPanel.GetInstance().dailyPackTracker[this.index] == DateTime.MinValue)
 		{
 			this.leftdayText.myKeyString = string.Empty;
 			this.leftdayText.TranslateMe(0);
 		}
 		else
 		{
-			this.leftdayText.myKeyString = string.Format("dayleft".GetText(true), ShopPanel.GetInstance().GetDailyRewardPackDayLeft(this.myTab.firstPack + this.index));
+			this.leftdayText.myKeyString = LanguageManager.GetInstance().getIngame("dayleft", this.myTab.dataPackShop[this.index].totalNumDayZone, 0, 0, false);
 			this.leftdayText.TranslateMe(0);
 		}
 		// Without an active daily reward pack only the buy button shows; otherwise it is replaced
 		// by the countdown and bonus.
-		if (!ShopPanel.GetInstance().IsActiveDailyRewardPack(this.myTab.firstPack + this.index))
+		if (!ShopPanel.GetInstance().IsActiveDailyRewardPack(this.index))
 		{
 			this.btnBuy.SetActive(true);
 			this.bouderTimeCountDown.SetActive(false);
@@ -169,7 +170,7 @@ public class BouderPackShop : MonoBehaviour
 
 	public void DisplayCountDownText()
 	{
-		int num = ShopPanel.GetInstance().GetDailyRewardPackTimeLeft(this.myTab.firstPack + this.index);
+		int num = ShopPanel.GetInstance().GetDailyRewardPackTimeLeft(this.index);
 		string empty = string.Empty;
 		string empty2 = "0";
 		// Seconds become hours and minutes. Minutes are only computed at 3660 or more, so 3600 to
@@ -188,19 +189,19 @@ public class BouderPackShop : MonoBehaviour
 			empty = "0";
 			empty2 = (num / 60).ToString();
 		}
-		this.timeCountDownText.myKeyString = string.Format("hourminuteleft".GetText(true), int.Parse(empty), int.Parse(empty2));
+		this.timeCountDownText.myKeyString = LanguageManager.GetInstance().getIngame("hourminuteleft", int.Parse(empty), int.Parse(empty2), 0, false);
 		this.timeCountDownText.TranslateMe(0);
 	}
 
 	public void DisplayBonus()
 	{
-		// A pack in its first purchase, or a pack whose store product id equals the app's package
-		// id, shows the bonus badge.
-		if (DataController.instance.saveShop.infoShop[this.myTab.firstPack + this.index].countBuy == 1)
+		// A zero in isFirstBoughtPack, or a pack whose originalPackageProductID equals the app's
+		// package id, shows the bonus badge.
+		if (ShopPanel.GetInstance().isFirstBoughtPack[this.index] == 0)
 		{
 			this.bouderBonus.SetActive(true);
 		}
-		else if (this.myTab.dataPackShop.Id_buy[this.index].Equals(Application.identifier))
+		else if (this.myTab.dataPackShop[this.index].originalPackageProductID.Equals(Application.identifier))
 		{
 			this.bouderBonus.SetActive(true);
 		}
@@ -208,14 +209,14 @@ public class BouderPackShop : MonoBehaviour
 		{
 			this.bouderBonus.SetActive(false);
 		}
-		int gemReward = this.myTab.dataPackShop.Type_items[this.index] == 1 ? this.myTab.dataPackShop.Value[this.index] : 0;
+		int gemReward = this.myTab.dataPackShop[this.index].gemReward;
 		if (gemReward > 0)
 		{
-			this.DisplayCountBuy(this.myTab.dataPackShop.Name[this.index]);
-			ShopData.DataShopReadJson itemForShopPack = this.myTab.dataPackShop;
-			// Bonus amount is the gem reward times Bonus percent, truncated to int: 500 gems at 150
-			// shows "x750".
-			this.salePriceText.text = "x" + DataParam.ParseChuoi(((int)((float)gemReward * itemForShopPack.Bonus[this.index] / 100f)).ToString());
+			this.DisplayCountBuy(this.myTab.dataPackShop[this.index].originalPackageProductID);
+			ItemForShopPack itemForShopPack = this.myTab.dataPackShop[this.index];
+			// Bonus amount is the gem reward times Bonus, truncated to int: 500 gems at 1.5 shows
+			// "x750".
+			this.salePriceText.text = "x" + ((int)((float)gemReward * itemForShopPack.Bonus)).ConvertCurrency();
 		}
 	}
 
@@ -226,10 +227,10 @@ public class BouderPackShop : MonoBehaviour
 		{
 			// With a limit of one purchase the short count text is used; otherwise it reads count
 			// out of maximumTurn. In both cases buying stops once the count reaches maximumTurn.
-			if (this.myTab.dataPackShop.Limited_buy[this.index] == 1)
+			if (this.myTab.dataPackShop[this.index].maximumTurn == 1)
 			{
-				this.countBuyText.text = string.Format("countBuyPack".GetText(true), num.ToString());
-				if (num >= this.myTab.dataPackShop.Limited_buy[this.index])
+				this.countBuyText.text = LanguageManager.GetInstance().getIngame("countBuyPack", num.ToString(), 0, 0, false);
+				if (num >= this.myTab.dataPackShop[this.index].maximumTurn)
 				{
 					this.btnBuy.GetComponent<Button>().interactable = false;
 				}
@@ -240,8 +241,8 @@ public class BouderPackShop : MonoBehaviour
 			}
 			else
 			{
-				this.countBuyText.text = string.Format("countValueBuyPack".GetText(true), num.ToString(), this.myTab.dataPackShop.Limited_buy[this.index]);
-				if (num >= this.myTab.dataPackShop.Limited_buy[this.index])
+				this.countBuyText.text = LanguageManager.GetInstance().getIngame("countValueBuyPack", num.ToString(), this.myTab.dataPackShop[this.index].maximumTurn, 0, false);
+				if (num >= this.myTab.dataPackShop[this.index].maximumTurn)
 				{
 					this.btnBuy.GetComponent<Button>().interactable = false;
 				}
@@ -253,7 +254,7 @@ public class BouderPackShop : MonoBehaviour
 		}
 		else
 		{
-			this.countBuyText.text = string.Format("countBuyPack".GetText(true), "0");
+			this.countBuyText.text = LanguageManager.GetInstance().getIngame("countBuyPack", "0", 0, 0, false);
 			// A pack not yet counted is registered with zero so later lookups find it.
 			ShopPanel.GetInstance().countBuyPackShop.Add(text, 0);
 			this.btnBuy.GetComponent<Button>().interactable = true;
@@ -262,38 +263,34 @@ public class BouderPackShop : MonoBehaviour
 
 	public void BtnBuy()
 	{
-		string packageProductID = this.myTab.dataPackShop.Id_buy[this.index];
+		string packageProductID = this.myTab.dataPackShop[this.index].packageProductID;
 		// A pack with a store product id is bought with real money through the Purchaser, which
-		// grants it; the others cost Price diamonds and are granted here.
-		if (!string.IsNullOrEmpty(packageProductID))
+		// grants it; the others cost their price in diamonds and are granted here.
+		if (packageProductID != null)
 		{
 			ShopPanel.GetInstance()._purchaser.BuyProductID(packageProductID);
 			return;
 		}
-		if (!DataController.instance.SpendDiamond(this.myTab.dataPackShop.Price[this.index]))
+		ItemForShopPack pack = this.myTab.dataPackShop[this.index];
+		if (!DataController.instance.SpendDiamond(pack.price))
 		{
 			MenuController.instance.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHDIAMOND);
 			return;
 		}
-		SaveShop.InfoShop info = DataController.instance.saveShop.infoShop[this.myTab.firstPack + this.index];
-		// The first purchase of a pack with a Bonus gets its reward times Bonus percent.
-		int value = this.myTab.dataPackShop.Value[this.index];
-		if (info.isFirstTime && this.myTab.dataPackShop.Bonus[this.index] > 0)
-		{
-			value = value * this.myTab.dataPackShop.Bonus[this.index] / 100;
-		}
-		int type = this.myTab.dataPackShop.Type_items[this.index];
-		DataController.instance.AddReward(ShopPanel.nameTypeItems[type], ShopPanel.indexTypeItems[type], value);
+		SaveShop.InfoShop info = DataController.instance.saveShop.infoShop[this.index];
+		// The first purchase of a pack with a Bonus gets its reward times Bonus.
+		int value = info.isFirstTime && pack.Bonus > 0f ? (int)(pack.value * pack.Bonus) : pack.value;
+		DataController.instance.AddReward(ShopPanel.nameTypeItems[pack.typeItems], ShopPanel.indexTypeItems[pack.typeItems], value);
 		info.isFirstTime = false;
 		info.bought = true;
 		info.countBuy++;
 		// Buying a daily reward pack stamps it with the local time, which makes it active for the
-		// countdown; its detail shows what it gives now, each day and in all.
-		if (this.myTab.dataPackShop.Daily_value[this.index] > 0)
+		// countdown.
+		if (this.myTab.dataPackShop[this.index].typePack == TypePack.DailyReward)
 		{
-			info.timeBuy = DateTime.Now;
-			info.dayReceived = 0;
-			ShopPanel.GetInstance().popUpMonthlyPack.OpenMe(this.index, this.myTab.index, 3, new int[] { value, this.myTab.dataPackShop.Daily_value[this.index], this.myTab.dataPackShop.Daily_value[this.index] * ShopPanel.DAYDAILYPACK });
+			ShopPanel.GetInstance().dailyPackTracker[this.index] = DateTime.Now;
+			// Its detail shows what it gives now, each day and in all.
+			ShopPanel.GetInstance().popUpMonthlyPack.OpenMe(pack.index, this.myTab.index, 3, new int[] { value, pack.dailyValue, pack.dailyValue * ShopPanel.DAYDAILYPACK });
 		}
 		// Display runs after the trackers change so the buy and countdown state matches the
 		// purchase.
@@ -304,8 +301,8 @@ public class BouderPackShop : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Grants the daily rewards due (a daily pack's first one at once), saves the shop and shows the
-	/// tab again with its buy counts.
+	/// Starts the daily rewards of a pack just bought (its first one at once), saves the shop and
+	/// shows the tab again with its buy counts.
 	/// </summary>
 	public void Load()
 	{

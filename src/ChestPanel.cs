@@ -343,11 +343,12 @@ public class ChestPanel : PropertiesForPanel
 	private void RewardChest(double rate1, double rate2, double rate3, double rate4, double rate5, double rate6, int typeChest, double _randomChest)
 	{
 		// The roll (0 to 100) picks the colour whose share of the running sum of the rates holds it;
-		// a roll past the sum is the last colour.
+		// a roll past the sum is the last colour the chest gives.
 		double[] rates = { rate1, rate2, rate3, rate4, rate5, rate6 };
 		int color = 0;
 		double sum = rates[0];
-		while (color < rates.Length - 1 && _randomChest >= sum)
+		int last = Array.FindLastIndex(rates, rate => rate > 0.0);
+		while (color < last && _randomChest >= sum)
 		{
 			color++;
 			sum += rates[color];

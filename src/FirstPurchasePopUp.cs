@@ -15,7 +15,8 @@ public class FirstPurchasePopUp : PropertiesForPopUp
 	public void DisplayAllBouderReward()
 	{
 		// Remove the previous tiles under parent before rebuilding, so opening again does not
-		// duplicate them; the templates in bouderDisplayForPack sit outside parent.
+		// duplicate them.
+		// The templates in bouderDisplayForPack sit outside parent.
 		foreach (GameObject obj in this.parent.transform.Cast<Transform>().Select(delegate(Transform item)
 		{
 			Transform transform = item;
@@ -33,7 +34,7 @@ public class FirstPurchasePopUp : PropertiesForPopUp
 	{
         // Hide this pop-up before opening the packs shop.
         this.isOpenMe = false;
-        MenuController.instance.packController.OpenMe();
+        MenuController.instance.packController.OpenMe(ShopE.PACKS);
 
     }
 

@@ -59,7 +59,8 @@ public class InfoChestPanel : PropertiesForPopUp
 	public void Load()
 	{
 		Fill();
-		NewItemClick(0);
+		// The item list starts on the first rarity the chest gives.
+		NewItemClick(System.Array.FindIndex(rates, rate => rate > 0.0));
 	}
 
 	/// <summary>
@@ -106,6 +107,11 @@ public class InfoChestPanel : PropertiesForPopUp
 	public GameObject soulBouder;
 
 	public TextNeedTranslate labelText;
+
+	/// <summary>
+	/// The rarities' names (COLORITEM), common first.
+	/// </summary>
+	public static readonly string[] tierKeyNameChestConst = System.Enum.GetNames(typeof(COLORITEM));
 
 	/// <summary>
 	/// The drop rate of each rarity, common first, of the chest shown.

@@ -61,6 +61,20 @@ public class Language
 	public int currentLanguage;
 
 	private readonly Dictionary<string, List<string>> texts = new Dictionary<string, List<string>>();
+
+	/// <summary>
+	/// Callers under the name LanguageManager: the key in the current language with {0} {1} {2}
+	/// filled by a, b, c.
+	/// </summary>
+	public static Language GetInstance()
+	{
+		return instance;
+	}
+
+	public string getIngame(string key, object a, object b, object c, bool translate)
+	{
+		return string.Format(GetValue(key), a, b, c);
+	}
 }
 
 public static class LanguageExtension

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -8,6 +9,7 @@ public class ShopPanel : PropertiesForPanel
 	public override void SetUpBegin()
 	{
 		_purchaser = CompleteProject.Purchaser.instance;
+		dailyPackTracker = _dataController.saveShop.infoShop.Select(info => info.timeBuy).ToArray();
 	}
 
 	public static ShopPanel GetInstance()
@@ -23,6 +25,15 @@ public class ShopPanel : PropertiesForPanel
 		isOpenMe = true;
 		// Clearing the UI selection stops a button from staying highlighted.
 		EventSystem.current.SetSelectedGameObject(null);
+	}
+
+	/// <summary>
+	/// Opens the shop on the tab of that kind of pack.
+	/// </summary>
+	public void OpenMe(ShopE tab)
+	{
+		OpenMe();
+		ChangeTab((int)tab);
 	}
 
 	public void CloseMe()
@@ -72,25 +83,35 @@ public class ShopPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// A daily pack runs DAYDAILYPACK days from its purchase, one daily reward each day including
-	/// the first; every reward that came due and was not granted yet is granted now.
+	/// Lists every pack (allItems). A daily pack runs DAYDAILYPACK days from its purchase
+	/// (dailyPackTracker, kept in SaveShop), one daily reward each day including the first; every
+	/// reward that came due and was not granted yet is granted now.
 	/// </summary>
 	public void LoadDailyQuestShopPack()
 	{
+		allItems = new List<ItemForShopPack>();
 		for (int tab = 0; tab < _dataController.shopData.dataShop.Count; tab++)
 		{
-			ShopData.DataShopReadJson data = _dataController.shopData.dataShop[tab];
-			for (int i = 0; i < data.Name.Length; i++)
+			for (int i = 0; i < _dataController.shopData.dataShop[tab].Name.Length; i++)
 			{
-				SaveShop.InfoShop info = _dataController.saveShop.infoShop[IndexPack(tab, i)];
+				int index = allItems.Count;
+				ItemForShopPack pack = new ItemForShopPack(_dataController.shopData.dataShop[tab], i);
+				allItems.Add(pack);
+				SaveShop.InfoShop info = _dataController.saveShop.infoShop[index];
+				if (info.timeBuy != dailyPackTracker[index])
+				{
+					info.timeBuy = dailyPackTracker[index];
+					info.dayReceived = 0;
+				}
 				if (info.timeBuy == DateTime.MinValue)
 				{
 					continue;
 				}
+				pack.totalNumDayZone = GetDailyRewardPackDayLeft(index);
 				int day = Math.Min(DAYDAILYPACK, (int)(DateTime.Now - info.timeBuy).TotalDays + 1);
 				if (day > info.dayReceived)
 				{
-					_dataController.AddReward(nameTypeItems[data.Type_items[i]], indexTypeItems[data.Type_items[i]], data.Daily_value[i] * (day - info.dayReceived));
+					_dataController.AddReward(nameTypeItems[pack.typeItems], indexTypeItems[pack.typeItems], pack.dailyValue * (day - info.dayReceived));
 					info.dayReceived = day;
 				}
 			}
@@ -99,23 +120,23 @@ public class ShopPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// Buy counts by pack name, from SaveShop.
+	/// Buy counts by pack id (originalPackageProductID), from SaveShop; isFirstBoughtPack is 0 for a
+	/// pack bought at most once, whose purchase had the first-buy Bonus.
 	/// </summary>
 	public void LoadCountBuyPackShop()
 	{
 		countBuyPackShop = new Dictionary<string, int>();
-		for (int tab = 0; tab < _dataController.shopData.dataShop.Count; tab++)
+		isFirstBoughtPack = new int[allItems.Count];
+		for (int i = 0; i < allItems.Count; i++)
 		{
-			for (int i = 0; i < _dataController.shopData.dataShop[tab].Name.Length; i++)
-			{
-				countBuyPackShop[_dataController.shopData.dataShop[tab].Name[i]] = _dataController.saveShop.infoShop[IndexPack(tab, i)].countBuy;
-			}
+			countBuyPackShop[allItems[i].originalPackageProductID] = _dataController.saveShop.infoShop[i].countBuy;
+			isFirstBoughtPack[i] = _dataController.saveShop.infoShop[i].countBuy > 1 ? 1 : 0;
 		}
 	}
 
 	public bool IsActiveDailyRewardPack(int indexPack)
 	{
-		return DateTime.Now < _dataController.saveShop.infoShop[indexPack].timeBuy.AddDays(DAYDAILYPACK);
+		return DateTime.Now < dailyPackTracker[indexPack].AddDays(DAYDAILYPACK);
 	}
 
 	/// <summary>
@@ -123,12 +144,12 @@ public class ShopPanel : PropertiesForPanel
 	/// </summary>
 	public int GetDailyRewardPackTimeLeft(int indexPack)
 	{
-		return 86400 - (int)((DateTime.Now - _dataController.saveShop.infoShop[indexPack].timeBuy).TotalSeconds % 86400);
+		return 86400 - (int)((DateTime.Now - dailyPackTracker[indexPack]).TotalSeconds % 86400);
 	}
 
 	public int GetDailyRewardPackDayLeft(int indexPack)
 	{
-		return Math.Max(0, DAYDAILYPACK - (int)(DateTime.Now - _dataController.saveShop.infoShop[indexPack].timeBuy).TotalDays);
+		return Math.Max(0, DAYDAILYPACK - (int)(DateTime.Now - dailyPackTracker[indexPack]).TotalDays);
 	}
 
 	/// <summary>
@@ -142,6 +163,19 @@ public class ShopPanel : PropertiesForPanel
 	public const int DAYDAILYPACK = 30;
 
 	public Dictionary<string, int> countBuyPackShop;
+
+	[HideInInspector]
+	public int[] isFirstBoughtPack;
+
+	/// <summary>
+	/// Every pack of the shop, in SaveShop.infoShop's order, and when each daily pack was bought
+	/// (DateTime.MinValue: never).
+	/// </summary>
+	[HideInInspector]
+	public List<ItemForShopPack> allItems;
+
+	[HideInInspector]
+	public DateTime[] dailyPackTracker;
 
 	public PopUpMonthlyPack popUpMonthlyPack;
 
@@ -163,4 +197,13 @@ public class ShopPanel : PropertiesForPanel
 	private SaveItem itemChosenOfInventory;
 
 	private int currentTabOfInventory;
+}
+
+/// <summary>
+/// The shop's tabs by kind (ShopData rows): gold packs, diamond packs (the store's).
+/// </summary>
+public enum ShopE
+{
+	GOLD,
+	PACKS
 }

@@ -25,21 +25,22 @@ public class TabShopManager : MonoBehaviour
 	/// </summary>
 	public void Load()
 	{
-		dataPackShop = myShop._dataController.shopData.dataShop[index];
+		dataPackShop = myShop.allItems;
 		firstPack = myShop.IndexPack(index, 0);
-		for (int i = 0; i < dataPackShop.Name.Length || i < bouderPackShops.Count; i++)
+		int count = myShop._dataController.shopData.dataShop[index].Name.Length;
+		for (int i = 0; i < count || i < bouderPackShops.Count; i++)
 		{
 			if (i == bouderPackShops.Count)
 			{
 				bouderPackShops.Add(Instantiate(bouderPackShops[0], grid.transform));
 			}
-			bouderPackShops[i].gameObject.SetActive(i < dataPackShop.Name.Length);
-			if (i < dataPackShop.Name.Length)
+			bouderPackShops[i].gameObject.SetActive(i < count);
+			if (i < count)
 			{
 				bouderPackShops[i].myTab = this;
-				bouderPackShops[i].index = i;
+				bouderPackShops[i].index = firstPack + i;
 				bouderPackShops[i].Display();
-				bouderPackShops[i].DisplayCountBuy(dataPackShop.Name[i]);
+				bouderPackShops[i].DisplayCountBuy(dataPackShop[firstPack + i].originalPackageProductID);
 			}
 		}
 	}
@@ -52,8 +53,11 @@ public class TabShopManager : MonoBehaviour
 
 	public GameObject grid;
 
+	/// <summary>
+	/// The shop's packs (ShopPanel.allItems); a tile's index is its pack's place there.
+	/// </summary>
 	[HideInInspector]
-	public ShopData.DataShopReadJson dataPackShop;
+	public List<ItemForShopPack> dataPackShop;
 
 	/// <summary>
 	/// Index in SaveShop.infoShop of this tab's first pack.

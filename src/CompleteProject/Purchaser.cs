@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.Purchasing;
+using UiController = UIController;
 
 namespace CompleteProject
 {
@@ -189,8 +190,8 @@ namespace CompleteProject
 				// ... report the situation and stop restoring. Consider either waiting longer, or retrying initialization.
 				Debug.Log("RestorePurchases FAIL. Not initialized.");
 
-				if (UIController.instance != null)
-					UIController.instance.RestoreFail();
+				if (UiController.instance != null)
+					UiController.instance.RestoreFail();
 
 				return;
 			}
@@ -310,7 +311,7 @@ namespace CompleteProject
 			if (MenuController.instance != null)
 				MenuController.instance.GemAddMainMenu(reward);
 			else
-				UIController.instance.GemAddIncrement(reward);
+				UiController.instance.GemAddIncrement(reward);
 			DataController.instance.AddDiamond(reward);
 		}
 
@@ -346,8 +347,8 @@ namespace CompleteProject
 					{
 						DataController.instance.saveHero[i].costumeUnlock[j] = true;
 						DataController.instance.SaveData(DataParam.SAVEHERODATA);
-						if (UIController.instance != null)
-							UIController.instance.SkinLoader();
+						if (UiController.instance != null)
+							UiController.instance.SkinLoader();
 					}
 				}
             }
@@ -384,7 +385,7 @@ namespace CompleteProject
 					if(MenuController.instance!= null)
 						MenuController.instance.PurchaseSucceed();
 					else
-						UIController.instance.PurchaseSucceed();
+						UiController.instance.PurchaseSucceed();
 				}
 			}
             #endregion
@@ -397,8 +398,8 @@ namespace CompleteProject
 
         public void OnPurchaseFailed(Product product, PurchaseFailureReason failureReason)
 		{
-			if (UIController.instance != null)
-				UIController.instance.PurchaseFail();
+			if (UiController.instance != null)
+				UiController.instance.PurchaseFail();
 			// A product purchase attempt did not succeed. Check failureReason for more detail. Consider sharing 
 			// this reason with the user to guide their troubleshooting actions.
 			Debug.Log(string.Format("OnPurchaseFailed: FAIL. Product: '{0}', PurchaseFailureReason: {1}", product.definition.storeSpecificId, failureReason));
