@@ -8,9 +8,19 @@ public class _2DC_ShaderLerpDemo : MonoBehaviour {
     public bool isRun = false;
     public GameObject parent;
     /// <summary>
-    /// Where the amount starts each time the object is enabled (set it before SetActive(true)).
+    /// Where the amount starts: set, or the object enabled, the effect starts over from it.
     /// </summary>
-    public float _fillAmountStart;
+    public float _fillAmountStart
+    {
+        get { return fillAmountStart; }
+        set
+        {
+            fillAmountStart = value;
+            sum = value;
+            isRun = true;
+        }
+    }
+    private float fillAmountStart;
     /// <summary>
     /// Glow of the dissolving edge, written beside the amount as variableEmit.
     /// </summary>
@@ -28,8 +38,7 @@ public class _2DC_ShaderLerpDemo : MonoBehaviour {
 
 	void OnEnable () {
         // Enabled again (a pooled enemy dies once more), the effect starts over.
-        sum = _fillAmountStart;
-        isRun = true;
+        _fillAmountStart = fillAmountStart;
     }
 	// Use this for initialization
 	void Start () {

@@ -3,10 +3,8 @@
 // "I2Bundle"), the ProCamera2D rooms and the timeline track that adds and then removes a camera
 // target, and the small helpers (animation-event helpers, test scripts, ReloadSceneOnKeyDown).
 // Reached from Loading by `click LoadingPanel.SetProcessPanel 4`; `key Escape` goes back there.
-// Also the damage-number prefab the battle loads ("effects/TextDamage").
 using Com.LuisPedroFonseca.ProCamera2D;
 using I2.Loc;
-using TMPro;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
@@ -64,17 +62,6 @@ namespace Example.Scenes
             Ui.Label(flash.transform, "Text", "Flash shown until its animation ends");
         }
 
-        /// <summary>The floating damage number (ShowTextLable) Hero1/Hero2.MinusHpEne spawn.</summary>
-        public static GameObject TextDamage()
-        {
-            GameObject go = Animated(null, "TextDamage", "text_damage");
-            ShowTextLable label = go.AddComponent<ShowTextLable>();
-            label.animText = go.GetComponent<Animator>();
-            label.txtShowDamage = new GameObject("Text").AddComponent<TextMeshPro>();
-            label.txtShowDamage.transform.SetParent(go.transform);
-            return go;
-        }
-
         static Localize Localized(GameObject parent, string name, string term)
         {
             Localize localize = Ui.Label(parent.transform, name, "").gameObject.AddComponent<Localize>();
@@ -95,7 +82,7 @@ namespace Example.Scenes
         static GameObject Animated(GameObject parent, string name, string animFile)
         {
             GameObject go = new GameObject(name, typeof(RectTransform));
-            if (parent != null) go.transform.SetParent(parent.transform);
+            go.transform.SetParent(parent.transform);
             go.AddComponent<Animator>().animFile = animFile;
             return go;
         }

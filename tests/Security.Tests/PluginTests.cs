@@ -1,6 +1,7 @@
 // The plugin examples and small helpers (issue 12), reached as the start reaches them: the Examples
 // scene from Loading, the battle's camera, damage numbers and enemies from the menu.
 using System.Collections.Generic;
+using System.Reflection;
 using Com.LuisPedroFonseca.ProCamera2D;
 using Example;
 using I2.Loc;
@@ -19,6 +20,21 @@ namespace Security.Tests
             Play.Click("LoadingPanel.SetProcessPanel", "4");
             Play.Wait(1.2f);
             return Play.Show("Example_ChangeLanguage");
+        }
+
+        /// <summary>Plays a campaign level (ClickLevel's index) and holds the attack on the first enemies.</summary>
+        static void Fight(string level)
+        {
+            Play.Boot();
+            Play.Click("TouchToPlay.BtnTouchToPlay");
+            Play.Wait(2f);
+            Play.Click("MenuController.BtnCampain");
+            Play.Click("CampainPanel.ClickLevel", level);
+            Play.Wait(3f);
+            Commands.Run("joystick 1 0");
+            Play.Wait(1f);
+            Commands.Run("joystick 0 0");
+            Play.Click("SkillManager.ButtonAttackDown", "0");
         }
 
         [Fact]
@@ -137,6 +153,39 @@ namespace Security.Tests
             OpenExamples();
             Commands.Run("key Escape");
             Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void HitsShowDamageNumbersThatGoAway()
+        {
+            Fight("0");
+            Play.Wait(0.5f);
+            Assert.Matches("txtShowDamage: \"-\\d+\"", Play.Show("ShowTextLable"));
+            ShowTextLable label = Play.Find<ShowTextLable>();
+            label.SetTextDisplay(-1500f);
+            Assert.Equal("+1.5K", label.txtShowDamage.text);
+            label.SetTextDisplay(0f);
+            Assert.Equal("+1.5K", label.txtShowDamage.text);
+            Play.Click("SkillManager.ButtonAttackUp", "0");
+            Play.Wait(1f);
+            Assert.DoesNotContain("txtShowDamage", Play.Show("ShowTextLable"));
+        }
+
+        [Fact]
+        public void AKilledEnemyDissolves()
+        {
+            Fight("1");
+            Enemy5 enemy = null;
+            for (int i = 0; i < 60 && !(enemy != null && enemy.isDie); i++)
+            {
+                Play.Wait(0.25f);
+                enemy = Play.Find<Enemy5>();
+            }
+            FieldInfo amount = typeof(_2DC_ShaderLerpDemo).GetField("sum", BindingFlags.Instance | BindingFlags.NonPublic);
+            Assert.True(enemy._shader_die.gameObject.activeSelf);
+            Assert.True((float)amount.GetValue(enemy._shader_die) < 1f);
+            Play.Wait(0.5f);
+            Assert.True((float)amount.GetValue(enemy._shader_die) > 1f);
         }
     }
 }
