@@ -9,7 +9,17 @@ public class BouderFuse : PropertiesForBouderDisplayItem
 {
 	public override void ActiveMyItem()
 	{
+		// The shadow is first placed under the icon's parent so SetSiblingIndex matches the icon's
+		// index among its siblings, then moved under the button; reversing these steps would take
+		// the index from the wrong parent.
+		this.shadow.transform.parent = this.btnIcon.transform.parent;
+		this.shadow.transform.localScale = Vector3.one;
+		this.shadow.transform.SetSiblingIndex(this.icon.transform.GetSiblingIndex());
+		this.shadow.transform.parent = this.btnIcon.transform;
+		this.shadow.SetActive(true);
 		this.DisplayItem();
+		this.btnIcon.transition = Selectable.Transition.None;
+		this.btnIcon.interactable = true;
 		this.isActived = true;
 	}
 
@@ -57,6 +67,11 @@ public class BouderFuse : PropertiesForBouderDisplayItem
 	}
 
 	public GameObject shadow;
+
+	/// <summary>
+	/// The tile's button, locked while the tile holds no item.
+	/// </summary>
+	public Button btnIcon;
 
 	public TYPEITEM TypeItem;
 

@@ -10,6 +10,7 @@ public class BouderFuseSlot : PropertiesForBouderDisplayItem
 		if (this.myItem != null)
 		{
 			this.DisplayItem();
+			this.btnIcon.interactable = true;
 		}
 	}
 
@@ -18,6 +19,7 @@ public class BouderFuseSlot : PropertiesForBouderDisplayItem
 		if (this.myItem != null)
 		{
 			this.icon.enabled = false;
+			this.btnIcon.interactable = false;
 		}
 	}
 
@@ -38,4 +40,9 @@ public class BouderFuseSlot : PropertiesForBouderDisplayItem
 			this.DisableMyItem();
 		}
 	}
+
+	/// <summary>
+	/// The tile's button, locked while the tile holds no item.
+	/// </summary>
+	public UnityEngine.UI.Button btnIcon;
 }

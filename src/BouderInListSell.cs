@@ -12,6 +12,7 @@ public class BouderInListSell : PropertiesForBouderDisplayItem
 		if (this.myItem != null)
 		{
 			this.DisplayItem();
+			this.btnIcon.interactable = true;
 		}
 	}
 
@@ -19,6 +20,7 @@ public class BouderInListSell : PropertiesForBouderDisplayItem
 	{
 		this.myItem = null;
 		this.DisplayItem();
+		this.btnIcon.interactable = false;
 	}
 
 	public override void BtnClickMe()
@@ -30,4 +32,9 @@ public class BouderInListSell : PropertiesForBouderDisplayItem
 			this.myInventoryPanel.BtnChangeTab(this.myInventoryPanel.GetCurrentTab());
 		}
 	}
+
+	/// <summary>
+	/// The tile's button, locked while the tile holds no item.
+	/// </summary>
+	public Button btnIcon;
 }

@@ -10,6 +10,7 @@ public class BouderPrepareEnhanceInventory : PropertiesForBouderDisplayItem
 		if (this.myItem != null)
 		{
 			this.DisplayItem();
+			this.btnIcon.interactable = true;
 		}
 	}
 
@@ -17,6 +18,7 @@ public class BouderPrepareEnhanceInventory : PropertiesForBouderDisplayItem
 	{
 		this.myItem = null;
 		this.DisplayItem();
+		this.btnIcon.interactable = false;
 	}
 
 	public override void BtnClickMe()
@@ -26,4 +28,9 @@ public class BouderPrepareEnhanceInventory : PropertiesForBouderDisplayItem
 			this.myInventoryPanel.RemoveItemForPrepareEnhance(this.myItem);
 		}
 	}
+
+	/// <summary>
+	/// The tile's button, locked while the tile holds no item.
+	/// </summary>
+	public UnityEngine.UI.Button btnIcon;
 }

@@ -13,8 +13,8 @@ public class BouderRuneSupportHero : PropertiesForBouderDisplayRuneSupport
 			this.typeNeedLevelText.TranslateMe(0);
 			this.typeObj.enabled = true;
 			this.typeObj.sprite = this.runeSupportSettingSprite[this.indexInContainer];
-			// The lock image is hidden for an unlocked slot and shown otherwise; the rest of the
-			// layout is the same.
+			// The lock image is hidden for an unlocked slot and shown otherwise; the rest of the layout is
+			// the same.
 			this.btnlockObj.enabled = false;
 			this.light.SetActive(this.heroAndSkillPanel.SlotOf(true, this.indexInContainer).myRuneSupport != null);
 			if (this.indexInContainer > 0)

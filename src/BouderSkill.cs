@@ -5,9 +5,9 @@ public class BouderSkill : MonoBehaviour
 {
 	public void ActiveMe()
 	{
-		this.heroAndSkillPanel.heroPower.text = "⚡" + Utilities.ConvertCash(this.heroAndSkillPanel.GetPower());
+		this.heroAndSkillPanel.heroPower.text = "⚡" + this.heroAndSkillPanel.hero.GetPower().ConvertCurrency();
 		// The skill icon hides behind the lock until the hero has that skill active.
-		if (!this.heroAndSkillPanel.IsActiveSkill(this.index))
+		if (!this.heroAndSkillPanel.hero.IsActiveSkill(this.index))
 		{
 			this.lockObj.SetActive(true);
 			this.icon.enabled = false;
@@ -40,7 +40,7 @@ public class BouderSkill : MonoBehaviour
 		// Only skill indices above 1 show the rune light; slots 0 and 1 leave it unchanged.
 		if (this.index > 1)
 		{
-			if (this.heroAndSkillPanel.isHaveRuneOnSlot(this.index))
+			if (this.heroAndSkillPanel.hero.isHaveRuneOnSlot(this.index))
 			{
 				this.light.SetActive(true);
 			}

@@ -38,7 +38,7 @@ public class BouderSkin : MonoBehaviour
 
 	public void BtnUse()
 	{
-		heroAndSkillPanel.Hero().costumeSelect = index;
+		heroAndSkillPanel.hero.costumeSelect = index;
 		DataController.instance.SaveData(DataParam.SAVEHERODATA);
 		heroAndSkillPanel.DisplaySkins();
 		WatchSkin();
@@ -56,7 +56,7 @@ public class BouderSkin : MonoBehaviour
 			MenuController.instance.warningPanel.OpenMe((costume.Type_currency == 0) ? DataParam.NOTICENOTENOUGHGOLD : DataParam.NOTICENOTENOUGHDIAMOND);
 			return;
 		}
-		heroAndSkillPanel.Hero().costumeUnlock[index] = true;
+		heroAndSkillPanel.hero.costumeUnlock[index] = true;
 		DataController.instance.SaveData(DataParam.SAVEHERODATA);
 		MenuController.instance.warningPanel.OpenMe(DataParam.NOTICEUNLOCKSUCESS);
 		DisplayBtn();
@@ -79,7 +79,7 @@ public class BouderSkin : MonoBehaviour
 	public void DisplayBtn()
 	{
 		CostumeData.CostumeDataReadJson costume = DataController.instance.costumeData.costumeData[index];
-		SaveHero hero = heroAndSkillPanel.Hero();
+		SaveHero hero = heroAndSkillPanel.hero;
 		bool owned = costume.Price <= 0 || hero.costumeUnlock[index];
 		btnUse.SetActive(owned);
 		usedText.ChangeMyKey((hero.costumeSelect == index) ? "Used" : "Use");

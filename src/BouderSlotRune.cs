@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Rune slot of the item in the rune panel (indexInContainer is the slot); a tap selects it.
+/// Rune slot; its display and click behaviour come from the base-class overrides.
+/// It shows a slot of the item in the rune panel (indexInContainer is the slot); a tap selects it.
 /// </summary>
 public class BouderSlotRune : PropertiesForBouderDisplayItem
 {

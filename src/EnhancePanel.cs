@@ -282,14 +282,14 @@ public class EnhancePanel : MonoBehaviour
 	/// up in the scene.
 	/// </summary>
 	[HideInInspector]
-	public List<SaveItem> allenhanceList = new List<SaveItem>();
+	public List<SaveItem> allenhanceList;
 
 	/// <summary>
 	/// Holds the items chosen to be used up in the upgrade. It is kept apart from allenhanceList,
 	/// which holds every candidate.
 	/// </summary>
 	[HideInInspector]
-	public List<SaveItem> enhancePrepareList = new List<SaveItem>();
+	public List<SaveItem> enhancePrepareList;
 
 	public Image bouderItemImg;
 

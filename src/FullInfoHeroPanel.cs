@@ -9,8 +9,8 @@ using TMPro;
 public class FullInfoHeroPanel : PropertiesForPopUp
 {
 	/// <summary>
-	/// The currentHero argument is ignored; every stat reads MenuController.instance.currentHero's
-	/// save (SaveHero, its stats as SaveHero.LevelUp computed them).
+	/// The currentHero argument is ignored; every stat reads MenuController.instance.currentHero.
+	/// The stats are that hero's save (SaveHero), as SaveHero.LevelUp computed them.
 	/// </summary>
 	public override void OpenMe(int currentHero)
 	{

@@ -246,22 +246,31 @@ public class FusePanel : MonoBehaviour
 	/// </summary>
 	public void LoadBouderFuseList()
 	{
-		if (bouderFuses.Count == 0)
+		// Capacity, not Count, is tested, so an empty list with reserved space still gets through.
+		if (bouderFuses.Capacity == 0)
 		{
 			return;
 		}
-		bool rune = itemInSlot.Count > 0 && itemInSlot[0].typeItem == TYPEITEM.RUNE;
+
         List<BouderFuseSlot> bouderFuseItemSlots = this.bouderFuseItemSlots;
 		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
 		{
-			bouderFuseItemSlots[i].myItem = newItem;
-			bouderFuseItemSlots[i].ChangeContainer(itemInSlot.Count > 0 && !rune);
+			bouderFuseItemSlots[i].ChangeContainer(false);
 		}
 		bouderFuseItemSlots = bouderFuseRuneSlots;
 		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
 		{
-			bouderFuseItemSlots[i].myItem = newItem;
-			bouderFuseItemSlots[i].ChangeContainer(rune);
+			bouderFuseItemSlots[i].ChangeContainer(false);
+		}
+		// The result slots for the item in the fuse slot (the rune ones for a rune) show what it fuses into.
+		if (itemInSlot.Count > 0)
+		{
+			bouderFuseItemSlots = (itemInSlot[0].typeItem == TYPEITEM.RUNE) ? bouderFuseRuneSlots : this.bouderFuseItemSlots;
+			for (int i = 0; i < bouderFuseItemSlots.Count; i++)
+			{
+				bouderFuseItemSlots[i].myItem = newItem;
+				bouderFuseItemSlots[i].ChangeContainer(true);
+			}
 		}
 		for (int i = 0; i < bouderFuses.Count && i < listTempFuse.Count; i++)
 		{

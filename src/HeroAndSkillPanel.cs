@@ -42,7 +42,7 @@ public class HeroAndSkillPanel : PropertiesForPanel
 		this.indexSkillSelected = -1;
 		this.indexSlotSelected = -1;
 		this.DisplayHero();
-		this.PreviewSkin(this.Hero().costumeSelect);
+		this.PreviewSkin(this.hero.costumeSelect);
 	}
 
 	public void CloseMe()
@@ -50,27 +50,15 @@ public class HeroAndSkillPanel : PropertiesForPanel
 		base.gameObject.SetActive(false);
 	}
 
-	public SaveHero Hero()
-	{
-		return DataController.instance.saveHero[MenuController.instance.currentHero];
-	}
-
-	public double GetPower()
-	{
-		return this.Hero().combatPowerHero;
-	}
-
-	public bool IsActiveSkill(int index)
-	{
-		return this.Skill(index).unlock;
-	}
-
 	/// <summary>
-	/// A skill has a rune on its slots once a rune support went in while it was selected.
+	/// The current hero's save.
 	/// </summary>
-	public bool isHaveRuneOnSlot(int index)
+	public SaveHero hero
 	{
-		return this.Skill(index).typeRune.Count > 0;
+		get
+		{
+			return DataController.instance.saveHero[MenuController.instance.currentHero];
+		}
 	}
 
 	/// <summary>
@@ -88,7 +76,7 @@ public class HeroAndSkillPanel : PropertiesForPanel
 
 	public void DisplayHero()
 	{
-		SaveHero hero = this.Hero();
+		SaveHero hero = this.hero;
 		this.nameText.ChangeMyKey(hero.Name);
 		this.levelText.text = "Lv " + hero.currentLevel;
 		this.soulText.text = DataController.instance.player.soul + "/" + ((hero.countStar < DataController.instance.evolveData.evolveData.Count) ? DataController.instance.evolveData.evolveData[hero.countStar].soul_evolution.ToString() : "MAX");
@@ -285,7 +273,7 @@ public class HeroAndSkillPanel : PropertiesForPanel
 	/// </summary>
 	public void BtnEvolve()
 	{
-		SaveHero hero = this.Hero();
+		SaveHero hero = this.hero;
 		List<EvolveData.EvolveDataReadJson> evolveData = DataController.instance.evolveData.evolveData;
 		if (hero.countStar >= evolveData.Count)
 		{
@@ -313,7 +301,7 @@ public class HeroAndSkillPanel : PropertiesForPanel
 	/// </summary>
 	private bool Unlock(int level, int diamond)
 	{
-		if (this.Hero().currentLevel >= level)
+		if (this.hero.currentLevel >= level)
 		{
 			MenuController.instance.warningPanel.OpenMe(DataParam.NOTICEUNLOCKSUCESS);
 			return true;
@@ -371,4 +359,33 @@ public class HeroAndSkillPanel : PropertiesForPanel
 	private int indexSlotSelected = -1;
 
 	private bool slotOfHero;
+}
+
+/// <summary>
+/// What the hero screen's tiles ask of its hero: its power and the state of its skills.
+/// </summary>
+public static class HeroSkillExtension
+{
+	public static double GetPower(this SaveHero hero)
+	{
+		return hero.combatPowerHero;
+	}
+
+	public static bool IsActiveSkill(this SaveHero hero, int index)
+	{
+		return HeroSkillExtension.Skill(hero, index).unlock;
+	}
+
+	/// <summary>
+	/// A skill has a rune on its slots once a rune support went in while it was selected.
+	/// </summary>
+	public static bool isHaveRuneOnSlot(this SaveHero hero, int index)
+	{
+		return HeroSkillExtension.Skill(hero, index).typeRune.Count > 0;
+	}
+
+	private static SaveSkill.InfoSkill Skill(SaveHero hero, int index)
+	{
+		return DataController.instance.saveSkill[DataController.instance.saveHero.IndexOf(hero)].infoSaveSkill[index];
+	}
 }

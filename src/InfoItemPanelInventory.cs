@@ -85,8 +85,8 @@ public class InfoItemPanelInventory : ResultCompareItem
 	}
 
 	/// <summary>
-	/// Lock state is shown by lockImg through DisplayLockOrUnlockItem. A locked item is never
-	/// picked to be sold or used up.
+	/// Lock state is shown by lockImg through DisplayLockOrUnlockItem.
+	/// A locked item is never picked to be sold or used up.
 	/// </summary>
 	public void BtnLockItemInventory()
 	{
@@ -113,8 +113,8 @@ public class InfoItemPanelInventory : ResultCompareItem
 	}
 
 	/// <summary>
-	/// Equip and unequip are separate buttons held as btnEquip and btnUnEquip. A hero cannot wear
-	/// an item above its own level.
+	/// Equip and unequip are separate buttons held as btnEquip and btnUnEquip.
+	/// A hero cannot wear an item above its own level.
 	/// </summary>
 	public void BtnEquip()
 	{

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using DG.Tweening;
+using PotatoTools;
+using PotatoTools.Sound;
 using Spine;
 using Spine.Unity;
 using TMPro;
@@ -124,7 +126,8 @@ public class InventoryPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// Shows the items in the bag of the current tab over its capacity.
+	/// At exactly 100 slots the raw count is shown; any other capacity goes through
+	/// ToString for both numbers: the items in the bag of the current tab over its capacity.
 	/// </summary>
 	public void DisplayTotalSlot()
 	{
@@ -198,8 +201,8 @@ public class InventoryPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// Fills the equip slots for the current hero, slot i holding TYPEITEM i. A level of 1000 or
-	/// more marks a slot as locked, and a locked slot is not counted in countSet.
+	/// Fills the equip slots for the current hero. A stored level of 1000 or more marks a slot as
+	/// locked, and a locked slot is not counted in countSet. Slot i holds TYPEITEM i.
 	/// </summary>
 	public void DisplayAllItemInEquip()
 	{
@@ -219,8 +222,8 @@ public class InventoryPanel : PropertiesForPanel
 				}
 			}
 		}
-		// The last slot can only be pressed once all the others are filled; with every slot filled
-		// the warnings are hidden, and otherwise they are shown on every tab except tab 0.
+		// The last slot can only be pressed once all the others are filled; with every slot filled the
+		// warnings are hidden, and otherwise they are shown on every tab except tab 0.
 		if (this.countSet >= this.bouderEquipInventorys.Count - 1)
 		{
 			this.bouderEquipInventorys[this.bouderEquipInventorys.Count - 1].GetComponent<Button>().interactable = true;
@@ -375,14 +378,7 @@ public class InventoryPanel : PropertiesForPanel
 		{
 			return;
 		}
-		if (open)
-		{
-			this.sellListPanel.OpenMe();
-		}
-		else
-		{
-			this.sellListPanel.CloseMe();
-		}
+		this.sellListPanel.gameObject.SetActive(open);
 		this.BtnChangeTab(this.currentTab);
 	}
 
@@ -538,6 +534,7 @@ public class InventoryPanel : PropertiesForPanel
 			this.char2DAnim.AnimationState.SetAnimation(0, "idle monitor5_0.5ver", true);
 			this.infoItemInventoryPanel.CloseMe();
 			this.DisplayAllItemInInventory();
+			this.DisplayAllItemInEquip();
 			this.fusePanel.UpdateRuneModule();
 			this.enhancePanel.UpdateMyUiEnhance();
 			this.runePanel.UpdateRune();
@@ -726,8 +723,8 @@ public class InventoryPanel : PropertiesForPanel
 	}
 
 	/// <summary>
-	/// Sold entries leave their save lists and their sell slots are emptied. If the chosen item was
-	/// sold, it is cleared only after the bag has been redrawn.
+	/// Sold items leave their save lists and sell slots. If the chosen item was sold, it
+	/// is cleared only after the bag has been redrawn.
 	/// </summary>
 	public void SellItem()
 	{

@@ -22,8 +22,8 @@ public class SellListPanel : MonoBehaviour
     private bool asksell;
 
     /// <summary>
-    /// Public and parameterless, so it can be bound directly to a Button's OnClick. Refused with
-    /// nothing listed, or when a listed item has a rune attached; otherwise asks to confirm.
+    /// Public and parameterless, so it can be bound directly to a Button's OnClick.
+    /// Refused with nothing listed, or when a listed item has a rune attached; otherwise asks to confirm.
     /// </summary>
     public void BtnSell()
     {
@@ -69,18 +69,26 @@ public class SellListPanel : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens with an empty list, one place per sell tile.
+    /// Shown, the list starts empty, one place per sell tile; hidden, it forgets what was listed.
     /// </summary>
-    public void OpenMe()
+    private void OnEnable()
     {
         sellPrepareList = new List<SaveItem>(new SaveItem[bouderInListSells.Count]);
-        gameObject.SetActive(true);
         DisplayAllItemPrepareSell();
+    }
+
+    private void OnDisable()
+    {
+        sellPrepareList = new List<SaveItem>(new SaveItem[bouderInListSells.Count]);
+    }
+
+    public void OpenMe()
+    {
+        gameObject.SetActive(true);
     }
 
     public void CloseMe()
     {
-        sellPrepareList = new List<SaveItem>(new SaveItem[bouderInListSells.Count]);
         gameObject.SetActive(false);
         ActiveInventoryAgain();
     }

@@ -6,3 +6,8 @@ namespace AssetKits.ParticleImage { internal static class Marker { } }
 namespace Mkey { internal static class Marker { } }
 
 namespace UnityEngine.Serialization { internal static class Marker { } }
+
+// PotatoTools, a tools asset InventoryPanel imports.
+namespace PotatoTools { internal static class Marker { } }
+
+namespace PotatoTools.Sound { internal static class Marker { } }
