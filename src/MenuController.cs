@@ -36,13 +36,13 @@ public class MenuController : MonoBehaviour
 		ratePopUp._menuController = this;
 		unlockModePopUp._dataController = dataController;
 		unlockModePopUp._menuController = this;
-		campainPanel.starRewardPanel = starRewardPanel;
-		starRewardPanel.campainPanel = campainPanel;
 		foreach (BouderRewardailyQuest bouder in dailyQuestPanel.bouderRewardQuests)
 		{
 			bouder._dailyQuestPanel = dailyQuestPanel;
 		}
 		DataParam.disableWaitPanel = DisableWaitPanel;
+		campainPanel.starRewardPanel = starRewardPanel;
+		starRewardPanel.campainPanel = campainPanel;
 	}
 
 	private void Start()
