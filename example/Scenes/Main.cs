@@ -24,7 +24,7 @@ namespace Example.Scenes
             Btn(menu.openingPanel.transform, "Hero", menu.BtnHeroAndSkill);
             Btn(menu.openingPanel.transform, "Shop", menu.BtnShop);
             Btn(menu.openingPanel.transform, "Chest", menu.BtnChest);
-            Btn(menu.openingPanel.transform, "Daily quest", menu.BtnDailyQuest);
+            Button questButton = Btn(menu.openingPanel.transform, "Daily quest", menu.BtnDailyQuest);
             Btn(menu.openingPanel.transform, "Daily login", menu.BtnDailyLogin);
             Btn(menu.openingPanel.transform, "Video reward", menu.BtnVideoReward);
             Btn(menu.openingPanel.transform, "AFK", menu.BtnAfk);
@@ -106,7 +106,7 @@ namespace Example.Scenes
                 tile.btnClaim = Btn(tile.transform, "Claim", tile.BtnClaim).gameObject;
                 tile.doneObj = Mark(tile.transform, "doneObj", "Claimed");
             }
-            quest.warningDailyQuest = Mark(quest.transform, "warningDailyQuest", "New");
+            quest.warningDailyQuest = Mark(questButton.transform, "warningDailyQuest", "New");
             quest.warningAchievment = Mark(quest.transform, "warningAchievment", "New");
 
             StarRewardPanel star = menu.starRewardPanel = Add<StarRewardPanel>(m, "StarRewardPanel");
