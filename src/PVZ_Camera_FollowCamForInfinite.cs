@@ -24,8 +24,8 @@ public class PVZ_Camera_FollowCamForInfinite : MonoBehaviour
         // following resumes.
         // The hero in play is spawned after this camera wakes and changes on a swap, so it is read
         // each step.
-        target = Herocontroller.instance != null ? Herocontroller.instance.transform : null;
-        if (target != null && target.position.y >0f)
+        target = Herocontroller.instance.transform;
+        if (target.position.y >0f)
         {
             temp = thisTrans.position;
             temp.x = Mathf.SmoothDamp(thisTrans.position.x, target.position.x, ref velocity.x,smoothing );
