@@ -1,6 +1,7 @@
 // The typed commands of the start:
 //   click Type.Method [args]  calls a button handler on the active component of that type
-//                             (a pointer handler such as SkillSlot.OnPointerDown gets the pointer event)
+//                             (a pointer handler such as SkillSlot.OnPointerDown gets the pointer event);
+//                             Type#N: the N-th active one (0-based, in creation order), e.g. a tile
 //   wait SECONDS              runs frames
 //   key CODE                  presses a key for one frame
 //   touch X Y                 touches the world at (X, Y): OnMouseDown on what is there
@@ -68,7 +69,11 @@ namespace Example
         {
             int dot = target.LastIndexOf('.');
             string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
-            MonoBehaviour component = Active(typeName).FirstOrDefault();
+            int hash = typeName.IndexOf('#'), nth = hash < 0 ? 0 : int.Parse(typeName.Substring(hash + 1));
+            if (hash >= 0) typeName = typeName.Substring(0, hash);
+            MonoBehaviour component = Active(typeName).Skip(nth).FirstOrDefault();
+            if (component == null && hash < 0) // a button may call a closed panel's method, e.g. SelectChapterController.OpenMe
+                component = EngineHost.LiveObjects().SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(c => Names(c.GetType()).Contains(typeName));
             if (component == null)
             {
                 Console.WriteLine("no active " + typeName);
