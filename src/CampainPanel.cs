@@ -270,9 +270,9 @@ public class CampainPanel : PropertiesForPanel {
 }
 
     private void DisplayInfoQuestOfLevel() {
-        modeText[0].text = Language.instance.GetValue("Easy") + "\n" + Language.instance.GetValue("Mode");
-        modeText[1].text = Language.instance.GetValue("Normal") + "\n" + Language.instance.GetValue("Mode");
-        modeText[2].text = Language.instance.GetValue("Hard") + "\n" + Language.instance.GetValue("Mode");
+        modeText[0].text = game.levelLanguage[27] + "\n" + game.levelLanguage[0];
+        modeText[1].text = game.levelLanguage[28] + "\n" + game.levelLanguage[0];
+        modeText[2].text = game.levelLanguage[29] + "\n" + game.levelLanguage[0];
 
         List<LevelBouder> levelList = game.levelCurrent;
 
@@ -1018,14 +1018,21 @@ public class CampainPanel : PropertiesForPanel {
         public int selectMap => player.currentMap;
 
         /// <summary>
-        /// The current level of the shown map: the one last picked or played there, else the first
-        /// not cleared yet.
+        /// The current level of the shown map and mode: the one last picked or played there (the
+        /// profile's currentMap, currentMode and currentLevelMap), else the mode's first not cleared yet.
         /// </summary>
         public int chapterCurrent {
-            get => panel.currentMap == selectMap && player.currentChapter > 0 ? player.currentChapter : Mathf.Min(chapterLock, levelCurrent.Count);
+            get {
+                int first = panel.currentMode * map.NUMBERLEVEL;
+                if (panel.currentMap == selectMap && panel.currentMode == player.currentMode)
+                    return first + player.currentLevelMap + 1;
+                int level = levelCurrent.FindIndex(first, map.NUMBERLEVEL, levelBouder => levelBouder.star == 0);
+                return (level < 0 ? first + map.NUMBERLEVEL - 1 : level) + 1;
+            }
             set {
                 player.currentMap = panel.currentMap;
-                player.currentChapter = value;
+                player.currentMode = (value - 1) / map.NUMBERLEVEL;
+                player.currentLevelMap = (value - 1) % map.NUMBERLEVEL;
             }
         }
 
@@ -1039,12 +1046,26 @@ public class CampainPanel : PropertiesForPanel {
             }
         }
 
-        public List<LevelBouder> levelCurrent => map.levelBouders;
+        public List<LevelBouder> levelCurrent => map.dataLevelBouder;
 
         /// <summary>
         /// "map_level" of the current level, both 1-based, the level counted in its mode.
         /// </summary>
         public string currentLevel => (selectMap + 1) + "_" + ((chapterCurrent - 1) % map.NUMBERLEVEL + 1);
+
+        /// <summary>
+        /// The level screen's words in the current language, by the indices the panel reads: 0 "Mode",
+        /// 27 to 29 the modes' names (ChapterData).
+        /// </summary>
+        public string[] levelLanguage {
+            get {
+                string[] words = new string[30];
+                words[0] = Language.instance.GetValue("Mode");
+                for (int i = 0; i < 3; i++)
+                    words[27 + i] = Language.instance.GetValue(data.chapterData.dataMode[i].Name);
+                return words;
+            }
+        }
 
         public int mana {
             get => player.stamina;
@@ -1080,18 +1101,13 @@ public class CampainPanel : PropertiesForPanel {
         /// Per map: whether the shown mode is open there (mode 0, or the previous mode's last level
         /// cleared).
         /// </summary>
-        public bool[] mode2LevelUnlockStamp => panel.mapManagers.Select(mapManager => panel.currentMode == 0 || mapManager.levelBouders[panel.currentMode * mapManager.NUMBERLEVEL - 1].star > 0).ToArray();
+        public bool[] mode2LevelUnlockStamp => panel.mapManagers.Select(mapManager => panel.currentMode == 0 || mapManager.dataLevelBouder[panel.currentMode * mapManager.NUMBERLEVEL - 1].star > 0).ToArray();
 
         /// <summary>
-        /// Starts the current level: records it as the one played, spends its stamina and hands its
-        /// Level to the battle (GameData).
+        /// Starts the current level: spends its stamina and hands its Level to the battle (GameData).
         /// </summary>
         public void selectChapter() {
-            int index = chapterCurrent - 1;
-            ChapterData.DataLevelReadJson level = map.DataLevel(index);
-            player.currentMap = panel.currentMap;
-            player.currentMode = index / map.NUMBERLEVEL;
-            player.currentLevelMap = index % map.NUMBERLEVEL;
+            ChapterData.DataLevelReadJson level = map.DataLevel(chapterCurrent - 1);
             data.SpendStamina(level.Stamina);
             GameData.Instance.User.LevelGame = level.Level;
             GameData.Instance.SaveData_2();

@@ -5,19 +5,19 @@ public class LevelBouder : MonoBehaviour
 {
 	/// <summary>
 	/// Level 1 always opens its info. Every later level opens only if the level before it has at
-	/// least one star, since levelBouders is indexed from 0 and index counts from 1.
+	/// least one star, since dataLevelBouder is indexed from 0 and index counts from 1.
 	/// </summary>
 	public void ClickMe()
 	{
 		if (this.index == 1)
 		{
 			myMapManager.CloseMe();
-			myMapManager.SetUp(myMapManager.levelBouders[this.index - 1].star, this);
+			myMapManager.SetUp(myMapManager.dataLevelBouder[this.index - 1].star, this);
 			myMapManager.ShowMe();
 		}
 		else
 		{
-			if (myMapManager.levelBouders[this.index - 2].star == 0)
+			if (myMapManager.dataLevelBouder[this.index - 2].star == 0)
 			{
 				WarningPanel uiblockTime = MenuController.instance.warningPanel;
 				// When the level is locked, the method returns here, so neither the click log nor
@@ -27,7 +27,7 @@ public class LevelBouder : MonoBehaviour
 				return;
 			}
 			myMapManager.CloseMe();
-			myMapManager.SetUp(myMapManager.levelBouders[this.index - 1].star, this);
+			myMapManager.SetUp(myMapManager.dataLevelBouder[this.index - 1].star, this);
 			myMapManager.ShowMe();
 		}
 		EventController.LogOP(EventController.keyOP.click_LevelBouder);

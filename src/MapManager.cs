@@ -18,7 +18,7 @@ public class MapManager : MonoBehaviour
 
     public Sprite sliceTwoTexture;
 
-    public List<LevelBouder> levelBouders;
+    public List<LevelBouder> dataLevelBouder;
 
     /// <summary>
     /// Levels a mode has on the map (ChapterData).
@@ -26,19 +26,20 @@ public class MapManager : MonoBehaviour
     public int NUMBERLEVEL => DataController.instance.chapterData.dataMode[0].dataMap[indexMap].dataLevel.Count;
 
     /// <summary>
-    /// The level last picked on the map, counted in its mode (0-based).
+    /// The map's first level, counted in its mode (0-based): the panel shows the map once the shown
+    /// mode's current level is past it.
     /// </summary>
     [HideInInspector]
     public int levelCurrent;
 
     /// <summary>
-    /// The picked level's index in levelBouders.
+    /// The picked level's index in dataLevelBouder.
     /// </summary>
     [HideInInspector]
     public int shopBouderIndex;
 
     /// <summary>
-    /// The data of the level at index in levelBouders.
+    /// The data of the level at index in dataLevelBouder.
     /// </summary>
     public ChapterData.DataLevelReadJson DataLevel(int index)
     {
@@ -51,22 +52,24 @@ public class MapManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Picks levelBouder's level: it becomes the campaign's current level (the profile's currentMap
-    /// and currentChapter). star is its stars, which its tile shows.
+    /// Picks levelBouder's level: it becomes the campaign's current level (the profile's currentMap,
+    /// currentMode and currentLevelMap). star is its stars, which its tile shows.
     /// </summary>
     public void SetUp(int star, LevelBouder levelBouder)
     {
+        Player player = DataController.instance.player;
         shopBouderIndex = levelBouder.index - 1;
-        levelCurrent = shopBouderIndex % NUMBERLEVEL;
-        DataController.instance.player.currentMap = indexMap;
-        DataController.instance.player.currentChapter = levelBouder.index;
+        player.currentMap = indexMap;
+        player.currentMode = shopBouderIndex / NUMBERLEVEL;
+        player.currentLevelMap = shopBouderIndex % NUMBERLEVEL;
     }
 
     /// <summary>
-    /// Shows the picked level's info on the campaign panel.
+    /// Shows the picked level's info on the campaign panel, in the level's mode.
     /// </summary>
     public void ShowMe()
     {
+        campainPanel.currentMode = shopBouderIndex / NUMBERLEVEL;
         campainPanel.LoadMap();
         campainPanel.selectObject.SetActive(true);
     }

@@ -32,9 +32,9 @@ public class SelectChapterController : PropertiesForPanel
         MapManager[] mapManagers = _menuController.campainPanel.mapManagers;
         for (int i = 0; i < chapterNameText.Length; i++)
         {
-            chapterNameText[i].textKey = mapManagers[i].levelBouders[0].name_quest;
+            chapterNameText[i].textKey = mapManagers[i].dataLevelBouder[0].name_quest;
             chapterNameText[i].TextKeyAssign();
-            lockChapter[i].SetActive(i > 0 && mapManagers[i - 1].levelBouders[mapManagers[i - 1].NUMBERLEVEL - 1].star == 0);
+            lockChapter[i].SetActive(i > 0 && mapManagers[i - 1].dataLevelBouder[mapManagers[i - 1].NUMBERLEVEL - 1].star == 0);
         }
     }
 
