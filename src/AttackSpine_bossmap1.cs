@@ -46,8 +46,8 @@ public class AttackSpine_bossmap1 : UnitParent
 
     public void EventFalse(int _statusAttack)
     {
-        // A value of 1 returns the boss to idle and 2 marks the attack as failed, which shocks
-        // the boss. Other values change nothing. The piece is then put away.
+        // A value of 1 returns the unit to Idle and 2 marks the attack as failed. Other values
+        // change nothing. A failed attack shocks the boss; the piece is then put away.
         if(_statusAttack == 1)
         {
             Boss_Map1.instance.isAttack = false;
@@ -93,8 +93,9 @@ public class AttackSpine_bossmap1 : UnitParent
 
         var _spon = transform.position;
 
-        // Spawns only while this object's own active flag is set. The summon (typeSummon 1) joins
-        // the enemies on screen and the wave's count, so the wave waits for it too.
+        // Spawns only while this object's own active flag is set.
+        // The summon (typeSummon 1) joins the enemies on screen and the wave's count, so the wave
+        // waits for it too.
         if (gameObject.activeSelf)
         {
             UnitParent summon = Instantiate(enemy.gameObject, _spon, transform.rotation).GetComponent<UnitParent>();

@@ -91,8 +91,8 @@ public class AttackSpine_bossmap2 : UnitParent
 
     public void InssPolosion()
     {
-        // A shock wave of 25 reaches the hero within the rock's box before the effect spawns and
-        // this piece disables itself.
+        // A shock wave of 25 is sent to the player before the effect spawns and this piece
+        // disables itself. It reaches the hero within the rock's box.
         AttackHero(Mapcontroller.instance.targetHero.GetComponent<Collider2D>(), 25, boxCollision.GetComponent<Collider2D>());
         Instantiate(Resources.Load<GameObject>("Enemy/ShockWave"), transform.position, transform.rotation);
         gameObject.SetActive(false);

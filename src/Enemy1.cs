@@ -63,9 +63,9 @@ public class Enemy1 : UnitParent
 	public override void LoadBaseDataEnemy(int _typeEne, int _levelEne, bool _isMiniboss, int _typeSummon)
 	{
 		if (gamecontrol == null)
-			gamecontrol = Gamecontroller.instance;
+			gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
 		if (_datacontrol == null)
-			_datacontrol = DataTableManager.instance;
+			_datacontrol = GameObject.Find(DataTableManager.NameObject).transform.GetComponent<DataTableManager>();
 
 		damage_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Damage_Ene");
 		def_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Deffensive_Ene");
@@ -113,8 +113,8 @@ public class Enemy1 : UnitParent
 
 	void OnDisable()
 	{
-		// The count-off and reward run only when the enemy died, so a plain deactivation of a live
-		// enemy gives nothing.
+		// Death rewards, pool refill and stage checks run only when the enemy died, so a plain
+		// deactivation of a live enemy gives no experience or coins.
 		if (isDie)
 		{
 			gamecontrol.EneDie(this);
@@ -258,8 +258,9 @@ public class Enemy1 : UnitParent
 		}
 		else if (other.transform.CompareTag("Hero"))
 		{
-			// The hero's body stops counting against the hit box; the enemy hurts the hero only
-			// through its attack boxes.
+			// Contact with the hero is handled once per pair; ignoring the collision stops it from
+			// repeating.
+			// The enemy hurts the hero only through its attack boxes.
 			Physics2D.IgnoreCollision(other.collider, boxHit);
 		}
 	}
@@ -283,9 +284,9 @@ public class Enemy1 : UnitParent
 			if (_other.CompareTag("Hero"))
 			{
 				int criDMG = 0;
-				// The hero's own defence is taken off in SetHpHero; a damage of zero or below uses
-				// the fixed HalfDef_Value so a hit is never zero or negative.
-				float comparing_dmg = damage_Ene;
+				// Defence is subtracted before the hit; when defence is equal or higher, for example
+				// 10 against 12, the fixed HalfDef_Value is used so a hit is never zero or negative.
+				float comparing_dmg = damage_Ene - def_Ene;
 				if (comparing_dmg <= 0)
 				{
 					comparing_dmg = _datacontrol.HalfDef_Value;
@@ -307,8 +308,8 @@ public class Enemy1 : UnitParent
 			if (currentHealth <= 0)
 			{
 				isDie = true;
-				// Death animation depends on state: thrown and not stunned plays DieBack, thrown and
-				// stunned plays BackDie, anything else plays GoDie.
+				// Death animation depends on state: thrown and not stunned plays the die effect,
+				// thrown and stunned plays BackDie, anything else plays GoDie.
 				if (isThrown && !anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Stunned"))
 				{
 					anitor_anim.SetTrigger("DieBack");
@@ -342,7 +343,7 @@ public class Enemy1 : UnitParent
 	public override void SetDieAllEnemySummon()
 	{
 		if (gamecontrol == null)
-			gamecontrol = Gamecontroller.instance;
+			gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
 		// Scans the enemies on screen for active summoned Enemy1 units (typeSummon 1), drops them
 		// to 1 health and starts their death unless they are thrown or already dying.
 		foreach (UnitParent unit in Mapcontroller.instance.allEnemySummon.ToArray())

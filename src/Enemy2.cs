@@ -81,9 +81,9 @@ public class Enemy2 : UnitParent
     public override void LoadBaseDataEnemy(int _typeEne, int _levelEne, bool _isMiniboss, int _typeSummon)
     {
         if (gamecontrol == null)
-            gamecontrol = Gamecontroller.instance;
+            gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
         if (_datacontrol == null)
-            _datacontrol = DataTableManager.instance;
+            _datacontrol = GameObject.Find(DataTableManager.NameObject).transform.GetComponent<DataTableManager>();
 
         damage_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Damage_Ene");
         def_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Deffensive_Ene");
@@ -118,8 +118,8 @@ public class Enemy2 : UnitParent
 
     void OnDisable()
     {
-        // Only stage 2, set by FalseObject, runs the count-off and reward; an enemy disabled while
-        // at stage 1 gives nothing.
+        // Only stage 2, set by FalseObject, runs the rewards and pool refill; an enemy disabled
+        // while at stage 1 gives nothing.
         if (isDie == 2)
         {
             gamecontrol.EneDie(this);
@@ -200,6 +200,14 @@ public class Enemy2 : UnitParent
     {
         // Bullets fly in the facing direction and never aim at the hero.
         Vector2 bullet_dir = faceEne;
+        int criDMG = 0;
+        // Defence is taken from damage first; a result of zero or below uses the fixed
+        // HalfDef_Value instead.
+        float comparing_dmg = damage_Ene - def_Ene;
+        if (comparing_dmg <= 0)
+        {
+            comparing_dmg = _datacontrol.HalfDef_Value;
+        }
 
         // Attack 1 always uses muzzle 0 and the bullet pool, turned 180 degrees when facing left.
         if (indexAttack == 1)
@@ -217,7 +225,7 @@ public class Enemy2 : UnitParent
 
                 bulletEne2 = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne2"), spawnBullet[0].position, Quaternion.identity).GetComponent<UnitParent>();
                 bulletEne2.transform.localScale = new Vector3(bullet_dir.x, 1, 1);
-                bulletEne2.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
+                bulletEne2.BulletEnemy(TakeFinalDamage(out criDMG, comparing_dmg, critical_rate, critical_damage));
             }
         }
         else
@@ -236,7 +244,7 @@ public class Enemy2 : UnitParent
             ikArrow.localEulerAngles = new Vector3(0, 0, spawnBullet[indexAttack - 1].localEulerAngles.z);
             bulletEne2 = Instantiate(Resources.Load<GameObject>("Enemy/ArrowEne2"), spawnBullet[indexAttack - 1].position, Quaternion.identity).GetComponent<UnitParent>();
             bulletEne2.transform.localScale = new Vector3(bullet_dir.x, 1, 1);
-            bulletEne2.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
+            bulletEne2.BulletEnemy(TakeFinalDamage(out criDMG, comparing_dmg, critical_rate, critical_damage));
         }
 
     }
@@ -318,8 +326,7 @@ public class Enemy2 : UnitParent
         }
         else if (other.transform.CompareTag("Hero"))
         {
-            // The hero's body stops counting against the hit box; the enemy hurts the hero only
-            // through its shots.
+            // Each hero contact is handled once, since the collision pair is then ignored.
             Physics2D.IgnoreCollision(other.collider, boxHit);
         }
     }
@@ -408,7 +415,7 @@ public class Enemy2 : UnitParent
     public override void SetDieAllEnemySummon()
     {
         if (gamecontrol == null)
-            gamecontrol = Gamecontroller.instance;
+            gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
         foreach (UnitParent unit in Mapcontroller.instance.allEnemySummon.ToArray())
         {
             Enemy2 ene = unit as Enemy2;
@@ -436,13 +443,13 @@ public class Enemy2 : UnitParent
     }
 
     /// <summary>
-    /// Sets stage 2 only when this instance is active in the list of enemies on screen, so an
-    /// enemy that is not listed never gets its death bookkeeping.
+    /// Sets stage 2 only when this instance is active in the shared pool list, so an enemy that is
+    /// not listed never gets its death bookkeeping.
     /// </summary>
     public void FalseObject()
     {
         if (gamecontrol == null)
-            gamecontrol = Gamecontroller.instance;
+            gamecontrol = GameObject.Find(Gamecontroller.NameObject).transform.GetComponent<Gamecontroller>();
         for (int i = 0; i < Mapcontroller.instance.allEnemySummon.Count; i++)
         {
             if (Mapcontroller.instance.allEnemySummon[i].gameObject.activeInHierarchy == true)

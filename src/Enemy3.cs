@@ -122,9 +122,9 @@ public class Enemy3 : UnitParent
         totalHealth = Random.Range(_datacontrol.healthEne3_Min.value[_levelEne], _datacontrol.healthEne3_Max.value[_levelEne]);
         currentHealth = _datacontrol.healthEne3.value[_levelEne];
         // A reused enemy would otherwise keep the animation speed and gravity from its previous
-        // life; the battle is seen from above, so there is no gravity.
-        anim1.speed = anim2.speed = 1f;
-        ri2d.gravityScale = 0f;
+        // life.
+        anim1.speed = anim2.speed = GetAnimSpeed();
+        ri2d.gravityScale = GetGravityScale();
         anim1.SetBool("isStandup", false);
         anim1.SetBool("isHit", false);
         anim1.SetBool("isDie", false);
@@ -430,13 +430,16 @@ public class Enemy3 : UnitParent
                 return;
             if (IsHeroHit(other))
             {
-                // The hero's hit, less this enemy's defence, is taken from its health; at zero or
-                // below, the next Update runs the death branch.
+                // The hero's hit, less this enemy's defence, is taken from its health.
                 currentHealth -= DamageFromHero(other, def_Ene, pos_collision);
                 gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, false);
+                // This ratio is only shown while it is above 0. At zero or below, the next Update
+                // runs the death branch.
                 old_healthbar = currentHealth / totalHealth;
                 if (old_healthbar > 0)
                 {
+                    _shader_die._fillAmountStart = old_healthbar;
+                    _shader_die2._fillAmountStart = old_healthbar;
                     _shader_die.gameObject.SetActive(true);
                     _shader_die2.gameObject.SetActive(true);
                 }
@@ -444,6 +447,33 @@ public class Enemy3 : UnitParent
                 gamecontrol._musicgameplay.Enemy_hitted();
                 Particle_collision(pos_collision);
             }
+            else if (other.gameObject.tag.Equals("Extinguisher"))
+            {
+                // A hit within 1 unit sets faraway and direction 0. Between 1 and 2.5 units it
+                // sets thrown and direction 1. Beyond 2.5 units nothing changes.
+                float _pos = Mathf.Abs(transform.position.x - other.transform.position.x);
+
+                if (_pos >= 0 && _pos <= 1f)
+                {
+                    ranDirection = 0;
+                    isThrown = false;
+                    isFaraway = true;
+                }
+                else if (_pos > 1f && _pos <= 2.5f)
+                {
+                    ranDirection = 1;
+                    isThrown = true;
+                    isFaraway = false;
+                }
+            }
+        }
+        // Runs outside the null check, so other must not be null here. Setting health to 0 lets
+        // Update run the normal death path on the next frame.
+        if (other.gameObject.tag == "Credit_slave")
+        {
+            SetDieAllEnemySummon();
+
+            currentHealth = 0;
         }
     }
     public void ExceptBlood(Collider2D _other, int _typeHero)
@@ -475,19 +505,27 @@ public class Enemy3 : UnitParent
         // type.
         if (typeSummon != -1)
         {
-            _shader_die.isRun = true;
+            _shader_die._state = _2DC_ShaderLerpDemo.E_STATE.Forward;
             _shader_die.gameObject.SetActive(true);
+            _shader_die._fillAmountEmit = 0.5f;
+            _shader_die._fillAmountStart = 0;
 
-            _shader_die2.isRun = true;
+            _shader_die2._state = _2DC_ShaderLerpDemo.E_STATE.Forward;
             _shader_die2.gameObject.SetActive(true);
+            _shader_die2._fillAmountEmit = 0.5f;
+            _shader_die2._fillAmountStart = 0;
         }
         else
         {
-            _shader_die.isRun = true;
+            _shader_die._state = _2DC_ShaderLerpDemo.E_STATE.Forward;
             _shader_die.gameObject.SetActive(true);
+            _shader_die._fillAmountEmit = 0.5f;
+            _shader_die._fillAmountStart = 0;
 
-            _shader_die2.isRun = true;
+            _shader_die2._state = _2DC_ShaderLerpDemo.E_STATE.Forward;
             _shader_die2.gameObject.SetActive(true);
+            _shader_die2._fillAmountEmit = 0.5f;
+            _shader_die2._fillAmountStart = 0;
         }
         gamecontrol._musicgameplay.Ene3_HurtDie();
         // This adds three more drops of its own on top of the ones Update rolls when health
@@ -546,8 +584,8 @@ public class Enemy3 : UnitParent
         statusEnemy = 0;
         indexAttack = -1;
         total_attackNormal = 0;
-        anim1.speed = anim2.speed = 1f;
-        ri2d.gravityScale = 0f;
+        anim1.speed = anim2.speed = GetAnimSpeed();
+        ri2d.gravityScale = GetGravityScale();
         currentAnim.SetInteger("PushAway", 0);
         currentAnim.SetBool("isStandup", false);
     }

@@ -67,7 +67,7 @@ public class Enemy4 : UnitParent
     }
     void OnDisable()
     {
-        // Hides the rig while pooled; OnEnable turns the Animator and mesh back on.
+        // Hides the rig while pooled. Nothing shown here turns the Animator and mesh back on.
         if (anitor_anim && mesh)
         {
             anitor_anim.enabled = false;
@@ -340,12 +340,22 @@ public class Enemy4 : UnitParent
         // Takes a pooled bullet, which is then parented and placed at a fixed local offset of 1.35
         // above this enemy.
         bulletEne4 = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne4")).GetComponent<UnitParent>();
+        if (!boss)
+        {
+            bulletEne4.typeEne = 0;
+            bulletEne4.LoadBaseData_Bullet(gameObject.transform, typeAppear, boss);
+        }
+        else
+        {
+            bulletEne4.typeEne = 2;
+            bulletEne4.LoadBaseData_Bullet(gameObject.transform, typeAppear, boss);
+        }
         // It flies the way the rig walks and carries this enemy's hit.
-        bulletEne4.transform.SetParent(gameObject.transform);
         bulletEne4.transform.localScale = new Vector3(Mathf.Sign(faceEne.x), 1, 1);
         bulletEne4.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
 
-        // This position is local to this enemy, the bullet's parent.
+        // This position is local, so it assumes the bullet's parent was set to this transform in
+        // LoadBaseData_Bullet.
         bulletEne4.transform.localPosition = new Vector2(0, 1.35f);
     }
     private void OnCollisionEnter2D(Collision2D other)
@@ -376,12 +386,37 @@ public class Enemy4 : UnitParent
                 old_healthbar = currentHealth / totalHealth;
                 if (old_healthbar > 0)
                 {
+                    _shader_die._fillAmountStart = old_healthbar;
                     _shader_die.gameObject.SetActive(true);
                 }
 
                 gamecontrol._musicgameplay.Enemy_hitted();
                 Particle_collision(pos_collision);
             }
+            else if (other.gameObject.tag.Equals("Extinguisher"))
+            {
+                float _pos = Mathf.Abs(transform.position.x - other.transform.position.x);
+
+                // The near band is 1.5 units here, wider than Enemy3's 1.
+                if (_pos >= 0 && _pos <= 1.5f)
+                {
+                    ranDirection = 0;
+                    isThrown = false;
+                    isFaraway = true;
+                }
+                else if (_pos > 1.5f && _pos <= 2.5f)
+                {
+                    ranDirection = 1;
+                    isThrown = true;
+                    isFaraway = false;
+                }
+            }
+        }
+        if (other.gameObject.tag == "Credit_slave")
+        {
+            SetDieAllEnemySummon();
+
+            currentHealth = 0;
         }
     }
     public void ExceptBlood(Collider2D _other, int _typeHero)
@@ -425,8 +460,10 @@ public class Enemy4 : UnitParent
             gamecontrol.check_backpackbossdie = false;
         }
 
-        _shader_die.isRun = true;
+        _shader_die._state = _2DC_ShaderLerpDemo.E_STATE.Forward;
         _shader_die.gameObject.SetActive(true);
+        _shader_die._fillAmountEmit = 0.5f;
+        _shader_die._fillAmountStart = 0;
         gamecontrol._musicgameplay.Ene4_HurtDie();
         InssBloodCollision();
 

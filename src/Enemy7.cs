@@ -70,18 +70,18 @@ public class Enemy7 : UnitParent {
         if (gamecontrol == null) return;
         isDie = false;
         currentHealth = totalHealth;
-        gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, role == RoleEnemy.Boss);
+        gamecontrol.SetValueHealthBoss(currentHealth, totalHealth, this, 1);
     }
 
     private void Start() {
         ri2d = GetComponent<Rigidbody2D>();
-        _datacontrol = DataTableManager.instance;
+        _datacontrol = GameObject.FindWithTag("Datacontrol").GetComponent<DataTableManager>();
         anitor_anim = transform.Find("body").GetComponent<Animator>();
-        gamecontrol = Gamecontroller.instance;
+        gamecontrol = GameObject.FindWithTag("GameController").GetComponent<Gamecontroller>();
         isMove = true;
 
-        // Only a boss reports to the boss health bar at spawn.
-        if (role == RoleEnemy.Boss) gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, true);
+        // Only a boss reports to the boss health bar at spawn, using mode 0.
+        if (role == RoleEnemy.Boss) gamecontrol.SetValueHealthBoss(currentHealth, totalHealth, this, 0);
     }
 
     private void Update() {
@@ -95,8 +95,8 @@ public class Enemy7 : UnitParent {
     /// an attack is already running.
     /// </summary>
     public void Movement() {
-        var target = new Vector3(Mapcontroller.instance.targetHero.position.x,
-            Mapcontroller.instance.targetHero.position.y, 0);
+        var target = new Vector3(gamecontrol.pos_hero[0].transform.position.x,
+            gamecontrol.pos_hero[0].transform.position.y, 0);
         var dirToTarget = (target - transform.position).normalized;
 
         //run
@@ -201,6 +201,7 @@ public class Enemy7 : UnitParent {
         def_Ene = _defEne;
         damage_Ene = _damageEne;
         isMiniboss = _isMiniboss;
+        saveTransformEnemy = this.transform;
         distanceTarget = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
 
         if (_tranSpawn != null) transform.position = _tranSpawn.position;
@@ -294,8 +295,8 @@ public class Enemy7 : UnitParent {
 
     /// <summary>
     /// A hero counts only when the centre of its bounds lies inside the PosCollision capsule. The
-    /// blood tint is applied on any such hit, but damage is dealt only when damageType is Dame. A
-    /// hero attack takes its hit, less def_Ene, from this enemy's health, and at 0 it explodes.
+    /// blood tint is applied on any such hit, but damage is dealt only when damageType is Dame.
+    /// A hero attack takes its hit, less def_Ene, from this enemy's health, and at 0 it explodes.
     /// </summary>
     public void OnTriggerEnter2D(Collider2D other) {
         if (isDie) return;
@@ -417,9 +418,10 @@ public class Enemy7 : UnitParent {
     }
 
     /// <summary>
-    /// Does nothing once isDie is set; otherwise the enemy dies once and is counted off its wave
-    /// with its reward. Type 7 is only marked dead, summon type -2 explodes, and every other type
-    /// plays the death pose and goes a second later.
+    /// Does nothing once isDie is set. Type 7 is only marked dead, summon type -2 explodes, and
+    /// every other type plays the death pose.
+    /// The enemy dies once and is counted off its wave with its reward; the posed body goes a
+    /// second later.
     /// </summary>
     public void ResetStandup() {
         if (isDie) return;

@@ -61,15 +61,15 @@ public class Enemy8 : UnitParent {
         if (gamecontrol == null) return;
         isDie = false;
         currentHealth = totalHealth;
-        gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, role == RoleEnemy.Boss);
+        gamecontrol.SetValueHealthBoss(currentHealth, totalHealth, this, 1);
     }
 
     private void Start() {
         ri2d = GetComponent<Rigidbody2D>();
-        _datacontrol = DataTableManager.instance;
+        _datacontrol = GameObject.FindWithTag("Datacontrol").GetComponent<DataTableManager>();
         // The animator is on the child named TUG2_G.
         anitor_anim = transform.Find("TUG2_G").GetComponent<Animator>();
-        gamecontrol = Gamecontroller.instance;
+        gamecontrol = GameObject.FindWithTag("GameController").GetComponent<Gamecontroller>();
     }
 
     public override void LoadBaseDataEnemy(int _typeEne, int _levelEne, bool _isMiniboss, int _typeSummon) {
@@ -84,6 +84,7 @@ public class Enemy8 : UnitParent {
         typeEnemy = _typeEne;
         levelEnemy = _levelEne;
         this.typeSummon = _typeSummon;
+        saveTransformEnemy = this.transform;
 
         totalHealth = _healthEne;
         currentHealth = totalHealth;
@@ -151,8 +152,8 @@ public class Enemy8 : UnitParent {
 
 
     public void Movement() {
-        var target = new Vector3(Mapcontroller.instance.targetHero.position.x,
-            Mapcontroller.instance.targetHero.position.y, 0);
+        var target = new Vector3(gamecontrol.pos_hero[0].transform.position.x,
+            gamecontrol.pos_hero[0].transform.position.y, 0);
         var dirToTarget = (target - transform.position).normalized;
         Vector2 temp = (new Vector2(target.x, target.y) - new Vector2(transform.position.x, transform.position.y))
             .normalized;
@@ -167,7 +168,7 @@ public class Enemy8 : UnitParent {
         // A boss refreshes its health bar every frame and pins its icon 3.6 left of and 7 above
         // the body.
         if (role == RoleEnemy.Boss) {
-            gamecontrol.SetHealthBar_Enemy(currentHealth, totalHealth, true);
+            gamecontrol.SetValueHealthBoss(currentHealth, totalHealth, this, 0);
 
             Vector3 posBoss = new Vector3();
             posBoss.x = transform.position.x - 3.6f;
@@ -202,11 +203,11 @@ public class Enemy8 : UnitParent {
             timeMoveAI += Time.deltaTime;
             if (timeMoveAI < 2.1) {
                 if (ranDirection == 0) {
-                    transform.Translate(-speedMove * Time.deltaTime, 0, 0);
+                    transform.Translate(0, 0, -speedMove * 10);
                     anitor_anim.SetBool("RUN", true);
                 }
                 else if (ranDirection == 1) {
-                    transform.Translate(speedMove * Time.deltaTime, 0, 0);
+                    transform.Translate(0, 0, speedMove * 10);
                     anitor_anim.SetBool("RUN", true);
                 }
             }

@@ -16,8 +16,8 @@ public class ExplosionEnemy : UnitParent {
     }
 
     /// <summary>
-    /// Keeps the blast's damage, plays the explosion particles, and the blast is over after
-    /// dieDelay.
+    /// Plays the explosion particles.
+    /// The blast keeps its damage and is over after dieDelay.
     /// </summary>
     public override void BulletEnemy(float damage) {
         damageBl = damage;

@@ -421,6 +421,28 @@ public partial class Gamecontroller
     public const int SCENE_MAIN = 1, SCENE_GAMEPLAY = 2;
 
     /// <summary>
+    /// Name of the battle controller's object, by which enemies find it.
+    /// </summary>
+    public const string NameObject = "GameController";
+
+    /// <summary>
+    /// An enemy's health for the bars: a boss's goes to the boss bar. Mode 0 reports it as it
+    /// stands, 1 when the enemy comes back full; both show the values given.
+    /// </summary>
+    public void SetValueHealthBoss(float currentHealth, float totalHealth, UnitParent unit, int mode)
+    {
+        SetHealthBar_Enemy(currentHealth, totalHealth, unit.role == RoleEnemy.Boss);
+    }
+
+    /// <summary>
+    /// The heroes the enemies go for: [0] is the hero in play.
+    /// </summary>
+    public Transform[] pos_hero
+    {
+        get { return new[] { Mapcontroller.instance.targetHero }; }
+    }
+
+    /// <summary>
     /// The animator of the stage's end gate (KeyEventGeneral.OpenGate stops it open).
     /// </summary>
     public Animator animEnd;

@@ -31,15 +31,12 @@ public class PointInssEnemy : MonoBehaviour
 	{
 		// Types 0 to 7 are Enemy1 to Enemy8, 8 and 9 the bosses of maps 1 and 2.
 		enemy = Instantiate(Resources.Load<GameObject>(_typeEnemy < 8 ? "Enemy/Enemy" + (_typeEnemy + 1) : "Enemy/Boss_Map" + (_typeEnemy - 7)), posSpawn, Quaternion.identity).GetComponent<UnitParent>();
-		// It comes in facing the hero.
-		localScale = enemy.transform.localScale;
-		localScale.x = Mathf.Abs(localScale.x) * Mathf.Sign(Mapcontroller.instance.targetHero.position.x - posSpawn.x);
-		enemy.transform.localScale = new Vector3(localScale.x, localScale.y, 1);
 		Mapcontroller.instance.allEnemySummon.Add(enemy);
 		if (enemy is Enemy3)
 			enemy.LoadBaseDataEnemy3(_typeEnemy, _levelEne, false, 1, -1);
 		else if (enemy is Enemy7)
-			enemy.LoadBaseDataEnemy7(_typeEnemy, _levelEne, false, transform, -1);
+			// A spawned Enemy7 is the kind that explodes when it dies (summon type -2).
+			enemy.LoadBaseDataEnemy7(_typeEnemy, _levelEne, false, transform, -2);
 		else if (_typeEnemy >= 8)
 			enemy.LoadBaseDataBoss(_typeEnemy - 8, _levelEne);
 		else

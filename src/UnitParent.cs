@@ -98,6 +98,14 @@ public class UnitParent : MonoBehaviour
     }
 
     /// <summary>
+    /// A bullet handed to the enemy that throws it: it flies from that enemy (its parent).
+    /// </summary>
+    public virtual void LoadBaseData_Bullet(Transform parent, int typeAppear, bool boss)
+    {
+        transform.SetParent(parent);
+    }
+
+    /// <summary>
     /// Set when the unit dies and cleared when it is loaded again.
     /// </summary>
     [HideInInspector]
@@ -108,6 +116,11 @@ public class UnitParent : MonoBehaviour
     public int typeEnemy;
     [HideInInspector]
     public int levelEnemy;
+    /// <summary>
+    /// A bullet's kind: 0 thrown by an enemy, 2 by a boss.
+    /// </summary>
+    [HideInInspector]
+    public int typeEne;
     [HideInInspector]
     public bool isMiniboss;
     [HideInInspector]
@@ -204,6 +217,28 @@ public class UnitParent : MonoBehaviour
         lastHitHeroFrame = Time.frameCount;
         return true;
     }
+
+    /// <summary>
+    /// Speed of a unit's animations: the effects' speed (Commons.speedtime).
+    /// </summary>
+    public float GetAnimSpeed()
+    {
+        return Commons.speedtime;
+    }
+
+    /// <summary>
+    /// Enemies keep to the height they move at (the hero's on the battle line): no gravity.
+    /// </summary>
+    public float GetGravityScale()
+    {
+        return 0f;
+    }
+
+    /// <summary>
+    /// The unit's transform, kept when it is loaded.
+    /// </summary>
+    [HideInInspector]
+    public Transform saveTransformEnemy;
 
     /// <summary>
     /// A death drop: with the roll at 1 (so a roll over 1..80 drops one time in 80) the item falls
