@@ -19,7 +19,12 @@ public class AfkController : MonoBehaviour
     public Text txtGoldAfk;
     public Text txtExpAfk;
     public Text txtItemAfk;
+    public Text txtKillAfk;
     public TextNeedTranslate txtNotice;
+    /// <summary>
+    /// Shows a hero of the team that the claimed exp took up a level.
+    /// </summary>
+    public LevelHeroUpPanel levelHeroUpPanel;
 
     /// <summary>
     /// Enemies on the field, and enemies the hero has beaten here.
@@ -103,11 +108,12 @@ public class AfkController : MonoBehaviour
     }
 
     /// <summary>
-    /// The enemy is beaten: counted, and the hero rests until the next one.
+    /// The enemy is beaten: counted on screen, and the hero rests until the next one.
     /// </summary>
     public void InvokeDie()
     {
         killCount += 1;
+        txtKillAfk.text = killCount.ToString();
         heroController.haveEnemy = false;
     }
 
@@ -194,7 +200,14 @@ public class AfkController : MonoBehaviour
         _dataController.AddExpUser(player.expAfk);
         foreach (int hero in player.currentHero)
         {
+            SaveHero save = _dataController.saveHero[hero];
+            int level = save.currentLevel;
+            double damage = save.damageHero, def = save.defHero, hp = save.hpHero, critRate = save.critRateHero, critDamage = save.critDamageHero;
             _dataController.AddExpHero(hero, player.expHeroAfk);
+            if (_dataController.saveHero[hero].currentLevel > level && !levelHeroUpPanel.isOpenMe)
+            {
+                levelHeroUpPanel.OpenMe(damage, def, hp, critRate, critDamage, hero);
+            }
         }
         foreach (ListItemRewardInfo reward in player.itemRewardAfk)
         {

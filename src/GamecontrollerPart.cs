@@ -336,10 +336,11 @@ public partial class Gamecontroller
     }
 
     /// <summary>
-    /// The hero in play died: the revive popup offers to continue.
+    /// The hero in play died: the fight waits while the revive popup offers to continue.
     /// </summary>
     public void HeroDie()
     {
+        stategame = StateGame.pause;
         _joystick.transform.parent.localScale = Vector3.zero;
         LoadUI(TypePopupIngame.Revive);
     }
@@ -441,6 +442,11 @@ public partial class Gamecontroller
     {
         get { return new[] { Mapcontroller.instance.targetHero }; }
     }
+
+    /// <summary>
+    /// The heroes' HP bars (the victory screen's name for healbarHero).
+    /// </summary>
+    public HealthBar_Herocontrol h_herocontrol { get { return healbarHero; } }
 
     /// <summary>
     /// The animator of the stage's end gate (KeyEventGeneral.OpenGate stops it open).

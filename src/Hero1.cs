@@ -139,6 +139,17 @@ public class Hero1 : Herocontroller, ISkillbaseHero1
     [HideInInspector]
     public GameObject Skill3Ins;
     public float jumpForce = 12f;
+    /// <summary>
+    /// The names the rig's events (SetkeyHero1) use for members above: the combo step, the dash,
+    /// the body, the dash effect, the stick (for moving and aiming) and the skills' owner.
+    /// </summary>
+    public int attackCombo { get { return indexAttack; } set { indexAttack = value; } }
+    public bool isdashBegin { get { return isDash; } set { isDash = value; } }
+    public Rigidbody2D rb { get { return ri2d; } }
+    public GameObject spriteFlash { get { return effectFlash; } }
+    public FixedJoystick joystickMove { get { return joystick; } }
+    public FixedJoystick joystickSkill { get { return joystick; } }
+    public Hero1 skillController { get { return this; } }
    
     /// <summary>
     /// Unity calls this each time the object is enabled, which can happen more than once, unlike
@@ -166,7 +177,6 @@ public class Hero1 : Herocontroller, ISkillbaseHero1
         _dataMain = DataController.instance;
         _dataIngame = DataTableManager.instance;
         _musiccontrol = gamecontrol._musicgameplay;
-        GetComponentInChildren<SetkeyHero1>()._musiccontrol = _musiccontrol;
         indexHero = GameData.Instance.indexHero;
         SaveHero save = _dataMain.saveHero[indexHero];
         damage_Hero = (float)save.damageHero;
@@ -317,7 +327,7 @@ public class Hero1 : Herocontroller, ISkillbaseHero1
         ri2d.velocity = new Vector2(0f, ri2d.velocity.y);
         effectFlash.SetActive(false);
         isMove = false;
-        animtor_hero1.Play(isJump ? "Jump" : "Idle");
+        animtor_hero1.Play(isJump ? "Jump2" : "Idle");
     }
 
     /// <summary>

@@ -169,6 +169,7 @@ public class Hero2 : Herocontroller, ISkillbaseHero2
         }
         
 
+        // Start is called before the first frame update
         /// <summary>
         /// Joins the battle: stats, joystick, skill buttons and HP bar, then appears and the fight
         /// begins.

@@ -4,6 +4,7 @@ using Random = UnityEngine.Random;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using ControllerHero = Herocontroller;
 
 /// <summary>
 /// Creates spawners at the spawn points for the current mode and chapter, then each frame starts
@@ -341,15 +342,19 @@ public class Mapcontroller : MonoBehaviour
     /// </summary>
     public bool CheckDieAllEnemy()
     {
-        // dieAll is set on the first frame after the last kill, so the level ends once.
-        if (!dieAll && allEnemyNormal <= 0 && currentWave == totalWave)
+        // The level ends once: dieAll is set on the first frame after the last kill.
+        if (dieAll)
+        {
+            return dieAll;
+        }
+        if (allEnemyNormal <= 0 && currentWave == totalWave)
         {
             dieAll = true;
             currentMode = Gamecontroller.instance.CheckSetMode;
 
             if (currentMode == 1) //Mode chạy
             {
-                Herocontroller.instance.controllerSpeedHero = 2;
+                ControllerHero.instance.controllerSpeedHero = 2;
             }
             else if (currentMode == 2) // Mode nhảy
             {

@@ -613,6 +613,23 @@ public class MusicControlGameplay : MonoBehaviour
 	public static MusicControlGameplay Instance;
 
 	/// <summary>
+	/// The heroes' clips as the first hero's rig (SetkeyHero1), the rockets and the victory screen
+	/// read them.
+	/// </summary>
+	public static MusicControlGameplay instance { get { return Instance; } }
+	public AudioClip PlayerAttack_NormalAttackHitEnemy_Jumnp_Loop { get { return hero1_jumpatk1; } }
+	public AudioClip[] SFX_HeroAttack { get { return new[] { hero1_atk1, hero1_atk2, hero1_atk3, hero1_atk4, hero1_atk5 }; } }
+	public AudioClip[] SFX_HeroSkill { get { return new[] { hero1_skill1, hero1_skill2, hero1_skill3, hero1_skill4 }; } }
+	public AudioClip[] FX_SkinHero1 { get { return new[] { hero1_land, hero1_jump, hero1_die }; } }
+	public AudioClip[] SFX_Hurt { get { return new[] { hero1_hurt }; } }
+	public AudioClip[] _playerAttackSFX { get { return new[] { hero1_jumpatk1, hero1_jumpatk2, hero1_jumpatk3, hero1_jumpatk4, hero1_jumpatk5 }; } }
+	public AudioClip _dash { get { return hero1_dash; } }
+	public AudioClip _dash2 { get { return hero1_dashAtk; } }
+	public AudioClip _run { get { return hero1_run; } }
+	public AudioClip Attack_HookBullet_Stun { get { return hero2_espAtk; } }
+	public AudioClip Attack_HookBullet_Explosion { get { return hero2_skill2; } }
+
+	/// <summary>
 	/// Kept separate from sound so that music can be adjusted or stopped without touching effects.
 	/// </summary>
 	public AudioSource music;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
 using AppsFlyerSDK;
+using GameAssets = MusicControlGameplay;
 
 
 
@@ -156,13 +157,13 @@ public class Rocket_hero2 : UnitParent
             // A damage of exactly 30 picks the stun sound; both branches play the same animation.
             if (damage == 30f)
             {
-                SoundController.instance.PlaySFXOneShot(MusicControlGameplay.Instance.hero2_espAtk);
+                SoundController.instance.PlaySFXOneShot(GameAssets.instance.Attack_HookBullet_Stun);
                 boomExplosion.transform.localScale = Vector3.one;
                 boomExplosion.AnimationState.SetAnimation(0, "BoomRocketSkill2", false);
             }
             else
             {
-                SoundController.instance.PlaySFXOneShot(MusicControlGameplay.Instance.hero2_skill2);
+                SoundController.instance.PlaySFXOneShot(GameAssets.instance.Attack_HookBullet_Explosion);
                 boomExplosion.transform.localScale = Vector3.one;
                 boomExplosion.AnimationState.SetAnimation(0, "BoomRocketSkill2", false);
             }

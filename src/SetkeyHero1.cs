@@ -3,6 +3,9 @@ using Spine.Unity;
 using UnityEngine;
 using DG.Tweening;
 using Random = UnityEngine.Random;
+// The clips are MusicControlGameplay's, the play types SoundController's.
+using GameAssets = MusicControlGameplay;
+using SoundControlios = SoundController;
 
 /// <summary>
 /// Receives animation events from the hero and turns them into hit boxes, effects, sounds and state
@@ -47,7 +50,7 @@ public class SetkeyHero1 : MonoBehaviour
     public void SetBoxComboAtk(int typebox)
     {
         // On combo step 3 the looping attack sound is stopped before the next hit.
-        if(_hero1.indexAttack == 3)
+        if(_hero1.attackCombo == 3)
         {
             _hero1.audioContinueAttack.Stop();
         }
@@ -128,7 +131,7 @@ public class SetkeyHero1 : MonoBehaviour
     public void SetEndComboAtk()
     {
         ParticleSystem _effect = _hero1.Effect_Attack_Combo[4];
-        switch (_hero1.indexAttack)
+        switch (_hero1.attackCombo)
         {
             case 1:
                 _effect = _hero1.Effect_Attack_Combo[0];
@@ -150,11 +153,11 @@ public class SetkeyHero1 : MonoBehaviour
         {
             // Tilts the effect by the skill joystick rotation. Facing left also turns it 180
             // degrees around Y so it mirrors.
-            _effect.transform.localEulerAngles = new Vector3(0f, 0f, Herocontroller.joystick.cir.rotation.z * 30f);
+            _effect.transform.localEulerAngles = new Vector3(0f, 0f, _hero1.joystickSkill.cir.rotation.z * 30f);
         }
         else
         {
-            _effect.transform.localEulerAngles = new Vector3(0f, 180f, Herocontroller.joystick.cir.rotation.z * 30f);
+            _effect.transform.localEulerAngles = new Vector3(0f, 180f, _hero1.joystickSkill.cir.rotation.z * 30f);
         }
         _effect.Stop();
         _effect.Clear();
@@ -170,7 +173,7 @@ public class SetkeyHero1 : MonoBehaviour
         {
             _hero1.boxAttackCombo[i].GetComponent<BoxCollider2D>().enabled = false;
         }
-        if (Herocontroller.joystick.Direction.magnitude == 0f && _hero1.isDash == false)
+        if (_hero1.joystickMove.Direction.magnitude == 0f && _hero1.isdashBegin == false)
         {
             _hero1.animtor_hero1.Play("Idle");
             _hero1.isMove = false;
@@ -259,12 +262,12 @@ public class SetkeyHero1 : MonoBehaviour
 
         _box2.enabled = true;
         _effect.Play();
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_jumpatk1);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance.PlayerAttack_NormalAttackHitEnemy_Jumnp_Loop);
     }
 
     public void SetStopFlash(int _typeFlash)
     {
-        _hero1.effectFlash.gameObject.SetActive(false);
+        _hero1.spriteFlash.gameObject.SetActive(false);
     }
     /// <summary>
     /// Type 0 ends the air attack: normal gravity returns, vertical speed is cleared and a downward
@@ -278,9 +281,9 @@ public class SetkeyHero1 : MonoBehaviour
 
 
             _hero1.jumpover = false;
-            _hero1.ri2d.gravityScale = 1f;
-            _hero1.ri2d.velocity = new Vector2(_hero1.ri2d.velocity.x, 0f);
-            _hero1.ri2d.AddForce(Vector2.down * 300f);
+            _hero1.rb.gravityScale = 1f;
+            _hero1.rb.velocity = new Vector2(_hero1.rb.velocity.x, 0f);
+            _hero1.rb.AddForce(Vector2.down * 300f);
             _hero1.upBotY = false;
         }
       
@@ -289,7 +292,7 @@ public class SetkeyHero1 : MonoBehaviour
         {
             _hero1.boxAttackCombo[i].GetComponent<BoxCollider2D>().enabled = false;
             _hero1.confirmAtack = true;
-            _hero1.indexAttack = 0;
+            _hero1.attackCombo = 0;
         }
         _hero1.isAttack = false;
     }
@@ -309,7 +312,7 @@ public class SetkeyHero1 : MonoBehaviour
     {
         _hero1.confirmAtack = false;
         _hero1.confirmJump = false;
-        _hero1.isDash = false;
+        _hero1.isdashBegin = false;
 
       
         _hero1.dashAroundCount = false;
@@ -343,7 +346,7 @@ public class SetkeyHero1 : MonoBehaviour
 
     public void Skill1_stopmove()
     {
-        _hero1.isDash = false;
+        _hero1.isdashBegin = false;
         _hero1.jumpover = false;
         _hero1.isDashAtk = false;
         _hero1.dashAroundCount = false;
@@ -357,9 +360,9 @@ public class SetkeyHero1 : MonoBehaviour
 
     public void Skill3_move()
     {
-        if (_hero1.Skill3Ins)
+        if (_hero1.skillController.Skill3Ins)
         {
-            _hero1.Skill3Ins.transform.localEulerAngles = new Vector3(0f, 0f, Herocontroller.joystick.crrCir);
+            _hero1.skillController.Skill3Ins.transform.localEulerAngles = new Vector3(0f, 0f, _hero1.joystickMove.crrCir);
         }
 
         _hero1.confirmAtack = false;
@@ -374,7 +377,7 @@ public class SetkeyHero1 : MonoBehaviour
     {
         BoxCollider2D _b = _hero1.skillBoxs[2].GetComponent<BoxCollider2D>();
         _b.enabled = false;
-        _hero1.isDash = false;
+        _hero1.isdashBegin = false;
         _hero1.confirmAtack = true;
         _hero1.isMove = false;
         _hero1.jumpover = false;
@@ -382,7 +385,7 @@ public class SetkeyHero1 : MonoBehaviour
         _hero1.dashAroundCount = false;
         _hero1.isSkill = false;
          _hero1.active = true;
-        _hero1.effectFlash.gameObject.SetActive(false);
+        _hero1.spriteFlash.gameObject.SetActive(false);
     }
     public void Blackmask_Off()
     {
@@ -434,12 +437,12 @@ public class SetkeyHero1 : MonoBehaviour
 
     public void Inss_Skill1()
     {
-        _hero1.playSkill1();
+        _hero1.skillController.playSkill1();
     }
 
     public void Inss_Skill3()
     {
-        _hero1.Skill3();
+        _hero1.skillController.Skill3();
     }
 
     /// <summary>
@@ -447,14 +450,14 @@ public class SetkeyHero1 : MonoBehaviour
     /// </summary>
     public void SoundComboAttack(int indexAttack)
     {
-        AudioClip skillSound = _musiccontrol.hero1_atk1;
+        AudioClip skillSound = GameAssets.instance.SFX_HeroAttack[0];
         switch (indexAttack)
         {
-            case 1: skillSound = _musiccontrol.hero1_atk1; break;
-            case 2: skillSound = _musiccontrol.hero1_atk2; break;
-            case 3: skillSound = _musiccontrol.hero1_atk3; break;
-            case 4: skillSound = _musiccontrol.hero1_atk4; break;
-            case 5: skillSound = _musiccontrol.hero1_atk5; break;
+            case 1: skillSound = GameAssets.instance.SFX_HeroAttack[0]; break;
+            case 2: skillSound = GameAssets.instance.SFX_HeroAttack[1]; break;
+            case 3: skillSound = GameAssets.instance.SFX_HeroAttack[2]; break;
+            case 4: skillSound = GameAssets.instance.SFX_HeroAttack[3]; break;
+            case 5: skillSound = GameAssets.instance.SFX_HeroAttack[4]; break;
         }
         SoundController.instance.PlaySFXOneShot(skillSound);
     }
@@ -462,20 +465,20 @@ public class SetkeyHero1 : MonoBehaviour
     public void SoundSkills(int indexSkill)
     {
         // An index outside 0 to 3 falls back to the first attack clip, not a skill clip.
-        AudioClip skillSound = _musiccontrol.hero1_atk1;
+        AudioClip skillSound = GameAssets.instance.SFX_HeroAttack[0];
         switch (indexSkill)
         {
             case 0:
-                skillSound = _musiccontrol.hero1_skill1;
+                skillSound = GameAssets.instance.SFX_HeroSkill[0];
                 break;
             case 1:
-                skillSound = _musiccontrol.hero1_skill2;
+                skillSound = GameAssets.instance.SFX_HeroSkill[1];
                 break;
             case 2:
-                skillSound = _musiccontrol.hero1_skill3;
+                skillSound = GameAssets.instance.SFX_HeroSkill[2];
                 break;
             case 3:
-                skillSound = _musiccontrol.hero1_skill4;
+                skillSound = GameAssets.instance.SFX_HeroSkill[3];
                 break;
         }
         SoundController.instance.PlaySFXOneShot(skillSound);
@@ -483,17 +486,17 @@ public class SetkeyHero1 : MonoBehaviour
 
     public void SoundAppear()
     {
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_land);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance.FX_SkinHero1[0]);
     }
 
     public void SoundHurt()
     {
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_hurt);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance.SFX_Hurt[0]);
     }
 
     public void SoundJump()
     {
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_jump);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance.FX_SkinHero1[1]);
     }
 
     /// <summary>
@@ -501,32 +504,32 @@ public class SetkeyHero1 : MonoBehaviour
     /// </summary>
     public void SoundJumpAtk(int indexJumpatk)
     {
-        SoundController.instance.PlaySFXOneShot(new[] { _musiccontrol.hero1_jumpatk1, _musiccontrol.hero1_jumpatk2, _musiccontrol.hero1_jumpatk3, _musiccontrol.hero1_jumpatk4, _musiccontrol.hero1_jumpatk5 }[indexJumpatk]);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance._playerAttackSFX[indexJumpatk]);
     }
 
     public void Sound_dash()
     {
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_dash, SoundController.SoundPlayType.suboPerLow);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance._dash, SoundControlios.SoundPlayType.suboPerLow);
     }
 
     public void Sound_dash2()
     {
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_dash2, SoundController.SoundPlayType.suboPerLow);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance.hero1_dash2, SoundControlios.SoundPlayType.suboPerLow);
     }
 
     public void Sound_dashAtk()
     {
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_dashAtk, SoundController.SoundPlayType.suboPerLow);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance._dash2, SoundControlios.SoundPlayType.suboPerLow);
     }
 
     public void Sound_run()
     {
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_run, SoundController.SoundPlayType.suboMid);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance._run, SoundControlios.SoundPlayType.suboMid);
     }
 
     public void Sound_die()
     {
-        SoundController.instance.PlaySFXOneShot(_musiccontrol.hero1_die,SoundController.SoundPlayType.playLowSkip);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance.FX_SkinHero1[2],SoundControlios.SoundPlayType.playLowSkip);
     }
 
     public void SetDieEvent()

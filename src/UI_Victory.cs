@@ -4,6 +4,8 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Spine.Unity;
+using GameController = Gamecontroller;
+using TutorialController = TutorialIngame;
 public class UI_Victory : MonoBehaviour
 {
     public static UI_Victory instance;
@@ -74,8 +76,8 @@ public class UI_Victory : MonoBehaviour
     void Start()
     {
         _datacontrol = GameObject.Find("DataController").GetComponent<DataController>();
-        _healbar = Gamecontroller.instance.healbarHero;
-        _musiccontrol = MusicControlGameplay.Instance;
+        _healbar = GameController.instance.h_herocontrol;
+        _musiccontrol = MusicControlGameplay.instance;
         StartCoroutine(DelayShow());
     }
     IEnumerator DelayShow()
@@ -207,8 +209,8 @@ public class UI_Victory : MonoBehaviour
         if(isClickNext) return;
         isClickNext = true;
         PlayerPrefs.SetInt("CheckLat", 1);
-        if (TutorialIngame.instance != null) TutorialIngame.instance.isPlayTuTorial = false;
-        Gamecontroller.instance.AddActionNextLevel();
+        if (TutorialController.instance != null) TutorialController.instance.isPlayTuTorial = false;
+        GameController.instance.AddActionNextLevel();
 
         // The full hierarchy path must match exactly. If any name along it changes, Find returns
         // null and the guide line stays on.

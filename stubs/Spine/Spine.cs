@@ -21,6 +21,12 @@ namespace Spine
         public string Name { get { return data.name; } }
 
         public float Duration { get { return data.length; } }
+
+        // A skeleton holds one Animation per name, which the code compares by ==.
+        public override bool Equals(object obj) { return obj is Animation a && a.Name == Name; }
+        public override int GetHashCode() { return Name.GetHashCode(); }
+        public static bool operator ==(Animation a, Animation b) { return a is null ? b is null : a.Equals(b); }
+        public static bool operator !=(Animation a, Animation b) { return !(a == b); }
     }
 
     public class EventData
