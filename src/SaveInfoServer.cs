@@ -348,8 +348,9 @@ public class SaveHero
 {
 	/// <summary>
 	/// Levels the hero up while its exp reaches HeroData.Exp[level - 1] (the exp to the next level),
-	/// then recomputes every stat: the level's row, the evolve row of countStar, the equipped items,
-	/// their unlocked properties and the set bonuses reached (kept in propertiesSetUnlock).
+	/// then recomputes every stat: the level's row, the evolve row of countStar, the equipped items
+	/// and the runes set in them, their unlocked properties and the set bonuses reached (kept in
+	/// propertiesSetUnlock).
 	/// </summary>
 	public void LevelUp(int currentHero)
 	{
@@ -380,7 +381,7 @@ public class SaveHero
 			critDamageHero += evolve.Critical_damage;
 		}
 		double[] percent = new double[5];
-		foreach (SaveItem item in equipItems)
+		foreach (SaveItem item in equipItems.Concat(equipItems.SelectMany(equip => equip.Slot_rune)))
 		{
 			damageHero += item.Damage;
 			hpHero += item.Hp;

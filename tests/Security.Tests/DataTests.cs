@@ -89,7 +89,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void EquippingRaisesTheHeroStatsWithPropertiesAndSetBonusAndReplacesTheSameType()
+        public void EquippingRaisesTheHeroStatsWithPropertiesRunesAndSetBonusAndReplacesTheSameType()
         {
             Play.Boot();
             SaveHero hero = Data.saveHero[0];
@@ -100,6 +100,10 @@ namespace Security.Tests
             Data.AddItem(TYPEITEM.HELM, 0).SelectItem(0);
             Assert.Equal(35 * 1.1, hero.damageHero, 6);
             Assert.Equal(200 + 30 + 20, hero.hpHero);
+            sword.Slot_rune.Add(Data.AddItem(TYPEITEM.RUNE, 0));
+            hero.LevelUp(0);
+            Assert.Equal((35 + 5) * 1.1, hero.damageHero, 6);
+            sword.Slot_rune.Clear();
 
             SaveItem blade = Data.AddItem(TYPEITEM.WEAPON, 1);
             blade.SelectItem(0);
