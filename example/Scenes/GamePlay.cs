@@ -16,6 +16,9 @@ namespace Example.Scenes
             var cam = new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
             Gamecontroller game = new GameObject("GameController").AddComponent<Gamecontroller>();
             game.procam = cam.AddComponent<ProCamera2D>();
+            new GameObject("FollowCam").AddComponent<PVZ_Camera_FollowCamForInfinite>().smoothing = 0.1f;
+            game.animEnd = new GameObject("EndGate", typeof(KeyEventGeneral)).AddComponent<Animator>();
+            game.animEnd.animFile = "end_gate";
             game._musicgameplay = game.gameObject.AddComponent<MusicControlGameplay>();
             game._musicgameplay.music = game.gameObject.AddComponent<AudioSource>();
             game._musicgameplay.sound = game.gameObject.AddComponent<AudioSource>();

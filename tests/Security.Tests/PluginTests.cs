@@ -22,8 +22,8 @@ namespace Security.Tests
             return Play.Show("Example_ChangeLanguage");
         }
 
-        /// <summary>Plays a campaign level (ClickLevel's index) and holds the attack on the first enemies.</summary>
-        static void Fight(string level)
+        /// <summary>Plays a campaign level (ClickLevel's index).</summary>
+        static void Battle(string level)
         {
             Play.Boot();
             Play.Click("TouchToPlay.BtnTouchToPlay");
@@ -31,6 +31,12 @@ namespace Security.Tests
             Play.Click("MenuController.BtnCampain");
             Play.Click("CampainPanel.ClickLevel", level);
             Play.Wait(3f);
+        }
+
+        /// <summary>Plays a campaign level and holds the attack on the first enemies.</summary>
+        static void Fight(string level)
+        {
+            Battle(level);
             Commands.Run("joystick 1 0");
             Play.Wait(1f);
             Commands.Run("joystick 0 0");
@@ -186,6 +192,28 @@ namespace Security.Tests
             Assert.True((float)amount.GetValue(enemy._shader_die) < 1f);
             Play.Wait(0.5f);
             Assert.True((float)amount.GetValue(enemy._shader_die) > 1f);
+        }
+
+        [Fact]
+        public void TheFollowCameraTrailsTheHero()
+        {
+            Battle("0");
+            Transform camera = GameObject.Find("FollowCam").transform;
+            Commands.Run("joystick -1 0");
+            Play.Wait(0.5f);
+            Commands.Run("joystick 0 0");
+            Play.Wait(1f);
+            Vector3 hero = Herocontroller.instance.transform.position;
+            Assert.True(hero.x < -0.5f);
+            Assert.Equal(hero.x, camera.position.x, 2);
+            Assert.Equal(hero.y, camera.position.y, 2);
+        }
+
+        [Fact]
+        public void TheStageGateStopsOnceOpen()
+        {
+            Battle("0");
+            Assert.Equal(0f, Gamecontroller.instance.animEnd.speed);
         }
     }
 }
