@@ -419,6 +419,8 @@ public class Enemy3 : UnitParent
     }
     private void OnTriggerEnter2D(Collider2D other)
     {
+        // gamecontrol is set only in LoadBaseDataEnemy3, so a trigger before loading would hit a
+        // null reference here.
         if (Gamecontroller.stategame != StateGame.GamePlay || isDie)
             return;
 

@@ -91,7 +91,7 @@ namespace Example.Prefabs
             hero.animtor_hero1 = hero.GetComponent<Animator>();
             hero.meanim_hero1 = hero.allSkin = hero.GetComponent<SkeletonMecanim>();
             hero.ri2d = hero.GetComponent<Rigidbody2D>();
-            hero.boxAttackCombo = Enumerable.Range(0, 6).Select(i => Box(hero.transform, "BoxCombo" + i, "AttackHero", new Vector2(1f, 2f), new Vector2(3f, 0f)).gameObject).ToArray();
+            hero.boxAttackCombo = Enumerable.Range(0, 6).Select(i => Box(hero.transform, "BoxCombo" + i, "AttackHero", new Vector2(2f, 2f), new Vector2(1.5f, 0f)).gameObject).ToArray();
             hero.skillBoxs = Enumerable.Range(0, 4).Select(i => Box(hero.transform, "Skill" + i, "AttackHero", new Vector2(5f, 2f), new Vector2(3f, 0f)).gameObject).ToArray();
             foreach (GameObject box in hero.boxAttackCombo.Concat(hero.skillBoxs)) box.AddComponent<BloodCollision>();
             hero.Effect_Attack_Combo = Effects(hero.transform, "EffectCombo", 7);

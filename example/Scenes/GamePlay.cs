@@ -14,7 +14,7 @@ namespace Example.Scenes
         public static void Build()
         {
             var cam = new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
-            Gamecontroller game = new GameObject("GameController").AddComponent<Gamecontroller>();
+            Gamecontroller game = new GameObject("GameController") { tag = "GameController" }.AddComponent<Gamecontroller>();
             game.procam = cam.AddComponent<ProCamera2D>();
             new GameObject("FollowCam").AddComponent<PVZ_Camera_FollowCamForInfinite>().smoothing = 0.1f;
             game.animEnd = new GameObject("EndGate", typeof(KeyEventGeneral)).AddComponent<Animator>();
