@@ -34,9 +34,16 @@ public class SoundController : MonoBehaviour
 		}[(int)currentSound]);
 	}
 
+	/// <summary>
+	/// The first one, on the DataController kept for the whole run, stays the instance; a copy
+	/// from a reloaded Loading scene goes with its DataController.
+	/// </summary>
 	private void Awake()
 	{
-		SoundController.instance = this;
+		if (SoundController.instance == null)
+		{
+			SoundController.instance = this;
+		}
 	}
 
 	private void Start()
