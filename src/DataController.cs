@@ -731,9 +731,16 @@ public class DataController : MonoBehaviour
 		return saveHero[index].Unlock ? 5 : 0;
 	}
 
+	/// <summary>
+	/// A hero unlocked joins the battle team while it has room for the two the battle swaps.
+	/// </summary>
 	private void UnlockHero(int index, int value)
 	{
 		saveHero[index].Unlock = value > 0;
+		if (saveHero[index].Unlock && player.currentHero.Count < 2 && !player.currentHero.Contains(index))
+		{
+			player.currentHero.Add(index);
+		}
 	}
 	#endregion
 }

@@ -330,6 +330,14 @@ public partial class Gamecontroller
         {
             next.unlockLevel = true;
         }
+        Player player = _datacontrol.player;
+        if (isFirstPlay && player.currentMode < 2 && player.currentLevelMap == _datacontrol.saveChapter.infoMode[player.currentMode].infoMap[player.currentMap].infoLevel.Count - 1)
+        {
+            // The mode's last level of the map, cleared the first time, opens the next mode: the
+            // menu tells of it on the way home.
+            player.showUnlockPopUp = player.currentMode + 2;
+            _datacontrol.SaveData(DataParam.PLAYER);
+        }
         _datacontrol.SaveData(DataParam.SAVECHAPTER);
         DailyQuest(QUEST_WIN_LEVEL, 1);
         DailyQuest(QUEST_KILL_ENEMY, enemyDieNormal + enemyDieSkill);

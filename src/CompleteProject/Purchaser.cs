@@ -317,6 +317,9 @@ namespace CompleteProject
 
         public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args) {
 			Debug.Log("ProcessPurchase 2 called");
+			// A user who has bought in the store, as the profile server counts users.
+			DataController.instance.saveInfoServer.SetTypeInapp();
+			DataController.instance.SaveData(DataParam.SAVEINFOSERVER);
 			// The first store purchase also brings the first-purchase offer's rewards.
 			if (!DataController.instance.player.firstPurchased)
 			{

@@ -99,7 +99,9 @@ namespace Security.Tests
             Assert.Contains("Wave: \"1-2\"", Play.Show());
             Assert.Equal(20, data.player.stamina);
             Assert.Equal(1, data.player.currentLevelMap);
+            Assert.Equal(0, data.player.showUnlockPopUp);
             Win();
+            Assert.Equal(2, data.player.showUnlockPopUp);
             Play.Wait(2);
             string user = Play.Show("UI_Levelupuser");
             Assert.Contains("Old0: \"Lv.1\"", user);

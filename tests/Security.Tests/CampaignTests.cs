@@ -127,6 +127,7 @@ namespace Security.Tests
             Play.Click("CampainPanel.BtnClaimBooster1ByStamina");
             Assert.Contains("UNLOCKED NEW HERO!", Notice());
             Assert.Equal(5, data.unlockHero2);
+            Assert.Equal(new[] { 0, 1 }, data.player.currentHero);
             Assert.Equal(350, data.player.stamina);
             Assert.False(panel.bouderBooster.activeSelf);
             Play.Click("CampainPanel.BtnClaimBooster10ByStamina");

@@ -145,6 +145,7 @@ namespace Security.Tests
             Assert.Equal(3, data.CountItem(TYPEITEM.KEY, 0));
             Assert.Equal(1, data.CountItem(TYPEITEM.KEY, 1));
             Assert.Contains("Owned", Play.Show("StarterPackPopUp"));
+            Assert.Equal("inapp", data.saveInfoServer.typeUserClient);
 
             Play.Click("Purchaser.BuyProductID", "gems_100_i");
             Assert.Equal(1100.0, data.player.diamond);
