@@ -96,7 +96,6 @@ namespace I2.Loc
             }
         }
 
-        public static string CurrentLanguageCode { get { return Data.languages.First(l => l.name == CurrentLanguage).code; } }
 
         /// <summary>The term in the current language, or null when it has no text there.</summary>
         public static string GetTranslation(string Term)

@@ -57,17 +57,12 @@ namespace UnityEngine.Playables
 
         public static Playable Null { get { return new Playable(); } }
 
-        public bool IsValid() { return node != null; }
-
         public int GetInputCount() { return node.inputs.Count; }
 
         public Playable GetInput(int inputIndex) { return new Playable { node = node.inputs[inputIndex] }; }
 
-        public float GetInputWeight(int inputIndex) { return node.weights[inputIndex]; }
-
         public double GetTime() { return node.time; }
 
-        public PlayableGraph GetGraph() { return node.graph; }
     }
 
     public struct ScriptPlayable<T> where T : PlayableBehaviour, new()

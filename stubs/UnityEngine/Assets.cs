@@ -32,10 +32,6 @@ namespace UnityEngine
 
     public class Material : Object { }
 
-    public class Texture : Object { }
-
-    public class Texture2D : Texture { }
-
     public static class Resources
     {
         public static Object Load(string path) { return Load<Object>(path); }
@@ -49,7 +45,7 @@ namespace UnityEngine
                 if (prefab is GameObject go && typeof(Component).IsAssignableFrom(type)) return go.GetComponent(type) as T;
                 if (prefab != null || type != typeof(Object)) return prefab as T;
             }
-            if (type == typeof(Sprite) || type == typeof(AudioClip) || type == typeof(Material) || type == typeof(Texture2D))
+            if (type == typeof(Sprite) || type == typeof(AudioClip) || type == typeof(Material))
             {
                 var art = (T)Activator.CreateInstance(type);
                 art.name = Path.GetFileName(path);
@@ -126,22 +122,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue) { return Data.strings.TryGetValue(key, out string v) ? v : defaultValue; }
 
         public static void SetString(string key, string value) { Data.strings[key] = value; Save(); }
-
-        public static bool HasKey(string key) { return Data.ints.ContainsKey(key) || Data.floats.ContainsKey(key) || Data.strings.ContainsKey(key); }
-
-        public static void DeleteKey(string key)
-        {
-            Data.ints.Remove(key);
-            Data.floats.Remove(key);
-            Data.strings.Remove(key);
-            Save();
-        }
-
-        public static void DeleteAll()
-        {
-            store = new Store();
-            Save();
-        }
 
         /// <summary>Written through on every change, so progress survives a restart as on a phone.</summary>
         public static void Save() { File.WriteAllText(FilePath, JsonConvert.SerializeObject(Data, Formatting.Indented)); }

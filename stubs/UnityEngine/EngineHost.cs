@@ -377,9 +377,9 @@ namespace UnityEngine
             }
         }
 
-        internal static void Invoke(MonoBehaviour owner, string method, float delay, float repeat)
+        internal static void Invoke(MonoBehaviour owner, string method, float delay)
         {
-            invokes.Add(new InvokeCall { owner = owner, method = method, at = Time.time + delay, repeat = repeat });
+            invokes.Add(new InvokeCall { owner = owner, method = method, at = Time.time + delay });
         }
 
         internal static void CancelInvoke(MonoBehaviour owner, string method)
@@ -397,7 +397,6 @@ namespace UnityEngine
             public MonoBehaviour owner;
             public string method;
             public float at;
-            public float repeat;
         }
 
         // ---- the frame ----
@@ -479,10 +478,8 @@ namespace UnityEngine
             foreach (InvokeCall call in invokes.ToList())
             {
                 if (!invokes.Contains(call) || call.at > Time.time + 1e-5f) continue;
-                if (!call.owner) { invokes.Remove(call); continue; }
-                if (call.repeat > 0f) call.at += call.repeat;
-                else invokes.Remove(call);
-                Send(call.owner, call.method);
+                invokes.Remove(call);
+                if (call.owner) Send(call.owner, call.method);
             }
         }
 
@@ -552,10 +549,6 @@ namespace UnityEngine
         public override bool keepWaiting { get { return Time.unscaledTime < until - 1e-5f; } }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -564,28 +557,10 @@ namespace UnityEngine
         public void Reset() { }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-
-        public override bool keepWaiting { get { return predicate(); } }
-    }
 
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation { get; set; } = true;
     }
 }

@@ -254,10 +254,6 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout { get; set; }
-
-        public static void print(object message) { Debug.Log(message); }
-
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(this, routine); }
 
         public Coroutine StartCoroutine(string methodName)
@@ -272,9 +268,7 @@ namespace UnityEngine
 
         public void StopAllCoroutines() { EngineHost.StopAllCoroutines(this); }
 
-        public void Invoke(string methodName, float time) { EngineHost.Invoke(this, methodName, time, -1f); }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.Invoke(this, methodName, time, repeatRate); }
+        public void Invoke(string methodName, float time) { EngineHost.Invoke(this, methodName, time); }
 
         public void CancelInvoke() { EngineHost.CancelInvoke(this, null); }
 

@@ -22,8 +22,6 @@ namespace UnityEngine
             set { if (this is Component c && c.owner != null) c.owner.name = value; else objectName = value; }
         }
 
-        public int GetInstanceID() { return instanceId; }
-
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         static bool Alive(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }

@@ -118,12 +118,6 @@ namespace UnityEngine
 {
     public class Canvas : Behaviour { }
 
-    public class CanvasGroup : Behaviour
-    {
-        public float alpha { get; set; } = 1f;
-        public bool interactable { get; set; } = true;
-        public bool blocksRaycasts { get; set; } = true;
-    }
 }
 
 namespace UnityEngine.UI
@@ -133,8 +127,6 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         public Color color { get; set; } = Color.white;
-
-        public bool raycastTarget { get; set; } = true;
 
         public RectTransform rectTransform { get { return transform as RectTransform; } }
 
@@ -154,7 +146,6 @@ namespace UnityEngine.UI
     {
         public string text { get; set; } = "";
 
-        public int fontSize { get; set; } = 14;
     }
 
     public class Selectable : UIBehaviour
@@ -230,13 +221,9 @@ namespace UnityEngine.UI
     {
         public class OnChangeEvent : UnityEvent<string> { }
 
-        public class SubmitEvent : UnityEvent<string> { }
-
         string content = "";
 
         public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-
-        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
 
         public string text
         {
@@ -307,7 +294,4 @@ namespace UnityEngine.UI
         public Vector2 cellSize { get; set; } = new Vector2(100f, 100f);
     }
 
-    public class HorizontalLayoutGroup : LayoutGroup { }
-
-    public class VerticalLayoutGroup : LayoutGroup { }
 }
