@@ -32,13 +32,8 @@ public class Enemy5 : UnitParent
 	{
 		gamecontrol = Gamecontroller.instance;
 		_datacontrol = DataTableManager.instance;
-		damage_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Damage_Ene");
-		def_Ene = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Deffensive_Ene");
-		speedMove = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "MoveSpeed");
-		totalHealth = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Hp_Health");
-		attackSpeed = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackSpeed");
-		critical_rate = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Critical_Rate");
-		critical_damage = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Critical_Damage");
+		_datacontrol.LoadDataEnemy(_typeEne, _levelEne, ref damage_Ene, ref def_Ene, ref totalHealth, ref attackSpeed,
+			ref critical_rate, ref critical_damage, ref speedMove);
 		distanceEnd = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
 		if (_isMiniboss)
 		{

@@ -537,28 +537,12 @@ public class Hero2 : Herocontroller, ISkillbaseHero2
 
         /// <summary>
         /// The damage an enemy with defence def_Ene takes from this hero's collider typeDamage (its
-        /// name): the attack (times the skill's share when the name has "Skill"), less the defence unless the armor is pierced (at
-        /// least HalfDef_Value), times the critical damage on a critical hit. Each hit counts in the
-        /// combo and heals by the life steal; the damage shows at posShowText while damage texts
-        /// are on.
+        /// name; the skill's share when it has "Skill"), see DamageToEnemy. Each hit counts in the
+        /// combo and heals by the life steal.
         /// </summary>
         public float MinusHpEne(string typeDamage, float def_Ene, Transform posShowText){
-            damageDeal = typeDamage.Contains("Skill") ? damage_Hero * damageSkill : damage_Hero;
-            if (Random.Range(0f, 100f) < pieceDamage)
-            {
-                def_Ene = 0;
-            }
-            damageDeal = Mathf.Max(damageDeal - def_Ene, _dataIngame.HalfDef_Value);
-            if (Random.Range(0f, 100f) < critrate_Hero)
-            {
-                damageDeal *= critdamage_Hero / 100f;
-            }
+            damageDeal = DamageToEnemy(typeDamage.Contains("Skill") ? damage_Hero * damageSkill : damage_Hero, def_Ene, pieceDamage, critrate_Hero, critdamage_Hero, posShowText);
             totalDamage += damageDeal;
-            if (_dataMain.player.displayDmgText)
-            {
-                textDisplay = Instantiate(Resources.Load<GameObject>("effects/TextDamage"), posShowText.position, Quaternion.identity).GetComponent<UnitParent>();
-                textDisplay.SetTextDisplay(damageDeal);
-            }
             if (lifeSteal > 0)
             {
                 currenHp_hero = Mathf.Min(hp_Hero, currenHp_hero + damageDeal * lifeSteal / 100f);

@@ -37,6 +37,29 @@ public class Herocontroller : MonoBehaviour
         return other.CompareTag("Enemy") || other.CompareTag("Miniboss") || other.CompareTag("Enemy_summon") || other.CompareTag("Boss");
     }
 
+    /// <summary>
+    /// A hero's hit of attack on an enemy with defence def_Ene: less the defence unless pierce (%)
+    /// pierces the armor, at least HalfDef_Value, times critDamage (%) on a critical hit (critRate %);
+    /// shown at posShowText while damage texts are on.
+    /// </summary>
+    protected float DamageToEnemy(float attack, float def_Ene, float pierce, float critRate, float critDamage, Transform posShowText)
+    {
+        if (Random.Range(0f, 100f) < pierce)
+        {
+            def_Ene = 0;
+        }
+        float damage = Mathf.Max(attack - def_Ene, _dataIngame.HalfDef_Value);
+        if (Random.Range(0f, 100f) < critRate)
+        {
+            damage *= critDamage / 100f;
+        }
+        if (_dataMain.player.displayDmgText)
+        {
+            Instantiate(Resources.Load<GameObject>("effects/TextDamage"), posShowText.position, Quaternion.identity).GetComponent<UnitParent>().SetTextDisplay(damage);
+        }
+        return damage;
+    }
+
     public void SetJoystick(FixedJoystick _joystick)
     {
         
