@@ -363,44 +363,50 @@ public class ChestPanel : PropertiesForPanel
 		infoItemRewardChestPanel.OpenMe();
 	}
 
-	public void BtnSilverOpenDiamond1()
+	/// <summary>
+	/// Opens count chests of the type for its Price[priceIndex] diamonds; refused with its notice when short.
+	/// </summary>
+	private void OpenForDiamond(int typeChest, int priceIndex, int count)
 	{
-		if (!_dataController.SpendDiamond(_dataController.chestData.dataChest[0].Price[0]))
+		if (!_dataController.SpendDiamond(_dataController.chestData.dataChest[typeChest].Price[priceIndex]))
 		{
 			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHDIAMOND);
 			return;
 		}
-		OpenChest(0, 1);
+		OpenChest(typeChest, count);
+	}
+
+	/// <summary>
+	/// Opens count chests of the type for as many of its keys; refused with its notice when short.
+	/// </summary>
+	private void OpenForKeys(int typeChest, int count)
+	{
+		if (!_dataController.SpendItem(TYPEITEM.KEY, typeChest, count))
+		{
+			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHKEY);
+			return;
+		}
+		OpenChest(typeChest, count);
+	}
+
+	public void BtnSilverOpenDiamond1()
+	{
+		OpenForDiamond(0, 0, 1);
 	}
 
 	public void BtnSilverOpen10()
 	{
-		if (!_dataController.SpendDiamond(_dataController.chestData.dataChest[0].Price[1]))
-		{
-			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHDIAMOND);
-			return;
-		}
-		OpenChest(0, 10);
+		OpenForDiamond(0, 1, 10);
 	}
 
 	public void BtnSilverOpenKey10()
 	{
-		if (!_dataController.SpendItem(TYPEITEM.KEY, 0, 10))
-		{
-			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHKEY);
-			return;
-		}
-		OpenChest(0, 10);
+		OpenForKeys(0, 10);
 	}
 
 	public void BtnSilverOpenKey()
 	{
-		if (!_dataController.SpendItem(TYPEITEM.KEY, 0, 1))
-		{
-			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHKEY);
-			return;
-		}
-		OpenChest(0, 1);
+		OpenForKeys(0, 1);
 	}
 
 	private void RewardVideoSilver()
@@ -432,42 +438,22 @@ public class ChestPanel : PropertiesForPanel
 
 	public void BtnGoldOpenDiamond1()
 	{
-		if (!_dataController.SpendDiamond(_dataController.chestData.dataChest[1].Price[0]))
-		{
-			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHDIAMOND);
-			return;
-		}
-		OpenChest(1, 1);
+		OpenForDiamond(1, 0, 1);
 	}
 
 	public void BtnGoldOpen10()
 	{
-		if (!_dataController.SpendDiamond(_dataController.chestData.dataChest[1].Price[1]))
-		{
-			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHDIAMOND);
-			return;
-		}
-		OpenChest(1, 10);
+		OpenForDiamond(1, 1, 10);
 	}
 
 	public void BtnGoldKey10()
 	{
-		if (!_dataController.SpendItem(TYPEITEM.KEY, 1, 10))
-		{
-			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHKEY);
-			return;
-		}
-		OpenChest(1, 10);
+		OpenForKeys(1, 10);
 	}
 
 	public void BtnGoldOpenKey()
 	{
-		if (!_dataController.SpendItem(TYPEITEM.KEY, 1, 1))
-		{
-			_menuController.warningPanel.OpenMe(DataParam.NOTICENOTENOUGHKEY);
-			return;
-		}
-		OpenChest(1, 1);
+		OpenForKeys(1, 1);
 	}
 
 	private void RewardVideoGold()
