@@ -1,7 +1,9 @@
 // The typed commands of the start:
-//   click Type.Method [args]  calls a button handler on the active component of that type
-//                             (a pointer handler such as SkillSlot.OnPointerDown gets the pointer event);
-//                             Type#N: the N-th active one (0-based, in creation order), e.g. a tile
+//   click Type.Method [args]  a tap: on the button that calls that handler of the active component of
+//                             that type, if it is shown and interactable (all its calls fire); a public
+//                             handler that no button calls is called (a pointer handler such as
+//                             SkillSlot.OnPointerDown gets the pointer event; a control's setter such as
+//                             Slider.set_value); Type#N: the N-th active one (0-based, in creation order)
 //   wait SECONDS              runs frames
 //   key CODE                  presses a key for one frame
 //   touch X Y                 touches the world at (X, Y): OnMouseDown on what is there
@@ -15,6 +17,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 namespace Example
 {
@@ -64,7 +67,9 @@ namespace Example
             for (; t != null; t = t.BaseType) yield return t.Name;
         }
 
-        /// <summary>As the button's onClick listener would: the handler on the active component, then a frame.</summary>
+        /// <summary>A tap, then a frame: the shown, interactable button whose scene call is this handler
+        /// (on this component, with these arguments) fires every call it holds; a public handler that no
+        /// button calls is called as such a call would be; otherwise nothing is tapped and nothing changes.</summary>
         public static void Click(string target, string[] args)
         {
             int dot = target.LastIndexOf('.');
@@ -90,8 +95,26 @@ namespace Example
             }
             object[] values = Pointer(method, args) ? new object[] { new PointerEventData(EventSystem.current) }
                 : method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
-            try { method.Invoke(component, values); }
-            catch (TargetInvocationException e) { EngineHost.Errors.Add(e.InnerException); Debug.LogException(e.InnerException); }
+            List<Button> buttons = EngineHost.LiveObjects().SelectMany(g => g.GetComponents<Button>())
+                .Where(b => b.onClick.PersistentCalls.Any(c => c.target == component && c.methodName == methodName)).ToList();
+            Button shown = buttons.FirstOrDefault(b => b.gameObject.activeInHierarchy && b.enabled && b.interactable
+                && b.onClick.PersistentCalls.Any(c => c.target == component && c.methodName == methodName && c.arguments.SequenceEqual(values)));
+            if (buttons.Count > 0 && shown == null || buttons.Count == 0 && !method.IsPublic)
+            {
+                Console.WriteLine("nothing tapped: " + (buttons.Count > 0 ? "no shown button calls " + target + " " + string.Join(" ", args) : "no button calls " + target));
+                return;
+            }
+            try
+            {
+                if (shown != null) shown.onClick.Invoke();
+                else method.Invoke(component, values);
+            }
+            catch (Exception e)
+            {
+                Exception error = e is TargetInvocationException call ? call.InnerException : e;
+                EngineHost.Errors.Add(error);
+                Debug.LogException(error);
+            }
             EngineHost.Frame();
         }
 

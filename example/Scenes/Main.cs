@@ -1,9 +1,11 @@
 // The Main scene: the menu. Canvas > MenuController, which holds the opening panel and every panel
-// and popup under it (closed ones inactive); UIController beside it. The areas' parts are built in
+// and popup under it (closed ones inactive); UIController beside it. A button's onClick holds its
+// handler, then the button sound where the handler plays none. The areas' parts are built in
 // MainCampaign.cs, MainInventory.cs and MainShop.cs, after the shell, under `menu`.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Example.Scenes
@@ -59,9 +61,10 @@ namespace Example.Scenes
             setting.confirmLogOutPopUp = Mark(setting.transform, "confirmLogOutPopUp", "Log out?", false);
             setting.btnLinkFB = Btn(setting.transform, "Connect Facebook", setting.BtnLoginFB).gameObject;
             setting.btnLinkGG = Btn(setting.transform, "Connect Google Play", setting.BtnLoginGG).gameObject;
-            setting.btnSave = Btn(setting.transform, "Save", () => setting.BtnSave(0)).gameObject;
+            setting.btnSave = Btn(setting.transform, "Save", setting.BtnSave, 0).gameObject;
             setting.btnLoad = Btn(setting.transform, "Load", setting.BtnLoad).gameObject;
             setting.btnLogOut = Btn(setting.transform, "Log out", setting.BtnLogOut).gameObject;
+            setting.btnRestoreAndroid = Btn(setting.transform, "Restore purchases", setting.BtnRestoreAndroid).gameObject;
 
             ChangeNamePanel changeName = menu.changeNamePanel = Add<ChangeNamePanel>(m, "ChangeNamePanel");
             changeName.btnDoubleCheck = Btn(changeName.transform, "Confirm", changeName.BtnDoubleCheck).gameObject;
@@ -155,6 +158,15 @@ namespace Example.Scenes
             Campaign(menu);
             Inventory(menu);
             Shop(menu);
+
+            // The button sound (SoundForButtom) as a second call on each button whose handler plays none of its own.
+            string[] ownSound = { "BtnShop", "BtnDoubleCheck", "BtnWatchVideo", "BtnPlay", "BtnShowStarReward", "BtnFuse" };
+            foreach (Button b in canvas.gameObject.GetComponentsInChildren<Button>(true))
+            {
+                string handler = b.onClick.PersistentCalls.FirstOrDefault()?.methodName;
+                if (handler != null && !handler.StartsWith("BtnClaim") && !ownSound.Contains(handler))
+                    b.onClick.AddPersistentListener(b.gameObject.AddComponent<SoundForButtom>().PlaySound, 0);
+            }
         }
 
         /// <summary>A UI object under parent holding T, inactive unless active (a closed panel); a popup's rect is its own.</summary>
@@ -199,11 +211,25 @@ namespace Example.Scenes
             return Resources.Load<Sprite>("Sprite/" + name);
         }
 
-        /// <summary>A button with a translated label (key) that calls click, as its onClick would.</summary>
-        public static Button Btn(Transform parent, string key, UnityEngine.Events.UnityAction click)
+        /// <summary>A button with a translated label (key) whose onClick calls click, as the scene file holds it.</summary>
+        public static Button Btn(Transform parent, string key, UnityAction click)
+        {
+            Button b = Btn(parent, key);
+            b.onClick.AddPersistentListener(click);
+            return b;
+        }
+
+        /// <summary>A button whose onClick calls click with this argument.</summary>
+        public static Button Btn<T>(Transform parent, string key, UnityAction<T> click, T argument)
+        {
+            Button b = Btn(parent, key);
+            b.onClick.AddPersistentListener(click, argument);
+            return b;
+        }
+
+        static Button Btn(Transform parent, string key)
         {
             Button b = Add<Button>(parent, "btn" + key.Replace(" ", ""), true);
-            b.onClick.AddListener(click);
             Ui.Label(b.transform, "Text", "").gameObject.AddComponent<TextNeedTranslate>().myKey = key;
             return b;
         }

@@ -21,9 +21,8 @@ namespace Example.Scenes
             campain.lockModeObj = new GameObject[3];
             for (int i = 0; i < 3; i++)
             {
-                int mode = i;
                 Button b = Add<Button>(c, "btnSelectMode" + i, true);
-                b.onClick.AddListener(() => campain.BtnSelectMode(mode));
+                b.onClick.AddPersistentListener(campain.BtnSelectMode, i);
                 campain.btnSelectMode[i] = b.gameObject;
                 campain.modeText[i] = Ui.Label(b.transform, "modeText", "");
                 campain.lockModeObj[i] = Locked(b.transform);
@@ -37,8 +36,8 @@ namespace Example.Scenes
 
             campain.btnPlayCampain = Btn(c, "Play", campain.BtnPlay).gameObject;
             Btn(c, "Back", campain.CloseMe);
-            Btn(c, "Previous map", () => campain.BtnChangeMap(false));
-            Btn(c, "Next map", () => campain.BtnChangeMap(true));
+            Btn(c, "Previous map", campain.BtnChangeMap, false);
+            Btn(c, "Next map", campain.BtnChangeMap, true);
             Btn(c, "Star reward", campain.BtnShowStarReward);
             campain.bouderBooster = Obj(c, "bouderBooster");
             Transform booster = campain.bouderBooster.transform;
@@ -59,9 +58,8 @@ namespace Example.Scenes
             select.lockChapter = new GameObject[campain.mapManagers.Length];
             for (int k = 0; k < campain.mapManagers.Length; k++)
             {
-                int chapter = k;
                 Button b = Add<Button>(select.transform, "chapter" + k, true);
-                b.onClick.AddListener(() => select.BtnSelectChapter(chapter));
+                b.onClick.AddPersistentListener(select.BtnSelectChapter, k);
                 select.chapterNameText[k] = Ui.Label(b.transform, "Text", "").gameObject.AddComponent<TextNeedTranslate>();
                 select.lockChapter[k] = Locked(b.transform);
             }
@@ -107,8 +105,8 @@ namespace Example.Scenes
                     name.myKey = mode.Name;
                     name.numberNeed = " " + level.Name;
                     Button b = tile.gameObject.AddComponent<Button>();
-                    b.onClick.AddListener(tile.ShowInfo);
-                    b.onClick.AddListener(tile.ClickMe);
+                    b.onClick.AddPersistentListener(tile.ShowInfo);
+                    b.onClick.AddPersistentListener(tile.ClickMe);
                     map.dataLevelBouder.Add(tile);
                 }
             return map;

@@ -75,6 +75,8 @@ namespace Example.Scenes
             fuse.desText1FuseItem = TextObj(fuse.transform, "desText1FuseItem");
             fuse.desText2FuseItem = TextObj(fuse.transform, "desText2FuseItem");
             fuse.desTextFuseRune = TextObj(fuse.transform, "desTextFuseRune");
+            fuse.btnFuse = Obj(fuse.transform, "fuse", false); // shown once an item is in the slot
+            Btn(fuse.btnFuse.transform, "Fuse", fuse.BtnFuse);
 
             EnhancePanel enhance = inv.enhancePanel = Add<EnhancePanel>(t, "EnhancePanel");
             enhance.myInventoryPanel = inv;
@@ -109,6 +111,10 @@ namespace Example.Scenes
                 BouderSkin skin = Add<BouderSkin>(hero.transform, "skin" + s, true);
                 skin.index = s;
                 skin.propertiesText = Tiles<TextNeedTranslate>(skin.transform, "propertyText", 2).ToArray();
+                skin.btnBuyByDiamond = Btn(skin.transform, "Buy", skin.BtnBuyDiamond).gameObject;
+                skin.btnBuyByIAP = Btn(skin.transform, "Buy in store", skin.BtnBuyIAP).gameObject;
+                skin.btnUse = Btn(skin.transform, "Use", skin.BtnUse).gameObject;
+                skin.usedText = skin.btnUse.GetComponentInChildren<TextNeedTranslate>();
                 return skin;
             }).ToArray();
             EvolvelEffectPanel evolve = hero.evolvelEffectPanel = Add<EvolvelEffectPanel>(hero.transform, "EvolvelEffectPanel");

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Spine.Unity;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Example.Scenes
@@ -95,6 +96,7 @@ namespace Example.Scenes
             tile.dailyRewardTexts = new[] { Ui.Label(t, "dailyRewardText", "") };
             tile.totalRewardTexts = new[] { Ui.Label(t, "totalRewardText", "") };
             tile.btnBuy = Add<Button>(t, "btnBuy", true).gameObject;
+            tile.btnBuy.GetComponent<Button>().onClick.AddPersistentListener(tile.BtnBuy);
             return tile;
         }
 
@@ -111,7 +113,7 @@ namespace Example.Scenes
             {
                 string method = buttons[i, 1];
                 Button b = Add<Button>(parent, buttons[i, 0], true);
-                b.onClick.AddListener(() => type.GetMethod(method).Invoke(panel, null));
+                b.onClick.AddPersistentListener((UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), panel, method));
                 type.GetField(buttons[i, 0]).SetValue(panel, b.gameObject);
             }
         }

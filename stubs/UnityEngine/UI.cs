@@ -1,9 +1,14 @@
 // Stand-in for Unity UI (UnityEngine.UI, UnityEngine.Events, UnityEngine.EventSystems): plain
 // holders. Text, Image (sprite, color, fillAmount), Button.onClick, Slider, Toggle, InputField,
 // Dropdown, ScrollRect and layout groups keep their values, and their events fire when the host
-// or the code changes them. Nothing is drawn.
+// or the code changes them. Nothing is drawn. An event also holds the persistent calls that a scene
+// or prefab file gives it (the Inspector's list): cloned with its object, fired before the
+// listeners the code adds.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.Events
@@ -14,7 +19,48 @@ namespace UnityEngine.Events
 
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
-    public class UnityEvent
+    /// <summary>A call the scene file holds: a target, its public method by name and the arguments.</summary>
+    [Serializable]
+    public class PersistentCall
+    {
+        public Object target;
+
+        public string methodName;
+
+        public object[] arguments;
+
+        internal void Invoke()
+        {
+            if (!target) return;
+            MethodInfo method = target.GetType().GetMethods().First(m => m.Name == methodName && m.GetParameters().Length == arguments.Length);
+            try { method.Invoke(target, arguments); }
+            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+        }
+    }
+
+    public abstract class UnityEventBase
+    {
+        [SerializeField] List<PersistentCall> persistentCalls = new List<PersistentCall>();
+
+        /// <summary>The scene file's calls, in order (the host's wiring, as the Inspector's).</summary>
+        public IReadOnlyList<PersistentCall> PersistentCalls { get { return persistentCalls; } }
+
+        public void AddPersistentListener(UnityAction call) { AddPersistentListener(call, new object[0]); }
+
+        public void AddPersistentListener<T>(UnityAction<T> call, T argument) { AddPersistentListener(call, new object[] { argument }); }
+
+        void AddPersistentListener(Delegate call, object[] arguments)
+        {
+            persistentCalls.Add(new PersistentCall { target = (Object)call.Target, methodName = call.Method.Name, arguments = arguments });
+        }
+
+        protected void InvokePersistent()
+        {
+            foreach (PersistentCall c in persistentCalls.ToArray()) c.Invoke();
+        }
+    }
+
+    public class UnityEvent : UnityEventBase
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
 
@@ -26,11 +72,12 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            InvokePersistent();
             foreach (UnityAction a in listeners.ToArray()) a();
         }
     }
 
-    public class UnityEvent<T0>
+    public class UnityEvent<T0> : UnityEventBase
     {
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
@@ -42,6 +89,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
+            InvokePersistent();
             foreach (UnityAction<T0> a in listeners.ToArray()) a(arg0);
         }
     }
@@ -167,13 +215,17 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
+        [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
 
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        [SerializeField] ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
+
+        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
     }
 
     public class Slider : Selectable
     {
+        [Serializable]
         public class SliderEvent : UnityEvent<float> { }
 
         float current;
@@ -182,7 +234,9 @@ namespace UnityEngine.UI
 
         public float maxValue { get; set; } = 1f;
 
-        public SliderEvent onValueChanged { get; set; } = new SliderEvent();
+        [SerializeField] SliderEvent m_OnValueChanged = new SliderEvent();
+
+        public SliderEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
 
         public float value
         {

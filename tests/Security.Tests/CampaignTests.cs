@@ -131,8 +131,7 @@ namespace Security.Tests
             Assert.Equal(350, data.player.stamina);
             Assert.False(panel.bouderBooster.activeSelf);
             Play.Click("CampainPanel.BtnClaimBooster10ByStamina");
-            Assert.Equal(50, data.player.stamina);
-            Assert.Equal("35", data.player.firstRewardabc);
+            Assert.Equal(350, data.player.stamina);
         }
 
         [Fact]

@@ -192,6 +192,8 @@ namespace Security.Tests
         {
             InventoryPanel inv = OpenBag(("weapon", 0, 2), ("rune", 0, 1));
             Play.Click("InventoryPanel.BtnFuse", "true");
+            Play.Click("FusePanel.BtnFuse");
+            Assert.Equal(1000, Data.player.gold);
             Card(0);
             Assert.Equal("Price: 500", inv.fusePanel.priceFuseText.text);
             Data.player.gold = 400;
@@ -320,6 +322,10 @@ namespace Security.Tests
             Assert.False(hero.costumeUnlock[2]);
 
             Data.AddDiamond(200);
+            Play.Click("BouderSkin#2.BtnBuyDiamond");
+            Play.Click("BouderSkin#1.BtnUse");
+            Assert.False(hero.costumeUnlock[2]);
+            Assert.Equal(0, hero.costumeSelect);
             Play.Click("BouderSkin#1.BtnBuyDiamond");
             Assert.True(hero.costumeUnlock[1]);
             Assert.Equal(100, Data.player.diamond);

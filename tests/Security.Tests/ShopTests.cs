@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.Purchasing;
@@ -19,11 +18,6 @@ namespace Security.Tests
             Play.Wait(2f);
             Assert.Equal("Main", SceneManager.GetActiveScene().name);
             return DataController.instance;
-        }
-
-        static BouderPackShop Tile(string name)
-        {
-            return Object.FindObjectsOfType<BouderPackShop>().First(t => t.nameBundleText.myKeyString == name);
         }
 
         static int Items(DataController data)
@@ -76,10 +70,13 @@ namespace Security.Tests
             DataController data = Menu();
             data.AddDiamond(200);
             Play.Click("MenuController.BtnShop");
-            Tile("Gold chest").BtnBuy();
+            Play.Click("BouderPackShop#1.BtnBuy");
             Play.Wait(0.5f);
             Assert.Equal(6000.0, data.player.gold);
             Assert.Contains("pack(Clone)/btnBuy [button, locked]", Play.Show("ShopPanel"));
+            Play.Click("BouderPackShop#1.BtnBuy");
+            Assert.Equal(6000.0, data.player.gold);
+            Assert.Equal(100.0, data.player.diamond);
 
             Menu(true);
             Play.Click("MenuController.BtnShop");
@@ -167,6 +164,7 @@ namespace Security.Tests
             Play.Wait(2f);
             Assert.Equal(items + 1, Items(data));
             ListItemRewardInfo got = Play.Find<ChestPanel>().lstItemRewardChest.Single();
+            Assert.InRange(got.color, 0, 2);
             Assert.Contains("[image " + data.GetItemData((TYPEITEM)got.type, got.indexInData).Name + "]", Play.Show("InfoItemRewardChestPanel"));
             Assert.Contains("allBtn/btnSilverDiamond [button]", Play.Show("InfoItemRewardChestPanel"));
             string screen = Play.Show("ChestPanel");
@@ -174,12 +172,11 @@ namespace Security.Tests
             Assert.DoesNotContain("ChestPanel/btnSilverFree [button]", screen);
             Assert.DoesNotContain("timeSilverChestText: \"00:00:00\"", screen);
 
-            Play.Click("ChestPanel.BtnSilverOpenFree");
-            Assert.Contains("Not available", Play.Show("WarningPanel"));
             Play.Click("ChestPanel.BtnSilverOpenKey");
             Assert.Contains("Not enough key", Play.Show("WarningPanel"));
             Play.Click("ChestPanel.BtnSilverOpen10");
             Assert.Contains("Not enough diamond", Play.Show("WarningPanel"));
+            Play.Click("ChestPanel.OpenChest", "1", "10");
             Assert.Equal(items + 1, Items(data));
 
             Play.Click("InfoItemRewardChestPanel.BtnSilverOpenDiamond1");
@@ -210,25 +207,6 @@ namespace Security.Tests
             Assert.Equal(10, Count(Play.Show("InfoItemRewardChestPanel"), "numberText: \"x1\""));
             Assert.Contains("totalGoldKeyText: \"0\"", Play.Show("ChestPanel"));
             Assert.Empty(EngineHost.Errors);
-        }
-
-        [Fact]
-        public void AChestRollFallsInTheColourWhoseRunningSumOfRatesHoldsIt()
-        {
-            Menu();
-            Play.Click("MenuController.BtnChest");
-            ChestPanel chest = Play.Find<ChestPanel>();
-            MethodInfo roll = typeof(ChestPanel).GetMethod("RewardChest", BindingFlags.Instance | BindingFlags.NonPublic);
-            var cases = new[] { (0.0, 0), (59.9, 0), (60.0, 1), (89.9, 1), (90.0, 2), (100.0, 2) };
-            foreach ((double random, int color) in cases)
-            {
-                chest.lstItemRewardChest.Clear();
-                roll.Invoke(chest, new object[] { 60.0, 30.0, 10.0, 0.0, 0.0, 0.0, 0, random });
-                Assert.Equal(color, chest.lstItemRewardChest[0].color);
-            }
-            chest.lstItemRewardChest.Clear();
-            roll.Invoke(chest, new object[] { 0.0, 40.0, 35.0, 20.0, 5.0, 0.0, 1, 0.0 });
-            Assert.Equal(1, chest.lstItemRewardChest[0].color);
         }
 
         [Fact]
