@@ -17,7 +17,14 @@ namespace Example.Prefabs
             Game.Prefab("mapforlevel/mapLevel2", Map);
             Game.Prefab("hero/Hero1", Hero1);
             Game.Prefab("hero/Hero2", Hero2);
-            Game.Prefab("UI/Ingame/Pause", () => Popup<UI_Pause>("Pause", p => p.txtQuest = Enumerable.Range(0, 2).Select(i => Translated(p.transform, "Quest" + i)).ToArray(), "Home", "Restart", "Resume"));
+            Game.Prefab("UI/Ingame/Pause", () => Popup<UI_Pause>("Pause", p =>
+            {
+                p.txtQuest = Enumerable.Range(0, 2).Select(i => Translated(p.transform, "Quest" + i)).ToArray();
+                p.slMusic = Child(p.transform, "SlMusic", Vector2.zero).gameObject.AddComponent<Slider>();
+                p.slMusic.onValueChanged.AddPersistentListener(p.SlMusic);
+                p.slSound = Child(p.transform, "SlSound", Vector2.zero).gameObject.AddComponent<Slider>();
+                p.slSound.onValueChanged.AddPersistentListener(p.SlSound);
+            }, "Home", "Restart", "Resume"));
             Game.Prefab("UI/Ingame/Victory", Victory);
             Game.Prefab("UI/Ingame/Fail", () => Popup<UI_Defeat>("Fail", null, "Replay", "Home", "Fuse", "Upgrade skill", "Shop", "Chest"));
             Game.Prefab("UI/Ingame/Revive", () => Popup<UI_Revive>("Revive", null, "Diamonds", "Video", "Exit"));

@@ -55,8 +55,9 @@ namespace Example.Scenes
             game.container_popup = Ui(canvas, "Popups");
 
             TutorialIngame tuto = Ui(canvas, "Tutorial").gameObject.AddComponent<TutorialIngame>();
-            foreach (string step in new[] { "Move with the joystick", "Defeat every enemy to clear the stage", "Attack", "Jump" })
+            foreach (string step in new[] { "Move with the joystick", "Defeat every enemy to clear the stage", "Attack", "Jump", "Double jump", "Jump attack" })
                 tuto.allStepTutorial.Add(Example.Ui.Label(tuto.transform, "Step", step).gameObject);
+            tuto.allStepTutorial[1].AddComponent<Button>().onClick.AddPersistentListener(tuto.EndStepTutorial, 1); // a tap on the hint ends it
         }
 
         static Transform Ui(Transform parent, string name)

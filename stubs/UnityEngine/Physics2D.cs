@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's 2D physics (UnityEngine): Rigidbody2D integrates its velocity
 // under gravity x gravityScale; colliders (box, circle, capsule, polygon as its bounds) are tested
-// for overlap each fixed step, solid ones push a moving body out, and OnTriggerEnter2D/Stay2D/
-// Exit2D and OnCollisionEnter2D/Exit2D are raised on both objects.
+// for overlap each fixed step, solid ones push a moving body out (two moving bodies only sideways),
+// and OnTriggerEnter2D/Stay2D/Exit2D and OnCollisionEnter2D/Exit2D are raised on both objects.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -272,7 +272,8 @@ namespace UnityEngine
             Bounds ba = a.bounds, bb = b.bounds;
             float overlapX = Math.Min(ba.max.x, bb.max.x) - Math.Max(ba.min.x, bb.min.x);
             float overlapY = Math.Min(ba.max.y, bb.max.y) - Math.Max(ba.min.y, bb.min.y);
-            Vector2 push = overlapX < overlapY
+            // Two moving bodies (the characters) push each other aside: none stands on another.
+            Vector2 push = overlapX < overlapY || moveA && moveB
                 ? new Vector2(ba.center.x < bb.center.x ? -overlapX : overlapX, 0f)
                 : new Vector2(0f, ba.center.y < bb.center.y ? -overlapY : overlapY);
             float share = moveA && moveB ? 0.5f : 1f;

@@ -304,8 +304,14 @@ namespace Security.Tests
             Assert.Contains("Jump", Play.Show("TutorialIngame"));
             Play.Wait(1);
             Play.Click("SkillManager.ButtonAttackDown", "1");
-            Play.Wait(1);
+            Play.Wait(0.2f);
             Assert.Equal(4, PlayerPrefs.GetInt(TutorialIngame.STEPTUTORIAL_GAMEPLAY));
+            Play.Click("SkillManager.ButtonAttackDown", "1");
+            Play.Wait(0.2f);
+            Assert.Contains("Jump attack", Play.Show("TutorialIngame"));
+            Play.Click("SkillManager.ButtonAttackDown", "0");
+            Play.Wait(1);
+            Assert.Equal(6, PlayerPrefs.GetInt(TutorialIngame.STEPTUTORIAL_GAMEPLAY));
             Play.Click("Gamecontroller.BtnPause");
             Play.Click("UI_Pause.BtnRestart");
             Play.Wait(2);
