@@ -1,8 +1,8 @@
-// What the start registers with the engine stand-in: the scenes (build order: Loading, Main,
-// GamePlay, Afk) and the prefabs that src/ loads by path; and the profile server's stand-in on
-// this machine, which the setting PROFILE_SERVER_URL points the game at. Each builder's objects
-// get placeholders for the engine fields it leaves unset (Placeholders), then wake up together,
-// as a loaded scene does.
+// What the start registers with the engine stand-in: the platform (the game is built for Android),
+// the scenes (build order: Loading, Main, GamePlay, Afk) and the prefabs that src/ loads by path;
+// and the profile server's stand-in on this machine, which the setting PROFILE_SERVER_URL points
+// the game at. Each builder's objects get placeholders for the engine fields it leaves unset
+// (Placeholders), then wake up together, as a loaded scene does.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -16,6 +16,7 @@ namespace Example
 
         public static void Register()
         {
+            Application.platform = RuntimePlatform.Android;
             if (server == null)
             {
                 server = ProfileServer.Start();

@@ -89,10 +89,6 @@ namespace CompleteProject
 			// Kick off the remainder of the set-up with an asynchrounous call, passing the configuration 
 			// and this class' instance. Expect a response either in OnInitialized or OnInitializeFailed.
 			UnityPurchasing.Initialize (instance, builder);
-			#else
-			// Elsewhere (the editor, a desktop player) the store is set up with the products
-			// InitializePurchasing registers.
-			instance.InitializePurchasing();
 			#endif
         }
 
