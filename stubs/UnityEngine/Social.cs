@@ -1,5 +1,6 @@
 // Stand-in for Unity's Social API (UnityEngine.Social, UnityEngine.SocialPlatforms): no Google
-// Play Games or Game Center here. Authenticate calls back false at once: nobody is signed in.
+// Play Games or Game Center here. Authenticate signs in the local user that the setting
+// SOCIAL_USER_ID names (localUser.id is that value); unset, it calls back false: nobody is signed in.
 using System;
 using UnityEngine.SocialPlatforms;
 
@@ -19,12 +20,14 @@ namespace UnityEngine
     {
         class LocalUser : ILocalUser
         {
-            public string id { get { return ""; } }
+            public string id { get; private set; } = "";
 
             public void Authenticate(Action<bool> callback)
             {
-                Debug.Log("[social] Authenticate: not signed in");
-                callback(false);
+                string user = Environment.GetEnvironmentVariable("SOCIAL_USER_ID");
+                Debug.Log("[social] Authenticate: " + (string.IsNullOrEmpty(user) ? "not signed in" : "signed in as " + user));
+                id = user ?? "";
+                callback(!string.IsNullOrEmpty(user));
             }
         }
 

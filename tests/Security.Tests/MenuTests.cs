@@ -289,23 +289,24 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void SignInFailsThroughTheStandInsAndTheProfileGoesToTheServer()
+        public void SignInFailsWithoutAStoreAccountAndSignedInTheAccountButtonsShowUntilLogOut()
         {
             DataController data = Menu();
             Play.Click("MenuController.BtnSetting");
             Play.Click("SettingPanel.BtnLoginGG");
             Assert.Contains("Login failed", Toast());
             Assert.False(data.player.logInStore);
-            MenuController.instance.settingPanel.BtnSave(0);
-            Assert.Contains("Please wait", Play.Show("WaitDataPanel"));
-            Play.Wait(1f);
-            Assert.DoesNotContain("Please wait", Play.Show());
-            Assert.Equal("0", data.saveInfoServer.saveOnlyId);
-            Play.Click("SettingPanel.BtnLoad");
-            Play.Wait(1f);
-            Assert.DoesNotContain("Please wait", Play.Show());
+            Assert.DoesNotContain("btnSave", Play.Show("SettingPanel"));
+
+            Environment.SetEnvironmentVariable("SOCIAL_USER_ID", "u42");
+            Play.Click("SettingPanel.BtnLoginGG");
+            Assert.Contains("accountNameText: \"u42\"", Play.Show("SettingPanel"));
             Play.Click("SettingPanel.BtnLogOut");
             Assert.Contains("confirmLogOutPopUp", Play.Show("SettingPanel"));
+            Play.Click("SettingPanel.BtnLogOut");
+            Assert.False(data.player.logInStore);
+            Assert.Contains("btnConnectGooglePlay", Play.Show("SettingPanel"));
+            Assert.DoesNotContain("btnSave", Play.Show("SettingPanel"));
         }
 
         [Fact]

@@ -14,11 +14,12 @@ namespace Security.Tests
 {
     public static class Play
     {
-        /// <summary>A new player on a new phone: nothing saved, the Loading scene up.</summary>
+        /// <summary>A new player on a new phone: nothing saved, no store account, the Loading scene up.</summary>
         public static void Boot()
         {
             string prefs = Path.Combine(Path.GetTempPath(), "security-tests-" + Guid.NewGuid().ToString("N") + ".json");
             Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
+            Environment.SetEnvironmentVariable("SOCIAL_USER_ID", null);
             Restart();
         }
 

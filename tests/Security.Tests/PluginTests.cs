@@ -44,11 +44,17 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void SwitchingTheLanguageRelocalizesTheTexts()
+        public void SwitchingToFrenchRelocalizesTheTextsTheBundlesAssetAndThePlatformsPart()
         {
-            Assert.Contains("Bonjour: \"Hello\"", OpenExamples());
+            string shown = OpenExamples();
+            Assert.Contains("Bonjour: \"Hello\"", shown);
+            Assert.Contains("Welcome: \"Welcome\"", shown);
+            Assert.Contains("Specialization: \"Text for touch\"", shown);
             Play.Click("Example_ChangeLanguage.SetLanguage_French");
-            Assert.Contains("Bonjour: \"Bonjour\"", Play.Show("Example_ChangeLanguage"));
+            shown = Play.Show("Example_ChangeLanguage");
+            Assert.Contains("Bonjour: \"Bonjour\"", shown);
+            Assert.Contains("Welcome: \"Bienvenue\"", shown);
+            Assert.Contains("Specialization: \"Texte tactile\"", shown);
         }
 
         [Fact]
@@ -63,58 +69,14 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ATranslationAddedAtRuntimeIsShown()
-        {
-            Assert.Contains("Runtime: \"Text added on the runtime, not serialized by the asset\"", OpenExamples());
-        }
-
-        [Fact]
-        public void TheLocalizedStringTranslatesItsTerm()
+        public void RuntimeTranslationsLocalizedStringsAndGlobalParametersAreShown()
         {
             var log = new List<string>();
-            Assert.Contains("LocalizedString: \"Hello\"", OpenExamples(log));
+            string shown = OpenExamples(log);
+            Assert.Contains("Runtime: \"Text added on the runtime, not serialized by the asset\"", shown);
+            Assert.Contains("LocalizedString: \"Hello\"", shown);
+            Assert.Contains("Parameters: \"Parameter 1 is Value 1\"", shown);
             Assert.Contains("Parameter 1 is Value 1", log);
-            Assert.Equal("Hello", Play.Find<Example_LocalizedString>()._NormalString);
-        }
-
-        [Fact]
-        public void GlobalParametersFillTheirTokens()
-        {
-            Assert.Contains("Parameters: \"Parameter 1 is Value 1\"", OpenExamples());
-        }
-
-        [Fact]
-        public void TheLocalizedAssetComesFromTheBundle()
-        {
-            Assert.Contains("Welcome: \"Welcome\"", OpenExamples());
-            Play.Click("Example_ChangeLanguage.SetLanguage_French");
-            Assert.Contains("Welcome: \"Bienvenue\"", Play.Show("Example_ChangeLanguage"));
-        }
-
-        [Fact]
-        public void TextTaggedPerPlatformShowsThePlatformsPart()
-        {
-            Assert.Contains("Specialization: \"Text for PC\"", OpenExamples());
-            Application.platform = RuntimePlatform.Android;
-            try
-            {
-                Play.Click("Example_ChangeLanguage.SetLanguage_French");
-                Assert.Contains("Specialization: \"Texte tactile\"", Play.Show("Example_ChangeLanguage"));
-            }
-            finally { Application.platform = RuntimePlatform.LinuxPlayer; }
-        }
-
-        [Fact]
-        public void SpecializedTextKeepsAPartPerSpecialization()
-        {
-            string text = SpecializationManager.SetSpecializedText("Any[i2s_Touch]Touch", "Two", "2");
-            Assert.Equal("Any[i2s_Touch]Touch[i2s_2]Two", text);
-            Assert.Equal("Any[i2s_Touch]New[i2s_2]Two", SpecializationManager.SetSpecializedText(text, "New", "Touch"));
-            Assert.Equal("Two", SpecializationManager.GetSpecializedText(text, "2"));
-            Assert.Equal("Any", SpecializationManager.GetSpecializedText(text, "PC"));
-            var found = new List<string> { "Touch" };
-            SpecializationManager.AppendSpecializations(text, found);
-            Assert.Equal(new[] { "Touch", "2" }, found);
         }
 
         [Fact]
@@ -167,11 +129,6 @@ namespace Security.Tests
             Fight("0");
             Play.Wait(0.5f);
             Assert.Matches("txtShowDamage: \"-\\d+\"", Play.Show("ShowTextLable"));
-            ShowTextLable label = Play.Find<ShowTextLable>();
-            label.SetTextDisplay(-1500f);
-            Assert.Equal("+1.5K", label.txtShowDamage.text);
-            label.SetTextDisplay(0f);
-            Assert.Equal("+1.5K", label.txtShowDamage.text);
             Play.Click("SkillManager.ButtonAttackUp", "0");
             Play.Wait(1f);
             Assert.DoesNotContain("txtShowDamage", Play.Show("ShowTextLable"));

@@ -12,21 +12,23 @@ namespace Security.Tests
 {
     public class ServerTests
     {
+        /// <summary>The settings of a new player signed in to the store with a new Google account.</summary>
         static DataController OpenSettings()
         {
             Play.Boot();
+            Environment.SetEnvironmentVariable("SOCIAL_USER_ID", "g" + Guid.NewGuid().ToString("N"));
             Play.Click("TouchToPlay.BtnTouchToPlay");
             Play.Wait(1.5f);
             Play.Click("MenuController.BtnSetting");
+            Play.Click("SettingPanel.BtnLoginGG");
             return DataController.instance;
         }
 
-        /// <summary>Posts the profile as a player signed in with a new Google id, then forgets what was sent.</summary>
+        /// <summary>Posts the profile, then forgets what was sent.</summary>
         static void SaveOnServer(DataController data, string firstLogin = null)
         {
-            data.player.googleId = "g" + Guid.NewGuid().ToString("N");
             data.saveInfoServer.first_loginClient = firstLogin;
-            Play.Click("SettingPanel.BtnSave", "7");
+            Play.Click("SettingPanel.BtnSave", "0");
             data.saveInfoServer.coinClient = 0;
             data.saveInfoServer.userlevelClient = 0;
             data.saveInfoServer.saveOnlyId = "";
@@ -61,7 +63,7 @@ namespace Security.Tests
             Assert.Equal(1, data.saveInfoServer.userlevelClient);
             Play.Click("SettingPanel.CloseMe");
             Play.Click("MenuController.BtnSetting");
-            Assert.Contains("ID: 7", Play.Show("SettingPanel"));
+            Assert.Contains("ID: 0", Play.Show("SettingPanel"));
         }
 
         [Fact]
@@ -102,7 +104,7 @@ namespace Security.Tests
             try
             {
                 OpenSettings();
-                Play.Click("SettingPanel.BtnSave", "7");
+                Play.Click("SettingPanel.BtnSave", "0");
                 Play.Wait(0.1f);
                 Assert.Contains("Lỗi xảy ra, vui lòng thử lại sau", Play.Show("WarningPanel"));
             }
