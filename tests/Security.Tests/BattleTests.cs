@@ -259,10 +259,10 @@ namespace Security.Tests
             Play.Click("Gamecontroller.BtnPause");
             Assert.Equal(0f, Time.timeScale);
             Assert.Contains("Quest0: \"Defeat enemies 0/1\"", Play.Show("UI_Pause"));
-            UI_Pause pause = Play.Find<UI_Pause>();
-            pause.slMusic.value = 0.5f;
-            Play.Click("UI_Pause.SlMusic");
+            Play.Click("Slider#0.set_value", "0.5");
+            Play.Click("Slider#1.set_value", "0.4");
             Assert.Equal(0.5, data.player.music);
+            Assert.Equal(0.4, data.player.sound, 3);
             Assert.Equal(0.5f, Gamecontroller.instance._musicgameplay.music.volume);
             Play.Click("UI_Pause.BtnResume");
             Assert.Equal(1f, Time.timeScale);
@@ -316,6 +316,29 @@ namespace Security.Tests
             Play.Click("UI_Pause.BtnRestart");
             Play.Wait(2);
             Assert.Null(Play.Find<TutorialIngame>());
+        }
+
+        [Fact]
+        public void AHeroThatJumpsAndDashesIntoTheEnemiesLandsAndAttacksOnTheGroundAgain()
+        {
+            EnterLevel();
+            Play.Wait(2);
+            Type("joystick 1 0");
+            Play.Click("SkillManager.ButtonAttackDown", "2");
+            Play.Wait(0.2f);
+            Assert.Equal(1, Gamecontroller.instance.numberUseFlashattack);
+            Play.Wait(1);
+            Play.Click("SkillManager.ButtonAttackDown", "1");
+            Play.Wait(0.2f);
+            Play.Click("SkillManager.ButtonAttackDown", "2");
+            Play.Wait(0.5f);
+            Type("joystick 0 0");
+            Play.Wait(2);
+            Assert.False(Hero.isJump);
+            int sounds = AudioSource.Played.Count;
+            Play.Click("SkillManager.ButtonAttackDown", "0");
+            Play.Wait(0.3f);
+            Assert.Contains("hero1_atk1", AudioSource.Played.Skip(sounds));
         }
 
         [Fact]

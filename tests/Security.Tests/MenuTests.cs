@@ -56,6 +56,7 @@ namespace Security.Tests
         {
             Menu();
             Play.Click("MenuController.BtnSetting");
+            Assert.Equal("btn_0", AudioSource.Played[AudioSource.Played.Count - 1]);
             Assert.Contains("title0: \"Setting\"", Play.Show("SettingPanel"));
             Play.Click("SettingPanel.CloseMe");
             Assert.DoesNotContain("SettingPanel", Play.Show());

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -125,9 +126,12 @@ namespace Security.Tests
             Assert.False(data.player.firstPurchased);
             Assert.Equal(1000.0, data.player.gold);
 
+            var log = new List<string>();
+            Application.logMessageReceived += (text, trace, type) => log.Add(text);
             Play.Click("MenuController.BtnShop");
             Play.Click("ShopPanel.ChangeTab", "1");
-            Play.Click("Purchaser.BuyProductID", "gems_100_i");
+            Play.Click("BouderPackShop.BtnBuy");
+            Assert.Contains("[iap] gems_25 unpaid", log);
             Assert.Equal(100.0, data.player.diamond);
         }
 
@@ -264,9 +268,12 @@ namespace Security.Tests
             Assert.Equal(100.0, data.player.diamond);
             Assert.Empty(Example.Commands.Active("CostumePackPopUp"));
 
+            var log = new List<string>();
+            Application.logMessageReceived += (text, trace, type) => log.Add(text);
             Play.Click("MenuController.BtnCostumePack");
             Assert.Contains("nameHeroText: \"Shadow\"", Play.Show("CostumePackPopUp"));
             Play.Click("CostumePackPopUp.BtnBuy");
+            Assert.Contains("[iap] costume_pack unpaid", log);
             Assert.False(data.saveHero[0].costumeUnlock[2]);
             Assert.Equal(100.0, data.player.diamond);
         }
