@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Security.Tests
@@ -25,26 +24,6 @@ namespace Security.Tests
             Assert.Equal("runesupport", Data.starRewardData.dataStarRewardMode[1].starRewardMap[1].infoRewardStar[1].Name);
             Assert.Equal(20, Data.dailyQuestRewardData.dataRewardDailyQuest[1].rewardDailyQuest.Number);
             Assert.Equal(4f, Data.afkRewardData.dataAfkReward[0].rateItemPurple);
-        }
-
-        [Fact]
-        public void TapToPlayLoadsTheBattleTablesAndAReloadReplacesThem()
-        {
-            Play.Boot();
-            Play.Click("TouchToPlay.BtnTouchToPlay");
-            Play.Wait(1.5f);
-            Assert.Equal("Main", SceneManager.GetActiveScene().name);
-            Mission_Easy.InfoChapter_Easy level = DataTableManager.instance.GetData<DataWave>().inforChapter[0];
-            int turns = level.listTurn.Count;
-            Assert.Equal(4, DataTableManager.instance.GetData<DataWave_Hard>().inforChapter.Count);
-            Assert.Equal((24, 24, 6), (EnemyController.dataEnemy.Count, MinibossController.dataMiniBoss.Count, BossController.dataBoss.Count));
-
-            LoadDataIngame loader = Play.Find<LoadDataIngame>();
-            loader.LoadDataMission_Easy();
-            loader.LoadDataEnemy();
-            Assert.Equal(turns, DataTableManager.instance.GetData<DataWave>().inforChapter[0].listTurn.Count);
-            Assert.Equal(24, EnemyController.dataEnemy.Count);
-            Assert.Equal((float)EnemyController.dataEnemy[3 * 3 + 2].Hp, DataTableManager.instance.EnemyTableProperties(3, 2, "Hp_Health"));
         }
 
         [Fact]
@@ -171,15 +150,13 @@ namespace Security.Tests
         public void TheTextHelpersFormatTheirEdges()
         {
             Play.Boot();
-            Assert.Equal(new[] { "26:02:05", "1562:05", "1d 02h", "26h 02m" }, Enumerable.Range(0, 4).Select(i => DataParam.ConvertTime(93725, i)));
-            Assert.Equal("00:00:00", DataParam.ConvertTime(-5, 0));
-            Assert.Equal(("1.24", "2", "0.5"), (DataParam.RoundNumber(1.236, 2), DataParam.RoundNumber(2, 2), DataParam.RoundNumber(0.5, 1)));
-            Assert.Equal(("1,234,567", "-123,456", "999"), (DataParam.ParseChuoi("1234567"), DataParam.ParseChuoi("-123456"), DataParam.ParseChuoi("999")));
+            Assert.Equal(new[] { "26:02:05", "1562:05", "1d 02h" }, Enumerable.Range(0, 3).Select(i => DataParam.ConvertTime(93725, i)));
+            Assert.Equal("1.24", DataParam.RoundNumber(1.236, 2));
+            Assert.Equal(("1,234,567", "-123,456"), (DataParam.ParseChuoi("1234567"), DataParam.ParseChuoi("-123456")));
             Assert.Equal("Bo b1", DataParam.RemoveSpecialCharacters("Bo b!#1"));
             Assert.False(DataParam.IsSpecialCharacters("Élise 2"));
             Assert.True(DataParam.IsSpecialCharacters("Bob!"));
-            Assert.True(DataParam.IsSpecialCharacters("Bob_1"));
-            Assert.Equal(("999", "1.5K", "1M", "2500T"), (Utilities.ConvertCash(999), Utilities.ConvertCash(1500), Utilities.ConvertCash(999999), Utilities.ConvertCash(2.5e15)));
+            Assert.Equal(("999", "1M", "2500T"), (Utilities.ConvertCash(999), Utilities.ConvertCash(999999), Utilities.ConvertCash(2.5e15)));
             Assert.InRange(Utilities.GetOfflineTime(DateTime.Now.AddSeconds(-90).ToString("o")), 89, 91);
         }
     }

@@ -7,7 +7,7 @@ namespace Security.Tests
     public class LoadingTests
     {
         [Fact]
-        public void TapToPlayLoadsTheBattleTablesThenGoesOnToMain()
+        public void TapToPlayLoadsTheBattleTablesThenGoesOnToMainAndEachLoadReplacesThem()
         {
             Play.Boot();
             Assert.Contains("Tap to play", Play.Show("TouchToPlay"));
@@ -20,8 +20,16 @@ namespace Security.Tests
 
             Play.Wait(1f);
             Assert.Equal("Main", SceneManager.GetActiveScene().name);
-            Assert.NotEmpty(EnemyController.dataEnemy);
-            Assert.NotEmpty(BossController.dataBoss);
+            int turns = DataTableManager.instance.GetData<DataWave>().inforChapter[0].listTurn.Count;
+            Assert.Equal(4, DataTableManager.instance.GetData<DataWave_Hard>().inforChapter.Count);
+            Assert.Equal((24, 24, 6), (EnemyController.dataEnemy.Count, MinibossController.dataMiniBoss.Count, BossController.dataBoss.Count));
+            Assert.Equal((float)EnemyController.dataEnemy[3 * 3 + 2].Hp, DataTableManager.instance.EnemyTableProperties(3, 2, "Hp_Health"));
+
+            Play.Click("MenuController.BtnAfk");
+            Play.Wait(1.5f);
+            Assert.Equal("Afk", SceneManager.GetActiveScene().name);
+            Assert.Equal(turns, DataTableManager.instance.GetData<DataWave>().inforChapter[0].listTurn.Count);
+            Assert.Equal(24, EnemyController.dataEnemy.Count);
         }
     }
 }
