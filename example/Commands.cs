@@ -3,7 +3,8 @@
 //                             that type, if it is shown and interactable (all its calls fire); a public
 //                             handler that no button calls is called (a pointer handler such as
 //                             SkillSlot.OnPointerDown gets the pointer event; a control's setter such as
-//                             Slider.set_value); Type#N: the N-th active one (0-based, in creation order)
+//                             Slider.set_value) if its component is shown; Type#N: the N-th active one
+//                             (0-based, in creation order)
 //   wait SECONDS              runs frames
 //   key CODE                  presses a key for one frame
 //   touch X Y                 touches the world at (X, Y): OnMouseDown on what is there
@@ -77,7 +78,8 @@ namespace Example
             int hash = typeName.IndexOf('#'), nth = hash < 0 ? 0 : int.Parse(typeName.Substring(hash + 1));
             if (hash >= 0) typeName = typeName.Substring(0, hash);
             MonoBehaviour component = Active(typeName).Skip(nth).FirstOrDefault();
-            if (component == null && hash < 0) // a button may call a closed panel's method, e.g. SelectChapterController.OpenMe
+            bool closed = component == null;
+            if (closed && hash < 0) // a shown button may call a closed panel's method, e.g. SelectChapterController.OpenMe
                 component = EngineHost.LiveObjects().SelectMany(g => g.GetComponents<MonoBehaviour>()).FirstOrDefault(c => Names(c.GetType()).Contains(typeName));
             if (component == null)
             {
@@ -99,9 +101,10 @@ namespace Example
                 .Where(b => b.onClick.PersistentCalls.Any(c => c.target == component && c.methodName == methodName)).ToList();
             Button shown = buttons.FirstOrDefault(b => b.gameObject.activeInHierarchy && b.enabled && b.interactable
                 && b.onClick.PersistentCalls.Any(c => c.target == component && c.methodName == methodName && c.arguments.SequenceEqual(values)));
-            if (buttons.Count > 0 && shown == null || buttons.Count == 0 && !method.IsPublic)
+            if (buttons.Count > 0 && shown == null || buttons.Count == 0 && (closed || !method.IsPublic))
             {
-                Console.WriteLine("nothing tapped: " + (buttons.Count > 0 ? "no shown button calls " + target + " " + string.Join(" ", args) : "no button calls " + target));
+                Console.WriteLine("nothing tapped: " + (buttons.Count > 0 ? "no shown button calls " + target + " " + string.Join(" ", args)
+                    : closed ? typeName + " is not shown" : "no button calls " + target));
                 return;
             }
             try
