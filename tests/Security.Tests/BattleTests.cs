@@ -61,7 +61,7 @@ namespace Security.Tests
             Assert.Equal(StateGame.GamePlay, Gamecontroller.stategame);
             Assert.Contains("txtTotalhpslot1: \"200/200\"", Play.Show("HealthBar_Herocontrol"));
             Assert.Equal(Vector3.one, Gamecontroller.instance._joystick.transform.parent.localScale);
-            Assert.Equal(25, DataController.instance.player.stamina);
+            Assert.Equal(45, DataController.instance.player.stamina);
             Debug.LogError("boom");
             Assert.Contains(Firebase.Analytics.FirebaseAnalytics.Logged, e => e.StartsWith("ERROR_EVENT") && e.Contains("boom"));
         }
@@ -97,7 +97,7 @@ namespace Security.Tests
             Play.Click("UI_Victory.BtnNext");
             Play.Wait(2);
             Assert.Contains("Wave: \"1-2\"", Play.Show());
-            Assert.Equal(20, data.player.stamina);
+            Assert.Equal(40, data.player.stamina);
             Assert.Equal(1, data.player.currentLevelMap);
             Assert.Equal(0, data.player.showUnlockPopUp);
             Win();
@@ -218,7 +218,7 @@ namespace Security.Tests
             Assert.Contains("defeat_sound", AudioSource.Played);
             Play.Click("UI_Defeat.BtnReplay");
             Play.Wait(2);
-            Assert.Equal(20, data.player.stamina);
+            Assert.Equal(40, data.player.stamina);
             Assert.Null(Play.Find<UI_Defeat>());
             Play.Click("Gamecontroller.BtnPause");
             Play.Click("UI_Pause.BtnHome");
@@ -270,7 +270,7 @@ namespace Security.Tests
             Play.Click("Gamecontroller.BtnPause");
             Play.Click("UI_Pause.BtnRestart");
             Play.Wait(2);
-            Assert.Equal(20, data.player.stamina);
+            Assert.Equal(40, data.player.stamina);
             Assert.Equal(0.5f, Gamecontroller.instance._musicgameplay.music.volume);
         }
 

@@ -92,7 +92,7 @@ namespace Security.Tests
             Player player = DataController.instance.player;
             Play.Click("CampainPanel.BtnChangeMap", "true");
             Play.Click("CampainPanel.BtnPlay");
-            Assert.Equal(25, player.stamina);
+            Assert.Equal(45, player.stamina);
             Assert.Equal((1, 0, 0), (player.currentMap, player.currentMode, player.currentLevelMap));
             Play.Wait(2f);
             Assert.Equal("GamePlay", SceneManager.GetActiveScene().name);
@@ -111,25 +111,25 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void BoosterUnlocksHeroesForStaminaNotForAnAdThatIsNeverReady()
+        public void ANewProfilesStaminaPaysTheBoosterForHeroTwoNotAnAdThatIsNeverReady()
         {
             CampainPanel panel = Open();
             DataController data = DataController.instance;
             Assert.True(panel.bouderBooster.activeSelf);
             Play.Click("CampainPanel.BtnClaimBooster1ByVideo");
             Assert.Contains("Not available", Notice());
-            Play.Click("CampainPanel.BtnClaimBooster1ByStamina");
+            Play.Click("CampainPanel.BtnClaimBooster10ByStamina");
             Assert.Contains("Not enough stamina", Notice());
             Assert.Equal(0, data.unlockHero2);
-            Assert.Equal(30, data.player.stamina);
+            Assert.Equal(50, data.player.stamina);
 
-            data.player.stamina = 400;
             Play.Click("CampainPanel.BtnClaimBooster1ByStamina");
             Assert.Contains("UNLOCKED NEW HERO!", Notice());
             Assert.Equal(5, data.unlockHero2);
             Assert.Equal(new[] { 0, 1 }, data.player.currentHero);
-            Assert.Equal(350, data.player.stamina);
+            Assert.Equal(0, data.player.stamina);
             Assert.False(panel.bouderBooster.activeSelf);
+            data.player.stamina = 350;
             Play.Click("CampainPanel.BtnClaimBooster10ByStamina");
             Assert.Equal(50, data.player.stamina);
             Assert.Equal("35", data.player.firstRewardabc);

@@ -52,7 +52,7 @@ namespace Security.Tests
         {
             Play.Boot();
             Assert.Equal(1, PlayerPrefs.GetInt(DataController.PLAYERLOADDATA));
-            Assert.Equal((1000d, 100d, 30, 1), (Data.player.gold, Data.player.diamond, Data.player.stamina, Data.player.currentLevel));
+            Assert.Equal((1000d, 100d, 50, 1), (Data.player.gold, Data.player.diamond, Data.player.stamina, Data.player.currentLevel));
             Assert.Equal(new[] { true, false }, Data.saveHero.Select(h => h.Unlock));
             Assert.Equal(new[] { true, false, false }, Data.saveHero[0].costumeUnlock);
             Assert.True(Data.saveChapter.infoMode[0].infoMap[0].infoLevel[0].unlockLevel);
@@ -143,7 +143,7 @@ namespace Security.Tests
 
             Data.player.stamina = 3;
             Assert.True(Data.AddExpUser(150));
-            Assert.Equal((2, 50d, 32), (Data.player.currentLevel, Data.player.currentExp, Data.player.stamina));
+            Assert.Equal((2, 50d, 52), (Data.player.currentLevel, Data.player.currentExp, Data.player.stamina));
             Assert.False(Data.AddExpUser(10));
         }
 
@@ -152,10 +152,10 @@ namespace Security.Tests
         {
             Play.Boot();
             Assert.False(Data.SpendGold(1001));
-            Assert.False(Data.SpendStamina(31));
+            Assert.False(Data.SpendStamina(51));
             Assert.True(Data.SpendDiamond(100));
             Assert.False(Data.SpendDiamond(1));
-            Assert.Equal((1000d, 30, 0d), (Data.player.gold, Data.player.stamina, Data.player.diamond));
+            Assert.Equal((1000d, 50, 0d), (Data.player.gold, Data.player.stamina, Data.player.diamond));
 
             Data.AddReward("Key", 1, 2);
             Assert.False(Data.SpendItem(TYPEITEM.KEY, 1, 3));
