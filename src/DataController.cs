@@ -35,6 +35,11 @@ public class DataController : MonoBehaviour
 	/// </summary>
 	public const string PLAYERLOADDATA = "PlayerLoadData";
 
+	/// <summary>
+	/// Seconds for one point of stamina to come back (counted from Player.timeOutPlayCalculateStamina).
+	/// </summary>
+	public const int TIMEREFILLSTAMINA = 300;
+
 	#region Tables
 	public HeroData heroData;
 	public ItemData itemData;
@@ -254,6 +259,7 @@ public class DataController : MonoBehaviour
 	{
 		bool firstRun = PlayerPrefs.GetInt(PLAYERLOADDATA) == 0;
 		player = Read(DataParam.PLAYER, NewPlayer);
+		RefillStamina();
 		saveHero = Read(DataParam.SAVEHERODATA, () => heroData.dataHero.Select((data, i) => NewHero(i)).ToList());
 		saveWeapon = Read(DataParam.SAVEWEAPON, () => new List<SaveItem>());
 		saveArmorAndHelm = Read(DataParam.SAVEARMORANDHELM, () => new List<SaveItem>());
@@ -512,12 +518,26 @@ public class DataController : MonoBehaviour
 
 	public bool SpendStamina(int value)
 	{
+		RefillStamina();
 		if (player.stamina < value)
 		{
 			return false;
 		}
 		AddStamina(-value);
 		return true;
+	}
+
+	/// <summary>
+	/// One point for each TIMEREFILLSTAMINA seconds since timeOutPlayCalculateStamina, up to
+	/// MaxStamina(); the mark moves on by the points given, or to now once stamina is full.
+	/// </summary>
+	private void RefillStamina()
+	{
+		int points = (int)((DateTime.Now - player.timeOutPlayCalculateStamina).TotalSeconds / TIMEREFILLSTAMINA);
+		int given = Mathf.Clamp(MaxStamina() - player.stamina, 0, points);
+		player.stamina += given;
+		player.timeOutPlayCalculateStamina = player.stamina >= MaxStamina() ? DateTime.Now : player.timeOutPlayCalculateStamina.AddSeconds(given * TIMEREFILLSTAMINA);
+		SaveData(DataParam.PLAYER);
 	}
 
 	public void AddSoul(int value)

@@ -111,6 +111,31 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void StaminaRefillsAPointAnIntervalSinceTheSavedMarkUpToTheCap()
+        {
+            Open(data => data.player.stamina = 0);
+            Play.Click("CampainPanel.BtnPlay");
+            Assert.Contains("Not enough stamina", Notice());
+
+            DataController.instance.player.timeOutPlayCalculateStamina = DateTime.Now.AddSeconds(-7.5 * DataController.TIMEREFILLSTAMINA);
+            DataController.instance.SaveData(DataParam.PLAYER);
+            Play.Restart();
+            Player player = DataController.instance.player;
+            Assert.Equal(7, player.stamina);
+            Assert.InRange((DateTime.Now - player.timeOutPlayCalculateStamina).TotalSeconds, 150, 160);
+            Play.Click("TouchToPlay.BtnTouchToPlay");
+            Play.Wait(2f);
+            Play.Click("MenuController.BtnCampain");
+            Play.Click("CampainPanel.BtnPlay");
+            Assert.Equal(2, player.stamina);
+
+            player.timeOutPlayCalculateStamina = DateTime.MinValue;
+            DataController.instance.SaveData(DataParam.PLAYER);
+            Play.Restart();
+            Assert.Equal(50, DataController.instance.player.stamina);
+        }
+
+        [Fact]
         public void ANewProfilesStaminaPaysTheBoosterForHeroTwoNotAnAdThatIsNeverReady()
         {
             CampainPanel panel = Open();

@@ -168,6 +168,16 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void StaminaSpentFromFullRefillsFromTheSpendingNotFromAnOldMark()
+        {
+            Play.Boot();
+            Data.player.timeOutPlayCalculateStamina = DateTime.Now.AddDays(-1);
+            Assert.True(Data.SpendStamina(5));
+            Play.Restart();
+            Assert.Equal(45, Data.player.stamina);
+        }
+
+        [Fact]
         public void TheTextHelpersFormatTheirEdges()
         {
             Play.Boot();
