@@ -282,7 +282,7 @@ public partial class Gamecontroller
     }
 
     /// <summary>
-    /// Pays the level: gold (plus the team's gold bonus), user and hero exp, the first-clear rewards
+    /// Pays the level: gold (plus the team's gold bonus), diamonds, user and hero exp, the first-clear rewards
     /// the first time or else each second reward by its rate, the soul by its rate; saves the stars
     /// and unlocks the next level.
     /// </summary>
@@ -294,6 +294,7 @@ public partial class Gamecontroller
         expUserReward = level.Exp_user;
         expHeroReward = level.Exp_hero;
         _datacontrol.AddGold(goldReward);
+        _datacontrol.AddDiamond(level.Diamond);
         _datacontrol.AddExpUser(expUserReward);
         crrLvUser = _datacontrol.player.currentLevel;
         for (int i = 0; i < totalHero; i++)

@@ -67,16 +67,17 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ClearingBothWavesWinsAndPaysTheLevel()
+        public void ClearingBothWavesWinsAndPaysTheLevelsGoldAndDiamonds()
         {
             DataController data = EnterLevel();
-            double gold = data.player.gold;
+            double gold = data.player.gold, diamond = data.player.diamond;
             Win();
             string victory = Play.Show("UI_Victory");
             Assert.Contains("Stage 1-1", victory);
             Assert.Contains("txtCoinX: \"+200\"", victory);
             Assert.Contains("weapon x1", victory);
             Assert.Equal(gold + 200, data.player.gold);
+            Assert.Equal(diamond + 5, data.player.diamond);
             Assert.Equal(50, data.player.currentExp);
             Assert.Equal(40, data.saveHero[0].currentExp);
             List<SaveChapter.InfoLevel> levels = data.saveChapter.infoMode[0].infoMap[0].infoLevel;
