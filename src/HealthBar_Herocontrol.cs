@@ -68,7 +68,7 @@ public class HealthBar_Herocontrol : MonoBehaviour
 
 	/// <summary>
 	/// The team is the profile's heroes: slot 1 shows the hero in play, slot 2 (and the swap button)
-	/// the other one, at full HP until it fights.
+	/// the other one, at full HP until it fights. The HP texts show while the HP-text setting is on.
 	/// </summary>
 	private void Start()
 	{
@@ -78,6 +78,8 @@ public class HealthBar_Herocontrol : MonoBehaviour
 		current_heroselected = 0;
 		iconHero1.sprite = lstSpriteHero_iconhealbar[heroSelected[0]];
 		maskCountdown.SetActive(false);
+		txtTotalhpslot1.gameObject.SetActive(DataController.instance.player.displayHpText);
+		txtTotalhpslot2.gameObject.SetActive(DataController.instance.player.displayHpText);
 		bool twoHeroes = heroSelected.Count > 1;
 		slotHealbar2.SetActive(twoHeroes);
 		btnSwapHero.SetActive(twoHeroes);

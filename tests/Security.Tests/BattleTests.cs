@@ -67,6 +67,23 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void TheHpTextSettingOffHidesTheHerosHpTextInBattle()
+        {
+            Play.Boot();
+            Play.Click("TouchToPlay.BtnTouchToPlay");
+            Play.Wait(2);
+            Play.Click("MenuController.BtnSetting");
+            Play.Click("Toggle.set_isOn", "false");
+            Play.Click("SettingPanel.CloseMe");
+            Play.Click("MenuController.BtnCampain");
+            Play.Click("CampainPanel.BtnPlay");
+            Play.Wait(2);
+            string shown = Play.Show("HealthBar_Herocontrol");
+            Assert.Contains("iconHero1", shown);
+            Assert.DoesNotContain("txtTotalhpslot1", shown);
+        }
+
+        [Fact]
         public void ClearingBothWavesWinsAndPaysTheLevelsGoldAndDiamonds()
         {
             DataController data = EnterLevel();
