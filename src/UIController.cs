@@ -79,8 +79,12 @@ public class UIController : MonoBehaviour
 		messageNotif.OpenMe("Purchase fail");
 	}
 
+	/// <summary>
+	/// A skin the store granted shows as owned on the hero screen.
+	/// </summary>
 	public void SkinLoader()
 	{
+		_menuController.heroAndSkillPanel.DisplaySkins();
 	}
 
 	public static UIController instance;

@@ -328,6 +328,21 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void ASkinTheStoreGrantsShowsAsOwnedOnTheOpenHeroScreen()
+        {
+            Play.Boot();
+            Play.Click("TouchToPlay.BtnTouchToPlay");
+            Play.Wait(2f);
+            Play.Click("MenuController.BtnHeroAndSkill");
+            BouderSkin tile = MenuController.instance.heroAndSkillPanel.bouderSkins[2];
+            Assert.True(tile.btnBuyByIAP.activeSelf);
+            Data.saveHero[0].costumeUnlock[2] = true; // as Purchaser.ProcessPurchase grants skin_0_2
+            Play.Click("UIController.SkinLoader");
+            Assert.True(tile.btnUse.activeSelf);
+            Assert.False(tile.btnBuyByIAP.activeSelf);
+        }
+
+        [Fact]
         public void AHeroLevelledUpByTheAfkClaimShowsItsOldAndNewStatsWithRetreatLockedUntilClosed()
         {
             Play.Boot();
