@@ -767,6 +767,7 @@ public class InventoryPanel : PropertiesForPanel
 	/// <summary>
 	/// Does nothing unless both side panels are set. The side panels slide in from x -376 and x 376
 	/// over 0.2 seconds, and the panel opens on the current tab with fuse closed.
+	/// The equip slots show the hero's gear.
 	/// </summary>
 	public void OpenMe()
 	{
@@ -781,6 +782,7 @@ public class InventoryPanel : PropertiesForPanel
 		this.panelLeft.transform.localPosition = new Vector3(-376f, 0f, 0f);
 		this.panelRight.transform.localPosition = new Vector3(376f, 0f, 0f);
 		this.DisplayTotalSlot();
+		this.DisplayAllItemInEquip();
 		this.panelLeft.transform.localScale = Vector3.one;
 		this.tableInfoSmall.rect.pivot = new Vector2(0f, 0.5f);
 		this.tableInfoSmall.rect.anchoredPosition = new Vector2(-20f, 0f);

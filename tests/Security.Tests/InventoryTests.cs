@@ -69,6 +69,19 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void AfterARestartTheWornGearShowsInItsEquipSlot()
+        {
+            OpenBag(("weapon", 0, 1));
+            Card(0);
+            Play.Click("InfoItemPanelInventory.BtnEquip");
+            Play.Restart();
+            Play.Click("TouchToPlay.BtnTouchToPlay");
+            Play.Wait(2f);
+            Play.Click("MenuController.BtnInventory");
+            Assert.Equal("Iron Sword", Play.Find<InventoryPanel>().bouderEquipInventorys[0].myItem.Name);
+        }
+
+        [Fact]
         public void AnItemsCardComparesItWithWhatTheHeroWears()
         {
             InventoryPanel inv = OpenBag(("weapon", 0, 1), ("weapon", 1, 1));
