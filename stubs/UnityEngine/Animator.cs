@@ -17,6 +17,8 @@
 //         a number set non-zero) or "P=V" (V compared with the value as text: true/false, 2, 0.5).
 //         SetTrigger/SetBool/SetInteger/SetFloat of a parameter that is itself a state's name enter
 //         that state the same way.
+// from    Animator only: the states its "on" (or its name) enters it from, as a Unity transition's
+//         sources; from any state when absent.
 // next    Animator only: the state entered when a non-looping state ends (else it holds its end).
 // events  at "time" seconds into the state: Animator calls the method "name" on the MonoBehaviours of
 //         its object, with the "int", "float" or "string" argument given; Spine raises Event with
@@ -59,6 +61,7 @@ namespace UnityEngine
         public bool loop;
         public string[] tags = new string[0];
         public string[] on = new string[0];
+        public string[] from;
         public string next;
         public List<AnimEvent> events = new List<AnimEvent>();
     }
@@ -199,7 +202,7 @@ namespace UnityEngine
             bool truthy = !(text == "false" || text == "0");
             AnimState s = run.file?.states.FirstOrDefault(st =>
                 st.name == name && truthy || st.on.Any(c => c == name && truthy || c == name + "=" + text));
-            if (s == null) return;
+            if (s == null || s.from != null && !s.from.Contains(run.play?.state.name)) return;
             if (trigger) run.parameters.Remove(name);
             if (trigger || run.play == null || run.play.state != s) Enter(s);
         }
