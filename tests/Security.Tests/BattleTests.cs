@@ -61,22 +61,40 @@ namespace Security.Tests
             Assert.Equal(StateGame.GamePlay, Gamecontroller.stategame);
             Assert.Contains("txtTotalhpslot1: \"200/200\"", Play.Show("HealthBar_Herocontrol"));
             Assert.Equal(Vector3.one, Gamecontroller.instance._joystick.transform.parent.localScale);
-            Assert.Equal(25, DataController.instance.player.stamina);
+            Assert.Equal(45, DataController.instance.player.stamina);
             Debug.LogError("boom");
             Assert.Contains(Firebase.Analytics.FirebaseAnalytics.Logged, e => e.StartsWith("ERROR_EVENT") && e.Contains("boom"));
         }
 
         [Fact]
-        public void ClearingBothWavesWinsAndPaysTheLevel()
+        public void TheHpTextSettingOffHidesTheHerosHpTextInBattle()
+        {
+            Play.Boot();
+            Play.Click("TouchToPlay.BtnTouchToPlay");
+            Play.Wait(2);
+            Play.Click("MenuController.BtnSetting");
+            Play.Click("Toggle.set_isOn", "false");
+            Play.Click("SettingPanel.CloseMe");
+            Play.Click("MenuController.BtnCampain");
+            Play.Click("CampainPanel.BtnPlay");
+            Play.Wait(2);
+            string shown = Play.Show("HealthBar_Herocontrol");
+            Assert.Contains("iconHero1", shown);
+            Assert.DoesNotContain("txtTotalhpslot1", shown);
+        }
+
+        [Fact]
+        public void ClearingBothWavesWinsAndPaysTheLevelsGoldAndDiamonds()
         {
             DataController data = EnterLevel();
-            double gold = data.player.gold;
+            double gold = data.player.gold, diamond = data.player.diamond;
             Win();
             string victory = Play.Show("UI_Victory");
             Assert.Contains("Stage 1-1", victory);
             Assert.Contains("txtCoinX: \"+200\"", victory);
             Assert.Contains("weapon x1", victory);
             Assert.Equal(gold + 200, data.player.gold);
+            Assert.Equal(diamond + 5, data.player.diamond);
             Assert.Equal(50, data.player.currentExp);
             Assert.Equal(40, data.saveHero[0].currentExp);
             List<SaveChapter.InfoLevel> levels = data.saveChapter.infoMode[0].infoMap[0].infoLevel;
@@ -97,7 +115,7 @@ namespace Security.Tests
             Play.Click("UI_Victory.BtnNext");
             Play.Wait(2);
             Assert.Contains("Wave: \"1-2\"", Play.Show());
-            Assert.Equal(20, data.player.stamina);
+            Assert.Equal(40, data.player.stamina);
             Assert.Equal(1, data.player.currentLevelMap);
             Assert.Equal(0, data.player.showUnlockPopUp);
             Win();
@@ -218,7 +236,7 @@ namespace Security.Tests
             Assert.Contains("defeat_sound", AudioSource.Played);
             Play.Click("UI_Defeat.BtnReplay");
             Play.Wait(2);
-            Assert.Equal(20, data.player.stamina);
+            Assert.Equal(40, data.player.stamina);
             Assert.Null(Play.Find<UI_Defeat>());
             Play.Click("Gamecontroller.BtnPause");
             Play.Click("UI_Pause.BtnHome");
@@ -270,7 +288,7 @@ namespace Security.Tests
             Play.Click("Gamecontroller.BtnPause");
             Play.Click("UI_Pause.BtnRestart");
             Play.Wait(2);
-            Assert.Equal(20, data.player.stamina);
+            Assert.Equal(40, data.player.stamina);
             Assert.Equal(0.5f, Gamecontroller.instance._musicgameplay.music.volume);
         }
 

@@ -69,6 +69,19 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void AfterARestartTheWornGearShowsInItsEquipSlot()
+        {
+            OpenBag(("weapon", 0, 1));
+            Card(0);
+            Play.Click("InfoItemPanelInventory.BtnEquip");
+            Play.Restart();
+            Play.Click("TouchToPlay.BtnTouchToPlay");
+            Play.Wait(2f);
+            Play.Click("MenuController.BtnInventory");
+            Assert.Equal("Iron Sword", Play.Find<InventoryPanel>().bouderEquipInventorys[0].myItem.Name);
+        }
+
+        [Fact]
         public void AnItemsCardComparesItWithWhatTheHeroWears()
         {
             InventoryPanel inv = OpenBag(("weapon", 0, 1), ("weapon", 1, 1));
@@ -331,6 +344,21 @@ namespace Security.Tests
             Assert.Equal(100, Data.player.diamond);
             Play.Click("BouderSkin#1.BtnUse");
             Assert.Equal(1, hero.costumeSelect);
+        }
+
+        [Fact]
+        public void ASkinTheStoreGrantsShowsAsOwnedOnTheOpenHeroScreen()
+        {
+            Play.Boot();
+            Play.Click("TouchToPlay.BtnTouchToPlay");
+            Play.Wait(2f);
+            Play.Click("MenuController.BtnHeroAndSkill");
+            BouderSkin tile = MenuController.instance.heroAndSkillPanel.bouderSkins[2];
+            Assert.True(tile.btnBuyByIAP.activeSelf);
+            Data.saveHero[0].costumeUnlock[2] = true; // as Purchaser.ProcessPurchase grants skin_0_2
+            Play.Click("UIController.SkinLoader");
+            Assert.True(tile.btnUse.activeSelf);
+            Assert.False(tile.btnBuyByIAP.activeSelf);
         }
 
         [Fact]
