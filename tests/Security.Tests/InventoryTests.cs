@@ -355,8 +355,9 @@ namespace Security.Tests
             Play.Click("MenuController.BtnHeroAndSkill");
             BouderSkin tile = MenuController.instance.heroAndSkillPanel.bouderSkins[2];
             Assert.True(tile.btnBuyByIAP.activeSelf);
-            Data.saveHero[0].costumeUnlock[2] = true; // as Purchaser.ProcessPurchase grants skin_0_2
-            Play.Click("UIController.SkinLoader");
+            UnityEngine.Purchasing.UnityPurchasing.TestPays = true;
+            Play.Click("BouderSkin#2.BtnBuyIAP");
+            Assert.True(Data.saveHero[0].costumeUnlock[2]);
             Assert.True(tile.btnUse.activeSelf);
             Assert.False(tile.btnBuyByIAP.activeSelf);
         }
