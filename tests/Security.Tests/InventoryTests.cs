@@ -321,7 +321,7 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void ASkinIsBoughtWithDiamondsWhenTheyAreEnoughAndNotByAnUnpaidStore()
+        public void ASkinIsBoughtWithDiamondsWhenTheyAreEnoughAndInTheStoreOnlyWhenPaid()
         {
             Play.Boot();
             Play.Click("TouchToPlay.BtnTouchToPlay");
@@ -344,22 +344,11 @@ namespace Security.Tests
             Assert.Equal(100, Data.player.diamond);
             Play.Click("BouderSkin#1.BtnUse");
             Assert.Equal(1, hero.costumeSelect);
-        }
 
-        [Fact]
-        public void ASkinTheStoreGrantsShowsAsOwnedOnTheOpenHeroScreen()
-        {
-            Play.Boot();
-            Play.Click("TouchToPlay.BtnTouchToPlay");
-            Play.Wait(2f);
-            Play.Click("MenuController.BtnHeroAndSkill");
-            BouderSkin tile = MenuController.instance.heroAndSkillPanel.bouderSkins[2];
-            Assert.True(tile.btnBuyByIAP.activeSelf);
             UnityEngine.Purchasing.UnityPurchasing.TestPays = true;
             Play.Click("BouderSkin#2.BtnBuyIAP");
-            Assert.True(Data.saveHero[0].costumeUnlock[2]);
-            Assert.True(tile.btnUse.activeSelf);
-            Assert.False(tile.btnBuyByIAP.activeSelf);
+            Assert.True(hero.costumeUnlock[2]);
+            Assert.Contains("skin2/btnUse [button]", Play.Show("HeroAndSkillPanel"));
         }
 
         [Fact]

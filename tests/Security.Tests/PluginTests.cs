@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Reflection;
 using Com.LuisPedroFonseca.ProCamera2D;
 using Example;
-using I2.Loc;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
