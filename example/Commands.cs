@@ -1,10 +1,10 @@
 // The typed commands of the start:
-//   click Type.Method [args]  a tap: on the button that calls that handler of the active component of
-//                             that type, if it is shown and interactable (all its calls fire); a public
-//                             handler that no button calls is called (a pointer handler such as
-//                             SkillSlot.OnPointerDown gets the pointer event; a control's setter such as
-//                             Slider.set_value) if its component is shown; Type#N: the N-th active one
-//                             (0-based, in creation order)
+//   click Type.Method [args]  a tap: on the button (or event trigger) that calls that handler of the
+//                             active component of that type, if it is shown and interactable (all its
+//                             calls fire); a pointer handler of a shown component (SkillSlot.OnPointerDown,
+//                             Button.OnPointerClick) gets the pointer event; a shown control's value is set
+//                             (Slider.set_value, Toggle.set_isOn, Dropdown.set_value, InputField.set_text);
+//                             nothing else is called; Type#N: the N-th active one (0-based, in creation order)
 //   wait SECONDS              runs frames
 //   key CODE                  presses a key for one frame
 //   touch X Y                 touches the world at (X, Y): OnMouseDown on what is there
@@ -17,6 +17,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -68,9 +69,10 @@ namespace Example
             for (; t != null; t = t.BaseType) yield return t.Name;
         }
 
-        /// <summary>A tap, then a frame: the shown, interactable button whose scene call is this handler
-        /// (on this component, with these arguments) fires every call it holds; a public handler that no
-        /// button calls is called as such a call would be; otherwise nothing is tapped and nothing changes.</summary>
+        /// <summary>A tap, then a frame: the shown, interactable button or event trigger whose scene call is this
+        /// handler (on this component, with these arguments) fires every call it holds; a pointer handler of a
+        /// shown component gets the pointer event; a shown control's value is set; otherwise nothing is tapped and
+        /// nothing changes.</summary>
         public static void Click(string target, string[] args)
         {
             int dot = target.LastIndexOf('.');
@@ -97,19 +99,18 @@ namespace Example
             }
             object[] values = Pointer(method, args) ? new object[] { new PointerEventData(EventSystem.current) }
                 : method.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
-            List<Button> buttons = EngineHost.LiveObjects().SelectMany(g => g.GetComponents<Button>())
-                .Where(b => b.onClick.PersistentCalls.Any(c => c.target == component && c.methodName == methodName)).ToList();
-            Button shown = buttons.FirstOrDefault(b => b.gameObject.activeInHierarchy && b.enabled && b.interactable
-                && b.onClick.PersistentCalls.Any(c => c.target == component && c.methodName == methodName && c.arguments.SequenceEqual(values)));
-            if (buttons.Count > 0 && shown == null || buttons.Count == 0 && (closed || !method.IsPublic))
+            var taps = Taps().Where(t => t.calls.PersistentCalls.Any(c => c.target == component && c.methodName == methodName)).ToList();
+            var shown = taps.FirstOrDefault(t => Shown(t.owner) && t.calls.PersistentCalls.Any(c => c.target == component && c.methodName == methodName && c.arguments.SequenceEqual(values)));
+            bool direct = !closed && (Pointer(method, args) || Control(component, methodName) && Shown(component));
+            if (shown.fire == null && !direct)
             {
-                Console.WriteLine("nothing tapped: " + (buttons.Count > 0 ? "no shown button calls " + target + " " + string.Join(" ", args)
+                Console.WriteLine("nothing tapped: " + (taps.Count > 0 ? "no shown button calls " + target + " " + string.Join(" ", args)
                     : closed ? typeName + " is not shown" : "no button calls " + target));
                 return;
             }
             try
             {
-                if (shown != null) shown.onClick.Invoke();
+                if (shown.fire != null) shown.fire();
                 else method.Invoke(component, values);
             }
             catch (Exception e)
@@ -119,6 +120,29 @@ namespace Example
                 Debug.LogException(error);
             }
             EngineHost.Frame();
+        }
+
+        /// <summary>What a tap fires: each button's onClick, and each event trigger's entry on its pointer event.</summary>
+        static IEnumerable<(Behaviour owner, UnityEventBase calls, Action fire)> Taps()
+        {
+            foreach (GameObject g in EngineHost.LiveObjects())
+            {
+                foreach (Button b in g.GetComponents<Button>()) yield return (b, b.onClick, () => b.onClick.Invoke());
+                foreach (EventTrigger trigger in g.GetComponents<EventTrigger>())
+                    foreach (EventTrigger.Entry e in trigger.triggers)
+                        yield return (trigger, e.callback, () => Call(trigger, "On" + e.eventID, new PointerEventData(EventSystem.current)));
+            }
+        }
+
+        static bool Shown(Behaviour b)
+        {
+            return b.gameObject.activeInHierarchy && b.enabled && (!(b is Selectable s) || s.interactable) && !(b.GetComponent<Image>() is Image image && !image.enabled);
+        }
+
+        /// <summary>A control's value as the player sets it: Slider.set_value, Toggle.set_isOn, Dropdown.set_value, InputField.set_text.</summary>
+        static bool Control(MonoBehaviour c, string methodName)
+        {
+            return (c is Slider || c is Dropdown) && methodName == "set_value" || c is Toggle && methodName == "set_isOn" || c is InputField && methodName == "set_text";
         }
 
         /// <summary>A pointer handler (OnPointerDown, ...) clicked with no arguments gets the event, as the EventSystem gives it.</summary>

@@ -32,10 +32,10 @@ namespace Example
             Prefabs.Menu.Register();
         }
 
-        public static void Start()
+        public static void Start(string scene)
         {
             Register();
-            SceneManager.LoadScene("Loading");
+            SceneManager.LoadScene(scene);
             EngineHost.Run(0.5f);
         }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using Spine.Unity;
 using UnityEngine;
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Example.Prefabs
@@ -24,15 +25,32 @@ namespace Example.Prefabs
                 p.slMusic.onValueChanged.AddPersistentListener(p.SlMusic);
                 p.slSound = Child(p.transform, "SlSound", Vector2.zero).gameObject.AddComponent<Slider>();
                 p.slSound.onValueChanged.AddPersistentListener(p.SlSound);
+                On(p.transform, "Home", p.BtnHome);
+                On(p.transform, "Restart", p.BtnRestart);
+                On(p.transform, "Resume", p.BtnResume);
             }, "Home", "Restart", "Resume"));
             Game.Prefab("UI/Ingame/Victory", Victory);
-            Game.Prefab("UI/Ingame/Fail", () => Popup<UI_Defeat>("Fail", null, "Replay", "Home", "Fuse", "Upgrade skill", "Shop", "Chest"));
-            Game.Prefab("UI/Ingame/Revive", () => Popup<UI_Revive>("Revive", null, "Diamonds", "Video", "Exit"));
+            Game.Prefab("UI/Ingame/Fail", () => Popup<UI_Defeat>("Fail", p =>
+            {
+                On(p.transform, "Replay", p.BtnReplay);
+                On(p.transform, "Home", p.BtnHome);
+                On(p.transform, "Fuse", p.BtnFuse);
+                On(p.transform, "Upgrade", p.BtnUpgradeSkil);
+                On(p.transform, "Shop", p.BtnShop);
+                On(p.transform, "Chest", p.BtnChest);
+            }, "Replay", "Home", "Fuse", "Upgrade skill", "Shop", "Chest"));
+            Game.Prefab("UI/Ingame/Revive", () => Popup<UI_Revive>("Revive", p =>
+            {
+                On(p.transform, "Diamonds", p.BtnReviveHero, 0);
+                On(p.transform, "Video", p.BtnReviveHero, 1);
+                On(p.transform, "Exit", p.BtnExit);
+            }, "Diamonds", "Video", "Exit"));
             Game.Prefab("UI/Ingame/LevelUpUser", () => Popup<UI_Levelupuser>("LevelUpUser", p =>
             {
                 p.txtIndexOriginal = Texts(p.transform, "Old", 2);
                 p.txtIndexPlus = Texts(p.transform, "New", 2);
                 p.btnExit = p.transform.Find("BtnExit").gameObject;
+                On(p.transform, "Exit", p.BtnExit);
             }, "Exit"));
             Game.Prefab("UI/Ingame/LevelUpHero", () => Popup<UI_Leveluphero>("LevelUpHero", p =>
             {
@@ -40,6 +58,7 @@ namespace Example.Prefabs
                 p.txtIndexOriginal = Texts(p.transform, "Old", 5);
                 p.txtIndexPlus = Texts(p.transform, "Plus", 5);
                 p.btnExit = p.transform.Find("BtnExit").gameObject;
+                On(p.transform, "Exit", p.BtnExit);
             }, "Exit"));
             Game.Prefab("effects/SwapHero", () => new GameObject("SwapHero"));
             Game.Prefab("effects/TextDamage", () =>
@@ -152,6 +171,10 @@ namespace Example.Prefabs
                 v.textNumber = v.slotItems.Select(s => Ui.Label(s.transform, "Number", "")).ToList();
                 v.icon = v.slotItems.Select(s => new GameObject("Icon").AddComponent<Image>()).ToList();
                 v.boder = v.slotItems.Select(s => new GameObject("Border").AddComponent<Image>()).ToList();
+                On(v.transform, "Next", v.BtnNext);
+                On(v.transform, "Home", v.BtnHome);
+                On(v.transform, "Comback", v.BtnComback);
+                On(v.transform, "Video", v.BtnVideoXcoin);
             }, "Next", "Home", "Comback", "Video x coin");
         }
 
@@ -169,6 +192,18 @@ namespace Example.Prefabs
         {
             foreach (string label in labels)
                 Ui.Label(Child(parent, "Btn" + label.Split(' ')[0], Vector2.zero), "Text", label).transform.parent.gameObject.AddComponent<Button>();
+        }
+
+        /// <summary>The button "Btn" + name under parent calls click, as the prefab or scene file holds it.</summary>
+        public static void On(Transform parent, string name, UnityAction click)
+        {
+            parent.Find("Btn" + name).GetComponent<Button>().onClick.AddPersistentListener(click);
+        }
+
+        /// <summary>The button "Btn" + name under parent calls click with this argument.</summary>
+        public static void On<T>(Transform parent, string name, UnityAction<T> click, T argument)
+        {
+            parent.Find("Btn" + name).GetComponent<Button>().onClick.AddPersistentListener(click, argument);
         }
 
         static Transform Child(Transform parent, string name, Vector2 local)

@@ -14,6 +14,8 @@ namespace Example.Scenes
             new GameObject("Main Camera", typeof(Camera)) { tag = "MainCamera" };
             AfkController afk = new GameObject("AfkController", typeof(RectTransform)).AddComponent<AfkController>();
             Example.Prefabs.Battle.Buttons(afk.transform, "Claim", "Home");
+            Example.Prefabs.Battle.On(afk.transform, "Claim", afk.BtnClaim);
+            Example.Prefabs.Battle.On(afk.transform, "Home", afk.BtnHome);
             afk.levelHeroUpPanel = new GameObject("LevelHeroUpPanel", typeof(RectTransform)).AddComponent<LevelHeroUpPanel>();
             afk.levelHeroUpPanel.transform.SetParent(afk.transform);
             afk.levelHeroUpPanel.btnRetreat = afk.transform.Find("BtnHome").GetComponent<Button>();
@@ -22,6 +24,7 @@ namespace Example.Scenes
             afk.levelHeroUpPanel.parentEffect.transform.SetParent(afk.levelHeroUpPanel.transform);
             Example.Prefabs.Battle.Buttons(afk.levelHeroUpPanel.transform, "Close");
             afk.levelHeroUpPanel.btnClose = afk.levelHeroUpPanel.transform.Find("BtnClose").gameObject;
+            Example.Prefabs.Battle.On(afk.levelHeroUpPanel.transform, "Close", afk.levelHeroUpPanel.CloseMe);
             afk.levelHeroUpPanel.gameObject.SetActive(false);
             afk.loadingPanel = new GameObject("LoadingPanel", typeof(RectTransform)).AddComponent<LoadingPanel>();
             afk.loadingPanel.transform.SetParent(afk.transform);

@@ -2,7 +2,8 @@
 // Localize, the term table src/Resources/I2Languages.json, localized assets in the bundle
 // "I2Bundle"), the ProCamera2D rooms and the timeline track that adds and then removes a camera
 // target, and the small helpers (animation-event helpers, test scripts, ReloadSceneOnKeyDown).
-// Reached from Loading by `click LoadingPanel.SetProcessPanel 4`; `key Escape` goes back there.
+// Not part of the player's game: opened as the editor opens a scene, `dotnet run --project example
+// -- Examples`; `key Escape` goes to Loading.
 using Com.LuisPedroFonseca.ProCamera2D;
 using I2.Loc;
 using UnityEngine;
@@ -18,7 +19,11 @@ namespace Example.Scenes
         {
             LocalizationManager.AssetBundle = AssetBundle.LoadFromFile("I2Bundle");
             GameObject i2 = new GameObject("I2", typeof(RectTransform));
-            i2.AddComponent<Example_ChangeLanguage>();
+            Example_ChangeLanguage language = i2.AddComponent<Example_ChangeLanguage>();
+            Example.Prefabs.Battle.Buttons(i2.transform, "English", "French", "Spanish");
+            Example.Prefabs.Battle.On(i2.transform, "English", language.SetLanguage_English);
+            Example.Prefabs.Battle.On(i2.transform, "French", language.SetLanguage_French);
+            Example.Prefabs.Battle.On(i2.transform, "Spanish", language.SetLanguage_Spanish);
             i2.AddComponent<ToggleLanguage>();
             i2.AddComponent<GlobalParametersExample>();
             i2.AddComponent<RegisterBundlesManager>();

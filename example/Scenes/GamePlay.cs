@@ -4,6 +4,8 @@
 using System.Linq;
 using Com.LuisPedroFonseca.ProCamera2D;
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using static Example.Prefabs.Battle;
 
@@ -30,7 +32,14 @@ namespace Example.Scenes
             game._joystick = stick.gameObject.AddComponent<FixedJoystick>();
 
             SkillManager skills = Ui(canvas, "Buttons").gameObject.AddComponent<SkillManager>();
-            foreach (string button in new[] { "Attack", "Jump", "Dash" }) Example.Ui.Label(Ui(skills.transform, "Btn" + button), "Text", button).transform.parent.gameObject.AddComponent<Button>();
+            string[] buttons = { "Attack", "Jump", "Dash" };
+            for (int i = 0; i < buttons.Length; i++) // pressed and released through the button's EventTrigger
+            {
+                EventTrigger trigger = Example.Ui.Label(Ui(skills.transform, "Btn" + buttons[i]), "Text", buttons[i]).transform.parent.gameObject.AddComponent<EventTrigger>();
+                trigger.gameObject.AddComponent<Button>();
+                trigger.triggers.Add(Entry(EventTriggerType.PointerDown, skills.ButtonAttackDown, i));
+                trigger.triggers.Add(Entry(EventTriggerType.PointerUp, skills.ButtonAttackUp, i));
+            }
             for (int i = 0; i < 3; i++)
             {
                 SkillSlot slot = Ui(skills.transform, "Skill" + (i + 1)).gameObject.AddComponent<SkillSlot>();
@@ -46,6 +55,11 @@ namespace Example.Scenes
             game.healbarHero.skillhero = skills;
             game.healbarHero.lstSpriteHero_iconhealbar = Sprites("iconHero", 2);
             game.healbarHero.lstSpriteHero_swap = Sprites("swapHero", 2);
+            Buttons(game.healbarHero.transform, "SwapHero");
+            game.healbarHero.btnSwapHero = game.healbarHero.transform.Find("BtnSwapHero").gameObject;
+            On(game.healbarHero.transform, "SwapHero", game.healbarHero.BtnSelectHero);
+            Buttons(canvas, "Pause");
+            On(canvas, "Pause", game.BtnPause);
             game.healbar_enemy = Ui(canvas, "HealthBarEnemy").gameObject.AddComponent<HealthBarEnemy>();
             Ui(canvas, "ProgressBar").gameObject.AddComponent<InitProgressBar>();
             game.txtWave = Example.Ui.Label(canvas, "Wave", "");
@@ -58,6 +72,13 @@ namespace Example.Scenes
             foreach (string step in new[] { "Move with the joystick", "Defeat every enemy to clear the stage", "Attack", "Jump", "Double jump", "Jump attack" })
                 tuto.allStepTutorial.Add(Example.Ui.Label(tuto.transform, "Step", step).gameObject);
             tuto.allStepTutorial[1].AddComponent<Button>().onClick.AddPersistentListener(tuto.EndStepTutorial, 1); // a tap on the hint ends it
+        }
+
+        static EventTrigger.Entry Entry(EventTriggerType id, UnityAction<int> call, int argument)
+        {
+            var entry = new EventTrigger.Entry { eventID = id };
+            entry.callback.AddPersistentListener(call, argument);
+            return entry;
         }
 
         static Transform Ui(Transform parent, string name)

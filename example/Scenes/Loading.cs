@@ -36,10 +36,10 @@ namespace Example.Scenes
             touch.transform.SetParent(canvas);
             touch.btnTouchToPlay = new GameObject("btnTouchToPlay", typeof(Button));
             touch.btnTouchToPlay.transform.SetParent(touch.transform);
+            touch.btnTouchToPlay.GetComponent<Button>().onClick.AddPersistentListener(touch.BtnTouchToPlay);
             Ui.Label(touch.btnTouchToPlay.transform, "Text", "Tap to play");
             touch.loadingPanel = new GameObject("LoadingPanel", typeof(RectTransform)).AddComponent<LoadingPanel>();
             touch.loadingPanel.transform.SetParent(canvas);
-            new GameObject("ExamplesLoading", typeof(RectTransform)).AddComponent<LoadingPanel>().transform.SetParent(canvas);
         }
 
         /// <summary>txtWave_normal2_CT2 → Mission/wave_normal; txtEnemy3 → Enemy/enemy3 (both asset sets share the files).</summary>

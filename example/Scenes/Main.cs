@@ -65,11 +65,18 @@ namespace Example.Scenes
             setting.btnLoad = Btn(setting.transform, "Load", setting.BtnLoad).gameObject;
             setting.btnLogOut = Btn(setting.transform, "Log out", setting.BtnLogOut).gameObject;
             setting.btnRestoreAndroid = Btn(setting.transform, "Restore purchases", setting.BtnRestoreAndroid).gameObject;
+            Btn(setting.transform, "Change name", setting.BtnChangeName);
+            Btn(setting.transform, "Avatar", setting.BtnShowSelectAvatarPanel);
+            Btn(setting.SelectAvatarPanel.transform, "Confirm", setting.BtnConfirmSelectAvatar);
+            Btn(setting.transform, "Close", setting.CloseMe);
 
             ChangeNamePanel changeName = menu.changeNamePanel = Add<ChangeNamePanel>(m, "ChangeNamePanel");
             changeName.btnDoubleCheck = Btn(changeName.transform, "Confirm", changeName.BtnDoubleCheck).gameObject;
             changeName.lockChange = Mark(changeName.transform, "lockChange", "Change name success");
-            menu.popUpChangeName = Add<PopUpChangeName>(m, "PopUpChangeName");
+            PopUpChangeName popUpName = menu.popUpChangeName = Add<PopUpChangeName>(m, "PopUpChangeName");
+            Btn(popUpName.transform, "Random name", popUpName.BtnRandomName);
+            Btn(popUpName.transform, "Confirm", popUpName.BtnConfirm);
+            Btn(popUpName.transform, "Close", popUpName.CloseMe);
 
             DailyLoginPanel login = menu.dailyLoginPanel = Add<DailyLoginPanel>(m, "DailyLoginPanel");
             login.bouderDailyLogin = Tiles<BouderDailyLogin>(login.transform, "day", data.dailyLoginData.infoRewardDailyLogin.Count);
@@ -82,6 +89,7 @@ namespace Example.Scenes
             login.btnClaimX2 = Btn(login.transform, "Claim x2", login.BtnClaimX2).gameObject;
             login.bouderDayNormal = new[] { Art("dayNormal"), Art("dayNormalDone") };
             login.bouderDaySpecial = new[] { Art("daySpecial"), Art("daySpecialDone") };
+            Btn(login.transform, "Close", login.CloseMe);
 
             DailyQuestAndAchievmentPanel quest = menu.dailyQuestPanel = Add<DailyQuestAndAchievmentPanel>(m, "DailyQuestPanel");
             quest.tabs = new[] { Obj(quest.transform, "tabDailyQuest", true), Obj(quest.transform, "tabAchievment", false) };
@@ -111,6 +119,9 @@ namespace Example.Scenes
             }
             quest.warningDailyQuest = Mark(questButton.transform, "warningDailyQuest", "New");
             quest.warningAchievment = Mark(quest.transform, "warningAchievment", "New");
+            Btn(quest.transform, "Daily quest", quest.BtnChangeTab, 0);
+            Btn(quest.transform, "Achievement", quest.BtnChangeTab, 1);
+            Btn(quest.transform, "Close", quest.CloseMe);
 
             StarRewardPanel star = menu.starRewardPanel = Add<StarRewardPanel>(m, "StarRewardPanel");
             star.bouderStarReward = Tiles<BouderStarReward>(star.transform, "tier", data.starRewardFromJsonData.starRewardInfo[0].Star.Length).ToArray();
@@ -120,6 +131,7 @@ namespace Example.Scenes
                 tile.btnUnClaim = Mark(tile.transform, "btnUnClaim", "Not reached");
                 tile.doneObj = Mark(tile.transform, "doneObj", "Claimed");
             }
+            Btn(star.transform, "Close", star.CloseMe);
 
             VideoRewardPanel video = menu.videoRewardPanel = Add<VideoRewardPanel>(m, "VideoRewardPanel");
             video.bouderVideoReward = Tiles<BouderVideoReward>(video.transform, "video", VideoRewardPanel.NUMBERVIDEO);
@@ -134,13 +146,16 @@ namespace Example.Scenes
             video.btnWatchVideo = Btn(video.transform, "Watch", video.BtnWatchVideo).gameObject;
             video.btnClaim = Btn(video.transform, "Claim", video.BtnClaim).gameObject;
             video.claimed = Mark(video.transform, "claimed", "Claimed");
+            Btn(video.transform, "Close", video.CloseMe);
 
             PopupShowReward reward = menu.popupShowReward = Add<PopupShowReward>(m, "PopupShowReward");
             reward.sc = Add<ScrollRect>(reward.transform, "sc", true);
             reward.bouderPopUpReward = Tiles<BouderPopUpReward>(reward.sc.transform, "reward", 1);
+            Btn(reward.transform, "Close", reward.CloseMe);
 
             RatePopUp rate = menu.ratePopUp = Add<RatePopUp>(m, "RatePopUp");
-            rate.star = Enumerable.Range(0, 5).Select(i => Mark(rate.transform, "star" + i, "*")).ToArray();
+            rate.star = Enumerable.Range(0, 5).Select(i => Mark(Btn(rate.transform, "Star " + (i + 1), rate.BtnSelectStar, i).transform, "star" + i, "*")).ToArray();
+            Btn(rate.transform, "Close", rate.CloseMe);
             rate.btnSend = Btn(rate.transform, "Send", rate.BtnRate).gameObject;
             rate.FeedBackPanel = Obj(rate.transform, "FeedBackPanel");
             rate.feedBackText = Add<InputField>(rate.FeedBackPanel.transform, "feedBackText", true);
@@ -160,11 +175,14 @@ namespace Example.Scenes
             Shop(menu);
 
             // The button sound (SoundForButtom) as a second call on each button whose handler plays none of its own.
-            string[] ownSound = { "BtnShop", "BtnDoubleCheck", "BtnWatchVideo", "BtnPlay", "BtnShowStarReward", "BtnFuse" };
+            string[] ownSound = { "MenuController.BtnShop", "ChangeNamePanel.BtnDoubleCheck", "VideoRewardPanel.BtnWatchVideo", "BouderVideoReward.BtnWatchVideo",
+                "CampainPanel.BtnPlay", "CampainPanel.BtnShowStarReward", "FusePanel.BtnFuse", "ShopPanel.CloseMe", "FusePanel.CloseMe", "FuseConfirmPanel.CloseMe",
+                "FullInfoHeroPanel.CloseMe", "FirstPurchasePopUp.CloseMe" };
             foreach (Button b in canvas.gameObject.GetComponentsInChildren<Button>(true))
             {
-                string handler = b.onClick.PersistentCalls.FirstOrDefault()?.methodName;
-                if (handler != null && !handler.StartsWith("BtnClaim") && !ownSound.Contains(handler))
+                PersistentCall call = b.onClick.PersistentCalls.FirstOrDefault();
+                string handler = call?.methodName;
+                if (handler != null && !handler.StartsWith("BtnClaim") && !ownSound.Contains(call.target.GetType().Name + "." + handler))
                     b.onClick.AddPersistentListener(b.gameObject.AddComponent<SoundForButtom>().PlaySound, 0);
             }
         }
@@ -216,6 +234,22 @@ namespace Example.Scenes
         {
             Button b = Btn(parent, key);
             b.onClick.AddPersistentListener(click);
+            return b;
+        }
+
+        /// <summary>The object itself as a button (a tile, or an object the panel shows and hides) whose onClick calls click.</summary>
+        public static Button Tap(Component c, UnityAction click)
+        {
+            Button b = c.GetComponent<Button>() ?? c.gameObject.AddComponent<Button>();
+            b.onClick.AddPersistentListener(click);
+            return b;
+        }
+
+        /// <summary>The object itself as a button whose onClick calls click with this argument.</summary>
+        public static Button Tap<T>(Component c, UnityAction<T> click, T argument)
+        {
+            Button b = c.GetComponent<Button>() ?? c.gameObject.AddComponent<Button>();
+            b.onClick.AddPersistentListener(click, argument);
             return b;
         }
 

@@ -26,8 +26,17 @@ namespace Example.Scenes
             inv.lockOrUnlockItemSp = new[] { Art("unlockItem"), Art("lockItem") };
             inv.tabName = new[] { "Weapon", "Armor", "Accessory", "Rune", "Stone" };
             inv.bouderSlotInventorys = Tiles<BouderSlotInventory>(t, "slot", 140);
+            foreach (BouderSlotInventory slot in inv.bouderSlotInventorys) Tap(slot, slot.BtnClickMe);
             inv.bouderEquipInventorys = Tiles<BouderEquipInventory>(t, "equip", 6);
-            foreach (BouderEquipInventory equip in inv.bouderEquipInventorys) equip.gameObject.AddComponent<Button>();
+            foreach (BouderEquipInventory equip in inv.bouderEquipInventorys) Tap(equip, equip.BtnClickMe);
+            for (int h = 0; h < inv.charAnim.Length; h++) Tap(inv.iconBtn[h], inv.BtnChangeDisplayHero, h);
+            for (int k = 0; k < inv.tabName.Length; k++) Btn(t, inv.tabName[k], inv.BtnChangeTab, k);
+            inv.btnFuse = Btn(t, "Fuse", inv.BtnFuse, true).gameObject;
+            inv.btnAutoEquip = Btn(t, "Auto equip", inv.BtnAutoEquip).gameObject;
+            inv.btnSell = Btn(t, "Sell", inv.BtnBulkSell, true).gameObject;
+            inv.btnAddSlot = Btn(t, "Add slot", inv.BtnAddSlot).gameObject;
+            Btn(t, "Full info", inv.BtnFullInfoHero);
+            Btn(t, "Close", inv.CloseMe);
 
             InfoItemPanelInventory info = inv.infoItemInventoryPanel = Add<InfoItemPanelInventory>(t, "InfoItemPanel");
             info.myInventoryPanel = inv;
@@ -45,13 +54,25 @@ namespace Example.Scenes
             info.iconRune = Tiles<Image>(i, "iconRune", 6).ToArray();
             info.tableSp = Arts("table", 6);
             info.lineBouderSp = Arts("line", 6);
+            info.btnEquip = Btn(i, "Equip", info.BtnEquip).gameObject;
+            info.btnUnEquip = Btn(i, "Unequip", info.BtnUnEquip).gameObject;
+            info.btnSell = Btn(i, "Sell", info.BtnSell).gameObject;
+            Tap(info.btnEnhance = Add<Image>(i, "btnEnhance", true), info.BtnEnhance);
+            Tap(info.btnRune = Add<Image>(i, "btnRune", true), info.BtnRune);
+            Tap(info.lockImg = Add<Image>(i, "lockImg", true), info.BtnLockItemInventory);
+            Btn(i, "Close", info.CloseMe);
 
             Add<TableInfoSmall>(t, "TableInfoSmall");
-            Add<ConfirmPanelInInventory>(t, "ConfirmPanelInInventory");
-            Add<AddSlotPanel>(t, "AddSlotPanel");
-            Add<FullInfoHeroPanel>(t, "FullInfoHeroPanel");
-            Add<FuseConfirmPanel>(t, "FuseConfirmPanel");
-            Add<ConfirmAttachRunePanel>(t, "ConfirmAttachRunePanel");
+            ConfirmPanelInInventory confirm = Add<ConfirmPanelInInventory>(t, "ConfirmPanelInInventory");
+            Btn(confirm.transform, "Yes", confirm.BtnYes);
+            AddSlotPanel addSlot = Add<AddSlotPanel>(t, "AddSlotPanel");
+            Btn(addSlot.transform, "Yes", addSlot.BtnYes);
+            FullInfoHeroPanel fullInfo = Add<FullInfoHeroPanel>(t, "FullInfoHeroPanel");
+            Btn(fullInfo.transform, "Close", fullInfo.CloseMe);
+            FuseConfirmPanel fused = Add<FuseConfirmPanel>(t, "FuseConfirmPanel");
+            Btn(fused.transform, "Close", fused.CloseMe);
+            ConfirmAttachRunePanel attach = Add<ConfirmAttachRunePanel>(t, "ConfirmAttachRunePanel");
+            Btn(attach.transform, "Yes", attach.BtnYesAttackRune);
             InfoItemNoBtnPanel noBtn = Add<InfoItemNoBtnPanel>(t, "InfoItemNoBtnPanel");
             noBtn.bouderInfoProperties = Objs(noBtn.transform, "property", 5);
             noBtn.propertiesInfoTexts = Tiles<Text>(noBtn.transform, "propertyText", 5).ToArray();
@@ -65,6 +86,8 @@ namespace Example.Scenes
             SellListPanel sell = inv.sellListPanel = Add<SellListPanel>(t, "SellListPanel");
             sell.myInventoryPanel = inv;
             sell.bouderInListSells = Tiles<BouderInListSell>(sell.transform, "sellTile", 10);
+            Btn(sell.transform, "Sell", sell.BtnSell);
+            Btn(sell.transform, "Close", sell.CloseMe);
 
             FusePanel fuse = inv.fusePanel = Add<FusePanel>(t, "FusePanel");
             fuse.myInventoryPanel = inv;
@@ -72,15 +95,20 @@ namespace Example.Scenes
             fuse.listTempFuse = Enumerable.Range(0, 7).ToList();
             fuse.bouderFuseItemSlots = Tiles<BouderFuseSlot>(fuse.transform, "fuseItemSlot", 1);
             fuse.bouderFuseRuneSlots = Tiles<BouderFuseSlot>(fuse.transform, "fuseRuneSlot", 1);
+            foreach (BouderFuseSlot slot in fuse.bouderFuseItemSlots.Concat(fuse.bouderFuseRuneSlots)) slot.btnIcon = Tap(slot, slot.BtnClickMe);
             fuse.desText1FuseItem = TextObj(fuse.transform, "desText1FuseItem");
             fuse.desText2FuseItem = TextObj(fuse.transform, "desText2FuseItem");
             fuse.desTextFuseRune = TextObj(fuse.transform, "desTextFuseRune");
             fuse.btnFuse = Obj(fuse.transform, "fuse", false); // shown once an item is in the slot
             Btn(fuse.btnFuse.transform, "Fuse", fuse.BtnFuse);
+            Btn(fuse.transform, "Close", fuse.CloseMe);
 
             EnhancePanel enhance = inv.enhancePanel = Add<EnhancePanel>(t, "EnhancePanel");
             enhance.myInventoryPanel = inv;
             enhance.bouderEnhanceInventorys = Tiles<BouderEnhanceInventory>(enhance.transform, "enhanceTile", 10);
+            foreach (BouderEnhanceInventory tile in enhance.bouderEnhanceInventorys) Tap(tile, tile.BtnClickMe);
+            enhance.btnEnhance = Btn(enhance.transform, "Enhance", enhance.BtnEnhance);
+            Btn(enhance.transform, "Close", enhance.CloseMe);
             EnhancePreparePanel prepare = enhance.enhancePreparePanel = Add<EnhancePreparePanel>(enhance.transform, "EnhancePreparePanel", true);
             prepare.myInventoryPanel = inv;
             prepare.bouderPrepareEnhanceInventorys = Tiles<BouderPrepareEnhanceInventory>(prepare.transform, "prepareTile", 5);
@@ -94,6 +122,10 @@ namespace Example.Scenes
             rune.bourderRunes = Tiles<BouderRune>(rune.transform, "runeTile", 5);
             rune.bouderSlotRunes = Tiles<BouderSlotRune>(rune.transform, "runeSlot", 6);
             rune.iconOfSlot = Tiles<Image>(rune.transform, "iconOfSlot", 6).ToArray();
+            foreach (BouderRune tile in rune.bourderRunes) Tap(tile, tile.BtnClickMe);
+            foreach (BouderSlotRune slot in rune.bouderSlotRunes) Tap(slot, slot.BtnClickMe);
+            Btn(rune.transform, "Remove rune", rune.BtnRemoveRune);
+            Btn(rune.transform, "Close", rune.CloseMe);
 
             HeroAndSkillPanel hero = menu.heroAndSkillPanel = Add<HeroAndSkillPanel>(menu.transform, "HeroAndSkillPanel");
             hero.bouderSkills = Enumerable.Range(0, 3).Select(s =>
@@ -101,11 +133,19 @@ namespace Example.Scenes
                 BouderSkill skill = Add<BouderSkill>(hero.transform, "skill" + s, true);
                 skill.index = s;
                 skill.bouderSlotSupportSkill = Tiles<BouderSlotRuneSupportSkill>(skill.transform, "skillSlot", 2).ToArray();
+                Tap(skill, skill.BtnClickMe);
+                Btn(skill.transform, "Unlock", skill.BtnUnlock);
                 return skill;
             }).ToArray();
             hero.bouderRuneSupportHeros = Tiles<BouderRuneSupportHero>(hero.transform, "heroSlot", 3).ToArray();
-            foreach (BouderRuneSupportHero slot in hero.bouderRuneSupportHeros) slot.runeSupportSettingSprite = Arts("setting", 3);
+            foreach (BouderRuneSupportHero slot in hero.bouderRuneSupportHeros)
+            {
+                slot.runeSupportSettingSprite = Arts("setting", 3);
+                Tap(slot, slot.BtnClickMe);
+                Tap(slot.btnlockObj = Add<Image>(slot.transform, "btnlockObj", true), slot.BtnUnlock);
+            }
             hero.bouderRuneSupports = Tiles<BouderRuneSupport>(hero.transform, "runeSupport", 4).ToArray();
+            foreach (BouderRuneSupport tile in hero.bouderRuneSupports) Tap(tile, tile.BtnClickMe);
             hero.bouderSkins = Enumerable.Range(0, data.costumeData.costumeData.Count).Select(s =>
             {
                 BouderSkin skin = Add<BouderSkin>(hero.transform, "skin" + s, true);
@@ -115,11 +155,15 @@ namespace Example.Scenes
                 skin.btnBuyByIAP = Btn(skin.transform, "Buy in store", skin.BtnBuyIAP).gameObject;
                 skin.btnUse = Btn(skin.transform, "Use", skin.BtnUse).gameObject;
                 skin.usedText = skin.btnUse.GetComponentInChildren<TextNeedTranslate>();
+                Tap(skin, skin.WatchSkin);
                 return skin;
             }).ToArray();
             EvolvelEffectPanel evolve = hero.evolvelEffectPanel = Add<EvolvelEffectPanel>(hero.transform, "EvolvelEffectPanel");
             evolve.anim = evolve.gameObject.AddComponent<Animator>();
             evolve.anim.animFile = "evolveeffect";
+            evolve.btnClose = Btn(evolve.transform, "Close", evolve.CloseMe).gameObject;
+            Btn(hero.transform, "Evolve", hero.BtnEvolve);
+            Btn(hero.transform, "Close", hero.CloseMe);
         }
 
         static Sprite[] Arts(string name, int n)

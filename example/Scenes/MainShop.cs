@@ -29,19 +29,30 @@ namespace Example.Scenes
                 tab.myShop = shop;
                 tab.grid = Obj(tab.transform, "grid");
                 tab.bouderPackShops = new List<BouderPackShop> { PackTile(tab.grid.transform) };
+                Btn(shop.transform, "Tab " + i, shop.ChangeTab, i);
             }
+            Btn(shop.transform, "Close", shop.CloseMe);
             PopUpMonthlyPack monthly = shop.popUpMonthlyPack = Add<PopUpMonthlyPack>(shop.transform, "PopUpMonthlyPack");
             monthly.bouderItems = Tiles<Image>(monthly.transform, "bouderItem", 3).ToArray();
             monthly.iconItems = monthly.bouderItems.Select(b => Add<Image>(b.transform, "icon", true)).ToArray();
             monthly.numberRewardTexts = monthly.bouderItems.Select(b => Ui.Label(b.transform, "number", "")).ToArray();
+            Btn(monthly.transform, "Close", monthly.CloseMe);
 
             ChestPanel chest = menu.chestPanel = Add<ChestPanel>(m, "ChestPanel");
             chest.shadowBtn = Objs(chest.transform, "shadowBtn", 2);
             chest.warningObj = Objs(chest.transform, "warningObj", 2);
             OpenButtons(chest.transform, chest, typeof(ChestPanel));
+            // The next-day countdown stands where the free opening was; a tap on it offers the opening for a video.
+            chest.nextDaySilver = Tap(Obj(chest.transform, "nextDaySilver").transform, chest.BtnSilverOpenFree).gameObject;
+            chest.nextDayGold = Tap(Obj(chest.transform, "nextDayGold").transform, chest.BtnGoldOpenFree).gameObject;
+            Btn(chest.transform, "Silver info", chest.BtnInfo, 0);
+            Btn(chest.transform, "Gold info", chest.BtnInfo, 1);
+            Btn(chest.transform, "Close", chest.CloseMe);
             InfoChestPanel info = Add<InfoChestPanel>(chest.transform, "InfoChestPanel");
             info.grid = Obj(info.transform, "grid");
             info.bouderItemInInfoChest = Add<BouderItemInInfoChest>(info.transform, "rowTemplate");
+            Tap(info.bouderItemInInfoChest, info.bouderItemInInfoChest.ClickMe);
+            Btn(info.transform, "Close", info.CloseMe);
             info.desText = Enumerable.Range(0, 4).Select(i => Ui.Label(info.transform, "des" + i, "")).ToList();
             InfoItemRewardChestPanel reward = Add<InfoItemRewardChestPanel>(chest.transform, "InfoItemRewardChestPanel");
             reward.anim = reward.gameObject.AddComponent<Animator>();
@@ -55,19 +66,25 @@ namespace Example.Scenes
             }
             reward.allBtn = Obj(reward.transform, "allBtn", false);
             OpenButtons(reward.allBtn.transform, reward, typeof(InfoItemRewardChestPanel));
+            Btn(reward.transform, "Close", reward.CloseMe);
             Add<AnimChestOpenPanel>(chest.transform, "AnimChestOpenPanel");
 
             FirstPurchasePopUp first = menu.firstPurchasePopUp = Add<FirstPurchasePopUp>(m, "FirstPurchasePopUp");
             first.parent = Obj(first.transform, "rewards");
             first.bouderDisplayForPack = new List<BouderDisplayForPack> { Add<BouderDisplayForPack>(first.transform, "rewardTemplate") };
+            Btn(first.transform, "Recharge", first.BtnRecharge);
+            Btn(first.transform, "Close", first.CloseMe);
             StarterPackPopUp starter = menu.starterPackPopUp = Add<StarterPackPopUp>(m, "StarterPackPopUp");
             starter.parent = Obj(starter.transform, "rewards");
             starter.bouderDisplayForPack = new List<BouderDisplayForPack> { Add<BouderDisplayForPack>(starter.transform, "rewardTemplate") };
             starter.lockBtnBuy = Obj(starter.transform, "lockBtnBuy");
             Ui.Label(starter.lockBtnBuy.transform, "Text", "Owned");
-            Add<Button>(starter.transform, "btnBuy", true);
+            Btn(starter.transform, "Buy", starter.BtnBuy);
+            Btn(starter.transform, "Close", starter.CloseMe);
             CostumePackPopUp costume = menu.costumePackPopUp = Add<CostumePackPopUp>(m, "CostumePackPopUp");
             costume.propertiesText = Enumerable.Range(0, 2).Select(i => Ui.Label(costume.transform, "property" + i, "").gameObject.AddComponent<TextNeedTranslate>()).ToArray();
+            Btn(costume.transform, "Buy", costume.BtnBuy);
+            Btn(costume.transform, "Close", costume.CloseMe);
             Btn(menu.openingPanel.transform, "First purchase", menu.BtnFirstPurchase);
             Btn(menu.openingPanel.transform, "Starter pack", menu.BtnStarterPack);
             Btn(menu.openingPanel.transform, "Costume pack", menu.BtnCostumePack);

@@ -178,7 +178,8 @@ namespace Security.Tests
             Card(0);
             Play.Click("InfoItemPanelInventory.BtnEnhance");
             Play.Click("EnhancePanel.BtnEnhance");
-            Assert.Equal(DataParam.NOTICESELECTATLEASTENHANCE, Notice());
+            Assert.False(inv.enhancePanel.btnEnhance.interactable); // locked until something is picked
+            Assert.Equal("", Notice());
 
             Play.Click("BouderEnhanceInventory#0.BtnClickMe");
             Play.Click("BouderEnhanceInventory#1.BtnClickMe");
@@ -277,8 +278,7 @@ namespace Security.Tests
             Assert.Equal(140, Data.player.totalSlotItemInventory);
             Assert.False(inv.btnAddSlot.activeSelf);
             Play.Click("InventoryPanel.BtnAddSlot");
-            Play.Click("AddSlotPanel.BtnYes");
-            Assert.Equal(DataParam.NOTICECANNOTADDSLOT, Notice());
+            Assert.DoesNotContain("AddSlotPanel", Play.Show("InventoryPanel"));
             Assert.Equal(500, Data.player.diamond);
         }
 

@@ -11,6 +11,8 @@ namespace Security.Tests
         {
             Play.Boot();
             Assert.Contains("Tap to play", Play.Show("TouchToPlay"));
+            Play.Click("LoadingPanel.SetProcessPanel", "2"); // no tap calls it
+            Assert.Contains("Tap to play", Play.Show("TouchToPlay"));
 
             Play.Click("TouchToPlay.BtnTouchToPlay");
             Assert.DoesNotContain("Tap to play", Play.Show());
@@ -20,6 +22,8 @@ namespace Security.Tests
 
             Play.Wait(1f);
             Assert.Equal("Main", SceneManager.GetActiveScene().name);
+            Play.Click("DataController.AddDiamond", "2500");
+            Assert.Equal(100.0, DataController.instance.player.diamond);
             int turns = DataTableManager.instance.GetData<DataWave>().inforChapter[0].listTurn.Count;
             Assert.Equal(4, DataTableManager.instance.GetData<DataWave_Hard>().inforChapter.Count);
             Assert.Equal((24, 24, 6), (EnemyController.dataEnemy.Count, MinibossController.dataMiniBoss.Count, BossController.dataBoss.Count));

@@ -24,11 +24,11 @@ namespace Security.Tests
             Play.Click("MenuController.BtnCampain");
             Play.Click("CampainPanel.BtnPlay");
             Play.Wait(3f);
-            Play.Click("Gamecontroller.GameWin");
+            Play.Find<Gamecontroller>().GameWin(); // the test's own win
             Play.Wait(3f);
             Play.Click("UI_Victory.BtnNext");
             Play.Wait(4f);
-            Play.Click("Gamecontroller.GameWin");
+            Play.Find<Gamecontroller>().GameWin(); // the test's own win
             Play.Wait(3f);
             Play.Click("UI_Victory.BtnHome");
             Play.Wait(4f);
@@ -116,9 +116,11 @@ namespace Security.Tests
             Play.Click("TouchToPlay.BtnTouchToPlay");
             Play.Wait(2.1f);
             string before = DataController.instance.player.UserName;
-            Play.Click("PopUpChangeName.ChangeName", "Bo");
+            Play.Click("InputField.set_text", "Bo");
+            Play.Click("PopUpChangeName.BtnConfirm");
             Assert.Contains("3 to 16 characters", Toast());
-            Play.Click("PopUpChangeName.ChangeName", "Bob!");
+            Play.Click("InputField.set_text", "Bob!");
+            Play.Click("PopUpChangeName.BtnConfirm");
             Assert.Contains("special characters", Toast());
             Assert.Equal(before, DataController.instance.player.UserName);
 
@@ -170,8 +172,9 @@ namespace Security.Tests
         {
             DataController data = Menu();
             Play.Click("MenuController.BtnDailyQuest");
-            Play.Click("DailyQuestAndAchievmentPanel.ClaimDailyQuest", "3");
-            Play.Click("DailyQuestAndAchievmentPanel.ClaimAchievment", "3");
+            Play.Click("BouderDailyQuest#3.BtnClaim");
+            Play.Click("DailyQuestAndAchievmentPanel.BtnChangeTab", "1");
+            Play.Click("BouderAchievement#3.BtnClaim");
             Assert.Equal(0, data.saveDailyQuest.totalPoint);
             Assert.Equal(0, data.saveAchievment[3].currentLevel);
             Play.Click("DailyQuestAndAchievmentPanel.CloseMe");
@@ -183,19 +186,19 @@ namespace Security.Tests
             Play.Click("MenuController.BtnDailyQuest");
             Assert.Contains("quest3/processText: \"1/1\"", Play.Show("DailyQuestAndAchievmentPanel"));
             double gold = data.player.gold, diamond = data.player.diamond;
-            Play.Click("DailyQuestAndAchievmentPanel.ClaimPointReward", "0");
+            Play.Click("BouderRewardailyQuest#0.BtnClaim");
             Assert.Equal(gold, data.player.gold);
 
-            Play.Click("DailyQuestAndAchievmentPanel.ClaimDailyQuest", "3");
-            Play.Click("DailyQuestAndAchievmentPanel.ClaimDailyQuest", "3");
+            Play.Click("BouderDailyQuest#3.BtnClaim");
+            Play.Click("BouderDailyQuest#3.BtnClaim");
             Assert.Equal(20, data.saveDailyQuest.totalPoint);
-            Play.Click("DailyQuestAndAchievmentPanel.ClaimPointReward", "0");
+            Play.Click("BouderRewardailyQuest#0.BtnClaim");
             Assert.Equal(gold + 500, data.player.gold);
             Play.Click("PopupShowReward.CloseMe");
-            Play.Click("DailyQuestAndAchievmentPanel.ClaimAchievment", "3");
+            Play.Click("DailyQuestAndAchievmentPanel.BtnChangeTab", "1");
+            Play.Click("BouderAchievement#3.BtnClaim");
             Assert.Equal(diamond + 20, data.player.diamond);
             Play.Click("PopupShowReward.CloseMe");
-            Play.Click("DailyQuestAndAchievmentPanel.BtnChangeTab", "1");
             Assert.Contains("achievment3/processText: \"1/3\"", Play.Show("DailyQuestAndAchievmentPanel"));
 
             data.saveDailyQuest.dateReset = DateTime.Now.Date.AddDays(-1);

@@ -16,19 +16,19 @@ namespace Security.Tests
         {
             Play.Boot();
             if (log != null) Application.logMessageReceived += (text, trace, type) => log.Add(text);
-            Play.Click("LoadingPanel.SetProcessPanel", "4");
-            Play.Wait(1.2f);
+            SceneManager.LoadScene("Examples"); // as the editor opens it
+            Play.Wait(0.2f);
             return Play.Show("Example_ChangeLanguage");
         }
 
-        /// <summary>Plays a campaign level (ClickLevel's index).</summary>
+        /// <summary>Plays a campaign level (ClickLevel's index, set by the test's own call).</summary>
         static void Battle(string level)
         {
             Play.Boot();
             Play.Click("TouchToPlay.BtnTouchToPlay");
             Play.Wait(2f);
             Play.Click("MenuController.BtnCampain");
-            Play.Click("CampainPanel.ClickLevel", level);
+            Play.Find<CampainPanel>().ClickLevel(int.Parse(level));
             Play.Wait(3f);
         }
 
@@ -62,8 +62,8 @@ namespace Security.Tests
             OpenExamples();
             Play.Click("Example_ChangeLanguage.SetLanguage_Spanish");
             Play.Restart();
-            Play.Click("LoadingPanel.SetProcessPanel", "4");
-            Play.Wait(1.2f);
+            SceneManager.LoadScene("Examples"); // as the editor opens it
+            Play.Wait(0.2f);
             Assert.Contains("Bonjour: \"Hola\"", Play.Show("Example_ChangeLanguage"));
         }
 

@@ -47,7 +47,7 @@ namespace Security.Tests
             Play.Click("MenuController.BtnCampain");
             Play.Click("LevelBouder.ClickMe");
             Assert.Contains("click_LevelBouder", FirebaseAnalytics.Logged);
-            Play.Click("CampainPanel.ClickLevel", "0");
+            Play.Click("CampainPanel.BtnPlay");
             Assert.Contains(AppsFlyer.Events, e => e.StartsWith("af_content_view af_content_id="));
         }
 

@@ -148,7 +148,10 @@ namespace Security.Tests
             Assert.Contains("Owned", Play.Show("StarterPackPopUp"));
             Assert.Equal("inapp", data.saveInfoServer.typeUserClient);
 
-            Play.Click("Purchaser.BuyProductID", "gems_100_i");
+            Play.Click("StarterPackPopUp.CloseMe");
+            Play.Click("MenuController.BtnShop");
+            Play.Click("ShopPanel.ChangeTab", "1");
+            Play.Click("BouderPackShop#1.BtnBuy");
             Assert.Equal(1100.0, data.player.diamond);
             Assert.Equal(9000.0, data.player.gold);
 
@@ -175,6 +178,9 @@ namespace Security.Tests
             Assert.Contains("ChestPanel/btnSilverDiamond [button]", screen);
             Assert.DoesNotContain("ChestPanel/btnSilverFree [button]", screen);
             Assert.DoesNotContain("timeSilverChestText: \"00:00:00\"", screen);
+            Play.Click("ChestPanel.BtnSilverOpenFree"); // the next-day countdown offers an opening for a video
+            Assert.Contains("Not available", Play.Show("WarningPanel"));
+            Assert.Equal(items + 1, Items(data));
 
             Play.Click("ChestPanel.BtnSilverOpenKey");
             Assert.Contains("Not enough key", Play.Show("WarningPanel"));
