@@ -240,7 +240,7 @@ namespace Example.Scenes
         /// <summary>The object itself as a button (a tile, or an object the panel shows and hides) whose onClick calls click.</summary>
         public static Button Tap(Component c, UnityAction click)
         {
-            Button b = c.GetComponent<Button>() ?? c.gameObject.AddComponent<Button>();
+            Button b = c.gameObject.AddComponent<Button>();
             b.onClick.AddPersistentListener(click);
             return b;
         }
@@ -248,7 +248,7 @@ namespace Example.Scenes
         /// <summary>The object itself as a button whose onClick calls click with this argument.</summary>
         public static Button Tap<T>(Component c, UnityAction<T> click, T argument)
         {
-            Button b = c.GetComponent<Button>() ?? c.gameObject.AddComponent<Button>();
+            Button b = c.gameObject.AddComponent<Button>();
             b.onClick.AddPersistentListener(click, argument);
             return b;
         }

@@ -142,12 +142,7 @@ namespace UnityEngine.EventSystems
         void OnDrag(PointerEventData eventData);
     }
 
-    public interface IPointerClickHandler : IEventSystemHandler
-    {
-        void OnPointerClick(PointerEventData eventData);
-    }
-
-    public enum EventTriggerType { PointerDown = 2, PointerUp = 3 }
+    public enum EventTriggerType { PointerDown, PointerUp }
 
     /// <summary>The scene's pointer-event wiring on an object: each entry's callback fires on its pointer event.</summary>
     public class EventTrigger : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
@@ -165,7 +160,7 @@ namespace UnityEngine.EventSystems
 
         [SerializeField] List<Entry> m_Delegates = new List<Entry>();
 
-        public List<Entry> triggers { get { return m_Delegates; } set { m_Delegates = value; } }
+        public List<Entry> triggers { get { return m_Delegates; } }
 
         public void OnPointerDown(PointerEventData eventData) { Execute(EventTriggerType.PointerDown, eventData); }
 
@@ -249,7 +244,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
