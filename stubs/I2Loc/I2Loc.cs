@@ -325,7 +325,8 @@ namespace I2.Loc
             }
         }
 
-        internal static string PlatformSpecialization()
+        /// <summary>(game's) The specialization of the platform the game runs on.</summary>
+        public static string PlatformSpecialization()
         {
             return Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer ? "Touch" : "PC";
         }

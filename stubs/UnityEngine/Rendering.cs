@@ -110,6 +110,6 @@ namespace UnityEngine
 
         public static AssetBundle LoadFromFile(string path) { return new AssetBundle { folder = path, name = path }; }
 
-        public Object LoadAsset(string name) { return folder == null ? null : Resources.Load(folder + "/" + name); }
+        public Object LoadAsset(string name, System.Type type) { return folder == null ? null : (Object)typeof(Resources).GetMethod("Load", 1, new[] { typeof(string) }).MakeGenericMethod(type).Invoke(null, new object[] { folder + "/" + name }); }
     }
 }

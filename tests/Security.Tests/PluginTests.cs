@@ -54,6 +54,8 @@ namespace Security.Tests
             Assert.Contains("Bonjour: \"Bonjour\"", shown);
             Assert.Contains("Welcome: \"Bienvenue\"", shown);
             Assert.Contains("Specialization: \"Texte tactile\"", shown);
+            Assert.Equal("Texte tactile", I2.Loc.SpecializationManager.GetSpecializedText("Texte pour PC[i2s_Touch]Texte tactile"));
+            Assert.IsType<Sprite>(Play.Find<I2.Loc.RegisterBundlesManager>().LoadFromBundle("welcome_fr.txt", typeof(Sprite)));
         }
 
         [Fact]

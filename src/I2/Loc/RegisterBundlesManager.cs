@@ -27,7 +27,7 @@ namespace I2.Loc
                     if (idx > 0 && (path.Length - idx) <= 4)
                         path = path.Substring(0, idx);
 
-                    var prefab = loc.LoadAsset(path);
+                    var prefab = loc.LoadAsset(path, assetType);
                     if (prefab != null)
                         return prefab;
                 }

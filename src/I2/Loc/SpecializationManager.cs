@@ -19,7 +19,10 @@ namespace I2.Loc
 				return text;
 
 			if (string.IsNullOrEmpty(specialization))
+			{
 				Debug.LogError("GetSpecializedText: Specialization not found, using '" + Application.platform + "'");
+				specialization = PlatformSpecialization();
+			}
 
 			var regex = GetRegex();
 			bool hasSpecializations = slFoundSpecialFields.Count > 1 ||
