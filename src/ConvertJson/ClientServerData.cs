@@ -22,10 +22,14 @@ namespace ConvertJson {
         
         void Awake(){
 
-            // The first instance wins and later ones leave the static reference alone, yet every
-            // instance still survives scene loads.
+            // The first instance wins and survives scene loads; a later one (its scene loaded
+            // again) is destroyed with its object.
             if(instance==null){
                 instance=this;
+            }
+            else{
+                Destroy(this.gameObject);
+                return;
             }
             
             DontDestroyOnLoad(this.gameObject);
@@ -57,7 +61,7 @@ namespace ConvertJson {
         
         IEnumerator PostRequest(string url,string json,bool showNotice)
         {
-            var uwr = new UnityWebRequest(url, "POST");
+            using var uwr = new UnityWebRequest(url, "POST");
             byte[] jsonToSend = new System.Text.UTF8Encoding().GetBytes(json);
             uwr.uploadHandler = (UploadHandler)new UploadHandlerRaw(jsonToSend);
             uwr.downloadHandler = (DownloadHandler)new DownloadHandlerBuffer();
@@ -104,7 +108,7 @@ namespace ConvertJson {
             // Each identifier becomes one path segment with no escaping, so an empty id gives an
             // empty segment and characters such as '/' change the path.
             string url=urlLink+"/"+Id+"/"+facebookId+"/"+googleId+"/"+appstoreId;
-            var uwr = new UnityWebRequest(url, "GET");
+            using var uwr = new UnityWebRequest(url, "GET");
 
             uwr.downloadHandler = (DownloadHandler)new DownloadHandlerBuffer();
              uwr.SetRequestHeader("Content-Type", "application/json");
