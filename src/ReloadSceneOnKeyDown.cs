@@ -11,7 +11,7 @@ public class ReloadSceneOnKeyDown : MonoBehaviour
 		if(Input.GetKeyDown(reloadKey))
 		{
 			// ... reload the current level.
-			SceneManager.LoadScene(0);
+			SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
 		}
 	}
 }

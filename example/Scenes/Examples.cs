@@ -3,7 +3,7 @@
 // "I2Bundle"), the ProCamera2D rooms and the timeline track that adds and then removes a camera
 // target, and the small helpers (animation-event helpers, test scripts, ReloadSceneOnKeyDown).
 // Not part of the player's game: opened as the editor opens a scene, `dotnet run --project example
-// -- Examples`; `key Escape` goes to Loading.
+// -- Examples`; `key Escape` reloads it.
 using Com.LuisPedroFonseca.ProCamera2D;
 using I2.Loc;
 using UnityEngine;

@@ -117,11 +117,11 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void EscapeReloadsTheFirstScene()
+        public void EscapeReloadsTheCurrentScene()
         {
             OpenExamples();
             Commands.Run("key Escape");
-            Assert.Equal("Loading", SceneManager.GetActiveScene().name);
+            Assert.Equal("Examples", SceneManager.GetActiveScene().name);
         }
 
         [Fact]
