@@ -155,15 +155,15 @@ public class EnemyAfkController : UnitParent
                 }
                 break;
             case EnemyAfkStage.attack:
-                if (!attacking)
+                if (!attacking && countAttack < maxCountAttack)
                 {
                     attacking = true;
                     PlayAnim(attack[0], false);
                     countAttack++;
                 }
-                // Runs once only, because the stage changes to die. The manager's enemy counter is
-                // decremented here and nowhere else shown.
-                if (countAttack >= maxCountAttack)
+                // Runs once only, after the last swing has finished, because the stage changes to
+                // die. The manager's enemy counter is decremented here and nowhere else shown.
+                if (countAttack >= maxCountAttack && !attacking)
                 {
                     _afkController.enemyCouter--;
                     enemyStage = EnemyAfkStage.die;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -35,6 +36,23 @@ namespace Security.Tests
             }
             Assert.True(afk.killCount >= 3);
             Assert.Contains("txtKillAfk: \"" + afk.killCount + "\"", Play.Show("AfkController"));
+        }
+
+        [Fact]
+        public void AnEnemysLastSwingPlaysToItsEndBeforeItDies()
+        {
+            EnterAfk();
+            EnemyAfkController first = Play.Find<EnemyAfkController>(), enemy = first;
+            for (int i = 0; i < 1200 && enemy == first; i++)
+            {
+                Play.Wait(1f / 60);
+                enemy = Play.Find<EnemyAfkController>();
+            }
+            var seen = new List<string>();
+            enemy.anim.AnimationState.Start += t => seen.Add("start " + t.Animation.Name);
+            enemy.anim.AnimationState.Complete += t => seen.Add("end " + t.Animation.Name);
+            for (int i = 0; i < 20 && !seen.Contains("start die"); i++) Play.Wait(1);
+            Assert.Equal("end attack", seen[seen.IndexOf("start die") - 1]);
         }
 
         [Fact]
