@@ -73,12 +73,11 @@ public class Mapcontroller : MonoBehaviour
             case CheckModeMission.Easy:
                 if (gamecontrol._CheckChapter == CheckChapter.chapter1)
                 {
-                    // The spawner prefab is chosen from the chapter's levelIndex before the
-                    // chapter row is replaced on the next line, so the index comes from the
-                    // chapter that was there before.
-                    SpawnEnemy spawnEnemy = spawn_easy[Gamecontroller.instance._chapterEasy.levelIndex];
-
+                    // The spawner prefab is chosen from the levelIndex of the level's row, loaded
+                    // first.
                     Gamecontroller.instance._chapterEasy = _dataTable.GetData<DataWave>().inforChapter[Gamecontroller.instance._CheckLevelEasy];
+
+                    SpawnEnemy spawnEnemy = spawn_easy[Gamecontroller.instance._chapterEasy.levelIndex];
 
                     for (int i = 0; i < point_easy.Count; i++)
                     {
@@ -90,16 +89,14 @@ public class Mapcontroller : MonoBehaviour
                         newSpawnEnemy.transform.SetParent(spawnEnemy.transform);
                         spawnWave.Add(newSpawnEnemy);
                     }
-                    // totalTurn is still 0 here because LoadEnemyWave sets it only in Update.
-                    InitProgressBar.instance.SetProgressBar(totalTurn);
+                    InitProgressBar.instance.SetProgressBar(Gamecontroller.instance._chapterEasy._TotalCurrentStageStart);
                 }
                 else if (gamecontrol._CheckChapter == CheckChapter.chapter2)
                 {
-                    // Chapter 2 picks the prefab from the chapter 1 easy levelIndex and stores its
-                    // row in _chapterEasyCT2.
-                    SpawnEnemy spawnEnemy = spawn_easy[Gamecontroller.instance._chapterEasy.levelIndex];
-
+                    // Chapter 2 stores its row in _chapterEasyCT2 and picks the prefab from it.
                     Gamecontroller.instance._chapterEasyCT2 = _dataTable.GetData<DataWave>().inforChapter[Gamecontroller.instance._CheckLevelEasy];
+
+                    SpawnEnemy spawnEnemy = spawn_easy[Gamecontroller.instance._chapterEasyCT2.levelIndex];
 
                     for (int i = 0; i < point_easy.Count; i++)
                     {
@@ -109,33 +106,32 @@ public class Mapcontroller : MonoBehaviour
                         newSpawnEnemy.transform.SetParent(spawnEnemy.transform);
                         spawnWave.Add(newSpawnEnemy);
                     }
-                    InitProgressBar.instance.SetProgressBar(totalTurn);
+                    InitProgressBar.instance.SetProgressBar(Gamecontroller.instance._chapterEasyCT2._TotalCurrentStageStart);
                 }
 
                 break;
             case CheckModeMission.Normal:
                 if (gamecontrol._CheckChapter == CheckChapter.chapter1)
                 {
-                    SpawnEnemy spawnEnemyNormal = spawn_normal[Gamecontroller.instance._chapterNormal.levelIndex];
-
                     Gamecontroller.instance._chapterNormal = _dataTable.GetData<DataWave_Normal>().inforChapter[Gamecontroller.instance._CheckLevelNormal];
 
-                    for (int i = 0; i < point_normal.Count; i++)
-                    {
-                        pointAppear.Add(point_normal[i]);
-
-                        SpawnEnemy newSpawnEnemy = Instantiate(spawnEnemyNormal, point_normal[i].position, Quaternion.identity) as SpawnEnemy;
-                        newSpawnEnemy.transform.SetParent(spawnEnemyNormal.transform);
-                        spawnWave.Add(newSpawnEnemy);
-                    }
-                    InitProgressBar.instance.SetProgressBar(totalTurn);
-                } else if (gamecontrol._CheckChapter == CheckChapter.chapter2)
-                {
-                    // Chapter 2 picks the prefab from the chapter 1 normal levelIndex and stores
-                    // its row in _chapterNormalCT2.
                     SpawnEnemy spawnEnemyNormal = spawn_normal[Gamecontroller.instance._chapterNormal.levelIndex];
 
+                    for (int i = 0; i < point_normal.Count; i++)
+                    {
+                        pointAppear.Add(point_normal[i]);
+
+                        SpawnEnemy newSpawnEnemy = Instantiate(spawnEnemyNormal, point_normal[i].position, Quaternion.identity) as SpawnEnemy;
+                        newSpawnEnemy.transform.SetParent(spawnEnemyNormal.transform);
+                        spawnWave.Add(newSpawnEnemy);
+                    }
+                    InitProgressBar.instance.SetProgressBar(Gamecontroller.instance._chapterNormal._TotalCurrentStageStart);
+                } else if (gamecontrol._CheckChapter == CheckChapter.chapter2)
+                {
+                    // Chapter 2 stores its row in _chapterNormalCT2 and picks the prefab from it.
                     Gamecontroller.instance._chapterNormalCT2 = _dataTable.GetData<DataWave_Normal>().inforChapter[Gamecontroller.instance._CheckLevelNormal];
+
+                    SpawnEnemy spawnEnemyNormal = spawn_normal[Gamecontroller.instance._chapterNormalCT2.levelIndex];
 
                     for (int i = 0; i < point_normal.Count; i++)
                     {
@@ -145,32 +141,31 @@ public class Mapcontroller : MonoBehaviour
                         newSpawnEnemy.transform.SetParent(spawnEnemyNormal.transform);
                         spawnWave.Add(newSpawnEnemy);
                     }
-                    InitProgressBar.instance.SetProgressBar(totalTurn);
+                    InitProgressBar.instance.SetProgressBar(Gamecontroller.instance._chapterNormalCT2._TotalCurrentStageStart);
                 }
                 break;
             case CheckModeMission.Hard:
                 if (gamecontrol._CheckChapter == CheckChapter.chapter1)
                 {
-                    SpawnEnemy spawnEnemyHard = spawn_hard[Gamecontroller.instance._chapterHard.levelIndex];
-
                     Gamecontroller.instance._chapterHard = _dataTable.GetData<DataWave_Hard>().inforChapter[Gamecontroller.instance._CheckLevelHard];
 
-                    for (int i = 0; i < point_hard.Count; i++)
-                    {
-                        pointAppear.Add(point_hard[i]);
-
-                        SpawnEnemy newSpawnEnemy = Instantiate(spawnEnemyHard, point_hard[i].position, Quaternion.identity) as SpawnEnemy;
-                        newSpawnEnemy.transform.SetParent(spawnEnemyHard.transform);
-                        spawnWave.Add(newSpawnEnemy);
-                    }
-                    InitProgressBar.instance.SetProgressBar(totalTurn);
-                } else if (gamecontrol._CheckChapter == CheckChapter.chapter2)
-                {
-                    // Chapter 2 picks the prefab from the chapter 1 hard levelIndex and stores its
-                    // row in _chapterHardCT2.
                     SpawnEnemy spawnEnemyHard = spawn_hard[Gamecontroller.instance._chapterHard.levelIndex];
 
+                    for (int i = 0; i < point_hard.Count; i++)
+                    {
+                        pointAppear.Add(point_hard[i]);
+
+                        SpawnEnemy newSpawnEnemy = Instantiate(spawnEnemyHard, point_hard[i].position, Quaternion.identity) as SpawnEnemy;
+                        newSpawnEnemy.transform.SetParent(spawnEnemyHard.transform);
+                        spawnWave.Add(newSpawnEnemy);
+                    }
+                    InitProgressBar.instance.SetProgressBar(Gamecontroller.instance._chapterHard._TotalCurrentStageStart);
+                } else if (gamecontrol._CheckChapter == CheckChapter.chapter2)
+                {
+                    // Chapter 2 stores its row in _chapterHardCT2 and picks the prefab from it.
                     Gamecontroller.instance._chapterHardCT2 = _dataTable.GetData<DataWave_Hard>().inforChapter[Gamecontroller.instance._CheckLevelHard];
+
+                    SpawnEnemy spawnEnemyHard = spawn_hard[Gamecontroller.instance._chapterHardCT2.levelIndex];
 
                     for (int i = 0; i < point_hard.Count; i++)
                     {
@@ -180,7 +175,7 @@ public class Mapcontroller : MonoBehaviour
                         newSpawnEnemy.transform.SetParent(spawnEnemyHard.transform);
                         spawnWave.Add(newSpawnEnemy);
                     }
-                    InitProgressBar.instance.SetProgressBar(totalTurn);
+                    InitProgressBar.instance.SetProgressBar(Gamecontroller.instance._chapterHardCT2._TotalCurrentStageStart);
                 }
                 break;
         }
@@ -196,8 +191,7 @@ public class Mapcontroller : MonoBehaviour
     }
 
     /// <summary>
-    /// Reads the turn and wave counts from the chapter 1 chapter object each frame, even when
-    /// chapter 2 is playing.
+    /// Reads the turn and wave counts each frame from the row of the chapter being played.
     /// </summary>
     public void LoadEnemyWave()
     {
@@ -206,19 +200,22 @@ public class Mapcontroller : MonoBehaviour
         switch (gamecontrol._CheckModeMission)
         {
             case CheckModeMission.Easy:
-                totalTurn = Gamecontroller.instance._chapterEasy._TotalCurrentStageStart;
+                var easy = gamecontrol._CheckChapter == CheckChapter.chapter2 ? Gamecontroller.instance._chapterEasyCT2 : Gamecontroller.instance._chapterEasy;
+                totalTurn = easy._TotalCurrentStageStart;
 
-                totalWave = Gamecontroller.instance._chapterEasy.listWave.Count;
+                totalWave = easy.listWave.Count;
                 break;
             case CheckModeMission.Normal:
-                totalTurn = Gamecontroller.instance._chapterNormal._TotalCurrentStageStart;
+                var normal = gamecontrol._CheckChapter == CheckChapter.chapter2 ? Gamecontroller.instance._chapterNormalCT2 : Gamecontroller.instance._chapterNormal;
+                totalTurn = normal._TotalCurrentStageStart;
 
-                totalWave = Gamecontroller.instance._chapterNormal.listWave.Count;
+                totalWave = normal.listWave.Count;
                 break;
             case CheckModeMission.Hard:
-                totalTurn = Gamecontroller.instance._chapterHard._TotalCurrentStageStart;
+                var hard = gamecontrol._CheckChapter == CheckChapter.chapter2 ? Gamecontroller.instance._chapterHardCT2 : Gamecontroller.instance._chapterHard;
+                totalTurn = hard._TotalCurrentStageStart;
 
-                totalWave = Gamecontroller.instance._chapterHard.listWave.Count;
+                totalWave = hard.listWave.Count;
                 break;
         }
               
@@ -242,11 +239,12 @@ public class Mapcontroller : MonoBehaviour
         }
         else
         {
-            // currentTurn is never below 0, so in Sky missions this adds 10 to _TotalMonsterDie on
-            // every frame once all waves have started.
+            // In Sky missions the clear adds 10 to _TotalMonsterDie once: currentTurn is then set
+            // to -1.
             if (Gamecontroller.instance._typeMission == TypeMission.Sky && currentTurn > -1)
             {
                 Gamecontroller.instance._TotalMonsterDie += 10;
+                currentTurn = -1;
 
                 Debug.LogError("Stage clear");
             }

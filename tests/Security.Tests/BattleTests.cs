@@ -88,7 +88,9 @@ namespace Security.Tests
         {
             DataController data = EnterLevel();
             double gold = data.player.gold, diamond = data.player.diamond;
+            Gamecontroller.instance._typeMission = TypeMission.Sky;
             Win();
+            Assert.Equal(10, Gamecontroller.instance._TotalMonsterDie);
             string victory = Play.Show("UI_Victory");
             Assert.Contains("Stage 1-1", victory);
             Assert.Contains("txtCoinX: \"+200\"", victory);
