@@ -78,9 +78,9 @@ public class Rocket_hero2 : UnitParent
         }
         else
         {
-            // A path rotated past 90 degrees flips the rocket on Y and moves the explosion below
-            // it so it matches the flipped body.
-            if (rocket.transform.localScale.y > 0 && _path.transform.localEulerAngles.z > 90f)
+            // A path rotated past 90 degrees flips the rocket on Y (again on each reuse) and moves
+            // the explosion below it so it matches the flipped body.
+            if (_path.transform.localEulerAngles.z > 90f)
             {
                 rocket.transform.localScale = new Vector3(rocket.transform.localScale.x, -1f, 1f);
                 this.boomExplosion.transform.localPosition = new Vector3(boomExplosion.transform.localPosition.x, -Mathf.Abs(boomExplosion.transform.localPosition.y), 0);

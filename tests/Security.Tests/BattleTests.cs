@@ -212,6 +212,14 @@ namespace Security.Tests
             Play.Wait(0.15f);
             Assert.NotEqual(start, gunner.rockets[0].transform.position);
             Assert.Contains("hero2_skill2", AudioSource.Played);
+
+            gunner.pathRockets[2].transform.localEulerAngles = new Vector3(0f, 0f, 120f);
+            for (int i = 0; i < 2; i++)
+            {
+                Play.Wait(8);
+                Play.Find<SkillManager>().skillImage[1].OnPointerDown(null);
+                Assert.Equal(-1f, gunner.rockets[2].rocket.transform.localScale.y);
+            }
         }
 
         [Fact]
