@@ -120,7 +120,7 @@ public class InventoryPanel : PropertiesForPanel
 			else
 			{
 				this.lockHeroObj[l].SetActive(false);
-				this.charAnim[l].gameObject.SetActive(true);
+				this.charAnim[l].gameObject.SetActive(l == this.currentHero);
 			}
 		}
 	}

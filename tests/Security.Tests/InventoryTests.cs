@@ -69,16 +69,20 @@ namespace Security.Tests
         }
 
         [Fact]
-        public void AfterARestartTheWornGearShowsInItsEquipSlot()
+        public void AfterARestartTheWornGearAndOnlyTheCurrentHeroShow()
         {
             OpenBag(("weapon", 0, 1));
             Card(0);
             Play.Click("InfoItemPanelInventory.BtnEquip");
+            Data.unlockHero2 = 5;
+            Data.SaveData(DataParam.SAVEHERODATA);
             Play.Restart();
             Play.Click("TouchToPlay.BtnTouchToPlay");
             Play.Wait(2f);
             Play.Click("MenuController.BtnInventory");
-            Assert.Equal("Iron Sword", Play.Find<InventoryPanel>().bouderEquipInventorys[0].myItem.Name);
+            InventoryPanel inv = Play.Find<InventoryPanel>();
+            Assert.Equal("Iron Sword", inv.bouderEquipInventorys[0].myItem.Name);
+            Assert.Equal(new[] { true, false }, inv.charAnim.Take(2).Select(c => c.gameObject.activeSelf));
         }
 
         [Fact]
