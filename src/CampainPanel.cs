@@ -416,56 +416,60 @@ public class CampainPanel : PropertiesForPanel {
 #else               
         if (VideoMaster.instance.isAdReady(""))
         {
-            game.claimBooster = 1;
-            UIController.instance.Save();
-            game.claimBooster = 0;
+            VideoMaster.instance.ShowRewardedVideo("", () => {
+                game.claimBooster = 1;
+                UIController.instance.Save();
+                game.claimBooster = 0;
 
-            SoundController.instance.PlaySound(soundGame.sl_ui_unlockAchievement);
+                SoundController.instance.PlaySound(soundGame.sl_ui_unlockAchievement);
 
-            for (int i = 0; i < 5; i++)
-            {
-                if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+                for (int i = 0; i < 5; i++)
                 {
-                    game.firstRewardTrungMu[i] = "0";
+                    if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+                    {
+                        game.firstRewardTrungMu[i] = "0";
+                    }
                 }
-            }
 
-            bool finalClaim = false;
-            if (string.Equals(game.firstRewardTrungMu[0], "0"))
-            {
-                DataController.instance.unlockHero1 = 5;
-                finalClaim = true;
-            }
-            else if (string.Equals(game.firstRewardTrungMu[1], "0"))
-            {
-                DataController.instance.unlockHero2 = 5;
-                finalClaim = true;
-            }
-            else if (string.Equals(game.firstRewardTrungMu[2], "0"))
-            {
-                DataController.instance.unlockHero3 = 5;
-                finalClaim = true;
-            }
-            else if (string.Equals(game.firstRewardTrungMu[3], "0"))
-            {
-                DataController.instance.unlockHero4 = 5;
-                finalClaim = true;
-            }
-            else if (string.Equals(game.firstRewardTrungMu[4], "0"))
-            {
-                DataController.instance.unlockHero5 = 5;
-                finalClaim = true;
-            }
+                bool finalClaim = false;
+                if (string.Equals(game.firstRewardTrungMu[0], "0"))
+                {
+                    DataController.instance.unlockHero1 = 5;
+                    finalClaim = true;
+                }
+                else if (string.Equals(game.firstRewardTrungMu[1], "0"))
+                {
+                    DataController.instance.unlockHero2 = 5;
+                    finalClaim = true;
+                }
+                else if (string.Equals(game.firstRewardTrungMu[2], "0"))
+                {
+                    DataController.instance.unlockHero3 = 5;
+                    finalClaim = true;
+                }
+                else if (string.Equals(game.firstRewardTrungMu[3], "0"))
+                {
+                    DataController.instance.unlockHero4 = 5;
+                    finalClaim = true;
+                }
+                else if (string.Equals(game.firstRewardTrungMu[4], "0"))
+                {
+                    DataController.instance.unlockHero5 = 5;
+                    finalClaim = true;
+                }
 
-            if (finalClaim == true)
-            {
-                UIController.instance.messageNotif.OpenMe("UNLOCKED NEW HERO!");
-            }
+                if (finalClaim == true)
+                {
+                    UIController.instance.messageNotif.OpenMe("UNLOCKED NEW HERO!");
+                }
 
-            UIController.instance.Save();
-            bouderBooster.SetActive(false);
+                UIController.instance.Save();
+                bouderBooster.SetActive(false);
 
-            ShowStarRewardPanel();
+                ShowStarRewardPanel();
+                StartCoroutine(game.sendUseVideoData());
+            });
+            return;
         }
         else
         {
@@ -597,66 +601,70 @@ public class CampainPanel : PropertiesForPanel {
 #else               
         if (VideoMaster.instance.isAdReady(""))
         {
-            UIController.instance.Save();
-
-            SoundController.instance.PlaySound(soundGame.sl_ui_unlockAchievement);
-
-            bool finalClaim = false;
-            for (int i = 0; i < 5; i++)
-            {
-                if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
-                {
-                    game.firstRewardTrungMu[i] = "0";
-                }
-            }
-
-            int dem = 0;
-            for (int i = 0; i < 5; i++)
-            {
-                if (string.Equals(game.firstRewardTrungMu[i], "0"))
-                {
-                    switch (i)
-                    {
-                        case 0:
-                            DataController.instance.unlockHero1 = 5;
-                            break;
-                        case 1:
-                            DataController.instance.unlockHero2 = 5;
-                            break;
-                        case 2:
-                            DataController.instance.unlockHero3 = 5;
-                            break;
-                        case 3:
-                            DataController.instance.unlockHero4 = 5;
-                            break;
-                        case 4:
-                            DataController.instance.unlockHero5 = 5;
-                            break;
-                    }
-                    dem += 1;
-                }
-                if (dem >= 5)
-                {
-                    finalClaim = true;
-                }
-            }
-
-            if (finalClaim == true)
-            {
-                UIController.instance.messageNotif.OpenMe("UNLOCKED NEW HERO!");
-            }
-            else
-            {
-                game.claimBooster10ByVideo = 1;
+            VideoMaster.instance.ShowRewardedVideo("", () => {
                 UIController.instance.Save();
-                game.claimBooster10ByVideo = 0;
-            }
 
-            game.firstRewardabc = (int.Parse(game.firstRewardabc) + 30).ToString();
-            UIController.instance.Save();
+                SoundController.instance.PlaySound(soundGame.sl_ui_unlockAchievement);
 
-            bouderBooster.SetActive(false);
-            ShowStarRewardPanel();
+                bool finalClaim = false;
+                for (int i = 0; i < 5; i++)
+                {
+                    if (game.firstRewardTrungMu.Length <= i || game.firstRewardTrungMu[i].Length <= 0 || game.firstRewardTrungMu[i] == "" || game.firstRewardTrungMu[i] == "null")
+                    {
+                        game.firstRewardTrungMu[i] = "0";
+                    }
+                }
+
+                int dem = 0;
+                for (int i = 0; i < 5; i++)
+                {
+                    if (string.Equals(game.firstRewardTrungMu[i], "0"))
+                    {
+                        switch (i)
+                        {
+                            case 0:
+                                DataController.instance.unlockHero1 = 5;
+                                break;
+                            case 1:
+                                DataController.instance.unlockHero2 = 5;
+                                break;
+                            case 2:
+                                DataController.instance.unlockHero3 = 5;
+                                break;
+                            case 3:
+                                DataController.instance.unlockHero4 = 5;
+                                break;
+                            case 4:
+                                DataController.instance.unlockHero5 = 5;
+                                break;
+                        }
+                        dem += 1;
+                    }
+                    if (dem >= 5)
+                    {
+                        finalClaim = true;
+                    }
+                }
+
+                if (finalClaim == true)
+                {
+                    UIController.instance.messageNotif.OpenMe("UNLOCKED NEW HERO!");
+                }
+                else
+                {
+                    game.claimBooster10ByVideo = 1;
+                    UIController.instance.Save();
+                    game.claimBooster10ByVideo = 0;
+                }
+
+                game.firstRewardabc = (int.Parse(game.firstRewardabc) + 30).ToString();
+                UIController.instance.Save();
+
+                bouderBooster.SetActive(false);
+                ShowStarRewardPanel();
+                StartCoroutine(game.sendUseVideoData());
+            });
+            return;
         }
         else
         {
