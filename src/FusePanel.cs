@@ -197,24 +197,21 @@ public class FusePanel : MonoBehaviour
 			effectFuseItem.gameObject.SetActive(true);
 			iconAfterEffectFuseItem.sprite = DataController.instance.GetSpriteItem(itemInSlot[0].typeItem, itemInSlot[0].IndexInData);
 			effectFuseItem.AnimationState.SetAnimation(0, "animation", false);
-			// Handlers are added on every run without being removed, so callbacks pile up over
-			// repeated fuses.
+			// Each handler is removed before it is added, so repeated fuses keep one of each.
+			effectFuseItem.AnimationState.Event -= this.OnEventFuseItem;
 			effectFuseItem.AnimationState.Event += this.OnEventFuseItem;
-			effectFuseItem.AnimationState.Complete += delegate(TrackEntry trackEntry)
-			{
-				OnCompleteFuseItemEffect(trackEntry);
-			};
+			effectFuseItem.AnimationState.Complete -= this.OnCompleteFuseItemEffect;
+			effectFuseItem.AnimationState.Complete += this.OnCompleteFuseItemEffect;
 			return;
 		}
 		effectFuseRune.AnimationState.SetEmptyAnimations(0f);
 		effectFuseRune.gameObject.SetActive(true);
 		iconAfterEffectFuseRune.sprite = DataController.instance.GetSpriteItem(itemInSlot[0].typeItem, itemInSlot[0].IndexInData);
 		effectFuseRune.AnimationState.SetAnimation(0, "animation", false);
+		effectFuseRune.AnimationState.Event -= this.OnEventFuseRune;
 		effectFuseRune.AnimationState.Event += this.OnEventFuseRune;
-		effectFuseRune.AnimationState.Complete += delegate(TrackEntry trackEntry)
-		{
-			OnCompleteFuseRuneEffect(trackEntry);
-		};
+		effectFuseRune.AnimationState.Complete -= this.OnCompleteFuseRuneEffect;
+		effectFuseRune.AnimationState.Complete += this.OnCompleteFuseRuneEffect;
 	}
 
 	public void BtnFuse()
