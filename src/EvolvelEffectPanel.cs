@@ -121,9 +121,6 @@ public class EvolvelEffectPanel : PropertiesForPopUp
 	/// </summary>
 	public void OpenMe(string damageOrigin, string defOrigin, string hpOringin, string critrateOrigin, string critdamageOrigin, string _nameEvolveAnim)
 	{
-		// This already starts the "0" animation and subscribes OnEventffect with the previous
-		// animation name, so the lines below restart it and subscribe the handler a second time.
-		this.EventEffect0();
 		UnityEngine.Debug.Log("Damage: " + damageOrigin + ". def: " + defOrigin + ". hp: " + hpOringin + ". critrate: " + critrateOrigin + ". critdamage: " + critdamageOrigin);
 		this.nameEvolAnim = _nameEvolveAnim;
 		this.parentEffect.AnimationState.SetAnimation(0, "0" + _nameEvolveAnim, false);
