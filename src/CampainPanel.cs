@@ -74,7 +74,7 @@ public class CampainPanel : PropertiesForPanel {
     }
 
     private void SetPosSelectMapObj() {
-        selectMapobj.transform.SetParent(mapManagers[game.selectMap].starPosGroup);
+        selectMapobj.transform.SetParent(mapManagers[currentMap].starPosGroup);
         selectMapobj.transform.localPosition = Vector3.zero;
         selectMapobj.transform.localScale = new Vector3(1, 1, 1);
     }
