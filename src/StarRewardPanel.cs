@@ -5,14 +5,12 @@ using UnityEngine.UI;
 public class StarRewardPanel : PropertiesForPopUp
 {
 	/// <summary>
-	/// The shrink tween starts, but deactivating the object straight away means the shrink is never
-	/// seen.
+	/// The popup shrinks away and is turned off once the shrink ends.
 	/// </summary>
 	public override void CloseMe()
 	{
 		background.transform.localScale = Vector3.one;
-		background.transform.DOScale(0f, 0.25f);
-		gameObject.SetActive(false);
+		background.transform.DOScale(0f, 0.25f).OnComplete(() => gameObject.SetActive(false));
 	}
 
 	public override void OpenMe()
