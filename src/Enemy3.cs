@@ -87,6 +87,8 @@ public class Enemy3 : UnitParent
         crrTypeEne = _typeEne;
         crrLevelEne = _levelEne;
         crrIsMiniboss = _isMiniboss;
+        // Each spawn patrols around where it is spawned, a pooled enemy too.
+        posSpawn = transform.position;
 
         if (typeSummon > -1)
         {
@@ -138,13 +140,8 @@ public class Enemy3 : UnitParent
         anim2.Play("isAppear", 0, 0);
         currentAnim = anim1;
     }
-    /// <summary>
-    /// Start runs only once per object, so posSpawn comes from the first spawn. Later reuses keep
-    /// patrolling around that first position.
-    /// </summary>
     void Start()
     {
-        posSpawn = transform.position;
     }
     void Update()
     {
@@ -308,8 +305,8 @@ public class Enemy3 : UnitParent
     }
     public void AttackEne()
     {
-        // Random.Range(1, 7) gives a value from 1 to 6. For minibosses, 6 matches no case, so it
-        // stays as the index with statusEnemy unchanged.
+        // Random.Range(1, 7) gives a value from 1 to 6. A miniboss has no attack 6, so 6 counts
+        // as its roll of 1.
         indexAttack = Random.Range(1, 7);
 
         if (crrIsMiniboss)
@@ -318,6 +315,7 @@ public class Enemy3 : UnitParent
             {
                 // A roll of 1 means no attack. It returns to patrol and clears the counter.
                 case 1:
+                default:
                     total_attackNormal = 0;
                     statusEnemy = 0;
                     indexAttack = -1;
