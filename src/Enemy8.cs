@@ -158,8 +158,9 @@ public class Enemy8 : UnitParent {
         Vector2 temp = (new Vector2(target.x, target.y) - new Vector2(transform.position.x, transform.position.y))
             .normalized;
 
-        if ((Vector2.SignedAngle(Vector2.left, new Vector2(temp.x, 0)) < -60 &&
-             (Vector2.SignedAngle(Vector2.left, new Vector2(temp.x, 0)) > -120))) {
+        // It turns to the hero while the hero is within 30 degrees of level with it, not above or below.
+        if ((Mathf.Abs(Vector2.SignedAngle(Vector2.up, temp)) > 60 &&
+             (Mathf.Abs(Vector2.SignedAngle(Vector2.up, temp)) < 120))) {
             Vector3 scale = transform.localScale;
             scale.x = Mathf.Sign(dirToTarget.x);
             transform.localScale = scale;
@@ -203,11 +204,11 @@ public class Enemy8 : UnitParent {
             timeMoveAI += Time.deltaTime;
             if (timeMoveAI < 2.1) {
                 if (ranDirection == 0) {
-                    transform.Translate(0, 0, -speedMove * 10);
+                    transform.Translate(-speedMove * Time.deltaTime, 0, 0);
                     anitor_anim.SetBool("RUN", true);
                 }
                 else if (ranDirection == 1) {
-                    transform.Translate(0, 0, speedMove * 10);
+                    transform.Translate(speedMove * Time.deltaTime, 0, 0);
                     anitor_anim.SetBool("RUN", true);
                 }
             }
