@@ -235,9 +235,11 @@ public class Enemy2 : UnitParent
             // attack index.
             if (faceEne == Vector2.left)
             {
-                // Only the left-facing case turns the muzzle here; the angle set when facing right
-                // is left as it was.
                 spawnBullet[indexAttack - 1].localEulerAngles = new Vector3(0, 0, 180);
+            }
+            else
+            {
+                spawnBullet[indexAttack - 1].localEulerAngles = new Vector3(0, 0, 0);
             }
 
             // The aim bone copies the muzzle angle so the bow lines up with the shot.

@@ -548,14 +548,11 @@ public class Enemy3 : UnitParent
         effectcollision.transform.position = _pos.position;
     }
     /// <summary>
-    /// The object is disabled first, and the Animator values are set afterwards. The resets below
-    /// still run on the inactive object.
+    /// The Animator values are reset while the object is still active, and then it is disabled.
     /// </summary>
     public void FalseObject()
     {
         //รีเซ็ตข้อมูล แล้ว ปิด Object
-        gameObject.SetActive(false);
-
         statusEnemy = 0;
         total_attackNormal = 0;
         anim1.SetBool("isStandup", false);
@@ -572,6 +569,7 @@ public class Enemy3 : UnitParent
         enemy = null;
         isMove = true;
         isAggro = false;
+        gameObject.SetActive(false);
     }
     /// <summary>
     /// Called 2 seconds after ResetStandup. It restores physics and animation speed after a

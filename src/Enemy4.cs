@@ -476,10 +476,9 @@ public class Enemy4 : UnitParent
     public void FalseObject()
     {
         //รีเซ็ตข้อมูล แล้ว ปิด Object
-        gameObject.SetActive(false);
-
         // The clip is queued before the Animator is disabled, so it is reset for the next use.
         anitor_anim.Play("isAppear");
+        gameObject.SetActive(false);
 
         mesh.enabled = false;
         anitor_anim.enabled = false;

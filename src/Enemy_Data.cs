@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Uses the same menu entry as EnemyData; Unity shows only one of them under that path.
-/// </summary>
-[CreateAssetMenu(menuName = "SO_FILE/EnemyData",fileName = "EnemyData")]
+[CreateAssetMenu(menuName = "SO_FILE/Enemy_Data",fileName = "EnemyData")]
 public class Enemy_Data : ScriptableObject
 {
    [System.Serializable]
