@@ -118,11 +118,10 @@ public class Enemy3 : UnitParent
         attackSpeed = _datacontrol.balEne[9].value[_levelEne];
         critical_rate = _datacontrol.balEne[10].value[_levelEne];
         critical_damage = _datacontrol.balEne[11].value[_levelEne];
-        // totalHealth is a random value between the min and max tables, but currentHealth starts
-        // from a separate table. The health-bar ratio currentHealth / totalHealth can therefore
-        // start above or below 1.
+        // totalHealth is a random value between the min and max tables, and the enemy starts with
+        // all of it.
         totalHealth = Random.Range(_datacontrol.healthEne3_Min.value[_levelEne], _datacontrol.healthEne3_Max.value[_levelEne]);
-        currentHealth = _datacontrol.healthEne3.value[_levelEne];
+        currentHealth = totalHealth;
         // A reused enemy would otherwise keep the animation speed and gravity from its previous
         // life.
         anim1.speed = anim2.speed = GetAnimSpeed();
