@@ -87,6 +87,8 @@ public class Enemy3 : UnitParent
         crrTypeEne = _typeEne;
         crrLevelEne = _levelEne;
         crrIsMiniboss = _isMiniboss;
+        // Each spawn patrols around where it is spawned, a pooled enemy too.
+        posSpawn = transform.position;
 
         if (typeSummon > -1)
         {
@@ -116,11 +118,10 @@ public class Enemy3 : UnitParent
         attackSpeed = _datacontrol.balEne[9].value[_levelEne];
         critical_rate = _datacontrol.balEne[10].value[_levelEne];
         critical_damage = _datacontrol.balEne[11].value[_levelEne];
-        // totalHealth is a random value between the min and max tables, but currentHealth starts
-        // from a separate table. The health-bar ratio currentHealth / totalHealth can therefore
-        // start above or below 1.
+        // totalHealth is a random value between the min and max tables, and the enemy starts with
+        // all of it.
         totalHealth = Random.Range(_datacontrol.healthEne3_Min.value[_levelEne], _datacontrol.healthEne3_Max.value[_levelEne]);
-        currentHealth = _datacontrol.healthEne3.value[_levelEne];
+        currentHealth = totalHealth;
         // A reused enemy would otherwise keep the animation speed and gravity from its previous
         // life.
         anim1.speed = anim2.speed = GetAnimSpeed();
@@ -138,13 +139,8 @@ public class Enemy3 : UnitParent
         anim2.Play("isAppear", 0, 0);
         currentAnim = anim1;
     }
-    /// <summary>
-    /// Start runs only once per object, so posSpawn comes from the first spawn. Later reuses keep
-    /// patrolling around that first position.
-    /// </summary>
     void Start()
     {
-        posSpawn = transform.position;
     }
     void Update()
     {
@@ -308,8 +304,8 @@ public class Enemy3 : UnitParent
     }
     public void AttackEne()
     {
-        // Random.Range(1, 7) gives a value from 1 to 6. For minibosses, 6 matches no case, so it
-        // stays as the index with statusEnemy unchanged.
+        // Random.Range(1, 7) gives a value from 1 to 6. A miniboss has no attack 6, so 6 counts
+        // as its roll of 1.
         indexAttack = Random.Range(1, 7);
 
         if (crrIsMiniboss)
@@ -318,6 +314,7 @@ public class Enemy3 : UnitParent
             {
                 // A roll of 1 means no attack. It returns to patrol and clears the counter.
                 case 1:
+                default:
                     total_attackNormal = 0;
                     statusEnemy = 0;
                     indexAttack = -1;
@@ -550,14 +547,11 @@ public class Enemy3 : UnitParent
         effectcollision.transform.position = _pos.position;
     }
     /// <summary>
-    /// The object is disabled first, and the Animator values are set afterwards. The resets below
-    /// still run on the inactive object.
+    /// The Animator values are reset while the object is still active, and then it is disabled.
     /// </summary>
     public void FalseObject()
     {
         //รีเซ็ตข้อมูล แล้ว ปิด Object
-        gameObject.SetActive(false);
-
         statusEnemy = 0;
         total_attackNormal = 0;
         anim1.SetBool("isStandup", false);
@@ -574,6 +568,7 @@ public class Enemy3 : UnitParent
         enemy = null;
         isMove = true;
         isAggro = false;
+        gameObject.SetActive(false);
     }
     /// <summary>
     /// Called 2 seconds after ResetStandup. It restores physics and animation speed after a
