@@ -63,8 +63,8 @@ namespace ConvertJson {
         {
             using var uwr = new UnityWebRequest(url, "POST");
             byte[] jsonToSend = new System.Text.UTF8Encoding().GetBytes(json);
-            uwr.uploadHandler = (UploadHandler)new UploadHandlerRaw(jsonToSend);
-            uwr.downloadHandler = (DownloadHandler)new DownloadHandlerBuffer();
+            uwr.uploadHandler = new UploadHandlerRaw(jsonToSend);
+            uwr.downloadHandler = new DownloadHandlerBuffer();
             uwr.SetRequestHeader("Content-Type", "application/json");
 
             yield return uwr.SendWebRequest();
@@ -110,7 +110,7 @@ namespace ConvertJson {
             string url=urlLink+"/"+Id+"/"+facebookId+"/"+googleId+"/"+appstoreId;
             using var uwr = new UnityWebRequest(url, "GET");
 
-            uwr.downloadHandler = (DownloadHandler)new DownloadHandlerBuffer();
+            uwr.downloadHandler = new DownloadHandlerBuffer();
              uwr.SetRequestHeader("Content-Type", "application/json");
 
             yield return uwr.SendWebRequest();
