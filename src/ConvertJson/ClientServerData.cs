@@ -169,9 +169,9 @@ namespace ConvertJson {
                     
                     // CheckCreateDate is given the first-login value just copied into globalData,
                     // so this check must stay after the copy block.
-                    bool checkTime=CheckCreateDate(_dataController.globalData.first_loginClient);
+                    bool createdBeforeToday=CheckCreateDate(_dataController.globalData.first_loginClient);
 
-                    if(checkTime==false){
+                    if(createdBeforeToday==false){
                         MenuController.instance.campainPanel.HideElementLevelMapIfTimeNotInter();
                     }
                     
