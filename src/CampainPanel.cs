@@ -1118,7 +1118,7 @@ public class CampainPanel : PropertiesForPanel {
             ChapterData.DataLevelReadJson level = map.DataLevel(chapterCurrent - 1);
             data.SpendStamina(level.Stamina);
             GameData.Instance.User.LevelGame = level.Level;
-            GameData.Instance.SaveData_2();
+            GameData.Instance.SetLevelAndHeroValues();
             GameData.Instance.SaveData();
         }
 

@@ -87,7 +87,7 @@ public class GameData
     /// <summary>
     /// Puts the level to play and the hero in use back into the values (SaveData then writes them).
     /// </summary>
-    public void SaveData_2()
+    public void SetLevelAndHeroValues()
     {
         SetValue("level_game", User.LevelGame.ToString());
         SetValue("index_hero", indexHero.ToString());

@@ -123,7 +123,7 @@ public partial class Gamecontroller : MonoBehaviour
     public void AddTimeCountPlayToSave()
     {
         GameData.Instance.SetValue("time_count", GameData.Instance.TimeCountPlay.ToString());
-        GameData.Instance.SaveData_2();
+        GameData.Instance.SetLevelAndHeroValues();
         GameData.Instance.SaveData();
         GameData.Instance.InitData();
     }

@@ -57,7 +57,7 @@ namespace Security.Tests
             GameData.Instance.User.LevelGame = 3;
             GameData.Instance.indexHero = 1;
             GameData.Instance.SetValue("time_count", "4");
-            GameData.Instance.SaveData_2();
+            GameData.Instance.SetLevelAndHeroValues();
             GameData.Instance.SaveData();
             Play.Restart();
 
