@@ -488,18 +488,18 @@ public class LoadDataIngame : MonoBehaviour
     /// </summary>
     public void LoadDataMiniboss()
     {
-        string dataEnemy1 = txtMiniboss1.text;
-        string dataEnemy2 = txtMiniboss2.text;
-        string dataEnemy3 = txtMiniboss3.text;
-        string dataEnemy4 = txtMiniboss4.text;
-        string dataEnemy5 = txtMiniboss5.text;
-        string dataEnemy6 = txtMiniboss6.text;
-        string dataEnemy7 = txtMiniboss7.text;
-        string dataEnemy8 = txtMiniboss8.text;
+        string dataMiniboss1 = txtMiniboss1.text;
+        string dataMiniboss2 = txtMiniboss2.text;
+        string dataMiniboss3 = txtMiniboss3.text;
+        string dataMiniboss4 = txtMiniboss4.text;
+        string dataMiniboss5 = txtMiniboss5.text;
+        string dataMiniboss6 = txtMiniboss6.text;
+        string dataMiniboss7 = txtMiniboss7.text;
+        string dataMiniboss8 = txtMiniboss8.text;
         // Cleared first so repeated loads do not duplicate minibosses.
         MinibossController.dataMiniBoss.Clear();
         int index = 0;
-        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataEnemy1);
+        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss1);
         index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
@@ -508,7 +508,7 @@ public class LoadDataIngame : MonoBehaviour
             index += 1;
         }
 
-        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataEnemy2);
+        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss2);
         index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
@@ -517,7 +517,7 @@ public class LoadDataIngame : MonoBehaviour
             index += 1;
         }
 
-        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataEnemy3);
+        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss3);
         index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
@@ -526,7 +526,7 @@ public class LoadDataIngame : MonoBehaviour
             index += 1;
         }
 
-        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataEnemy4);
+        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss4);
         index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
@@ -535,7 +535,7 @@ public class LoadDataIngame : MonoBehaviour
             index += 1;
         }
 
-        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataEnemy5);
+        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss5);
         index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
@@ -544,7 +544,7 @@ public class LoadDataIngame : MonoBehaviour
             index += 1;
         }
 
-        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataEnemy6);
+        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss6);
         index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
@@ -553,7 +553,7 @@ public class LoadDataIngame : MonoBehaviour
             index += 1;
         }
 
-        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataEnemy7);
+        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss7);
         index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
@@ -562,7 +562,7 @@ public class LoadDataIngame : MonoBehaviour
             index += 1;
         }
 
-        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataEnemy8);
+        _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss8);
         index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
@@ -585,12 +585,12 @@ public class LoadDataIngame : MonoBehaviour
     /// </summary>
     public void LoadDataBoss()
     {
-        string dataEnemy1 = txtBoss1.text;
-        string dataEnemy2 = txtBoss2.text;
+        string dataBoss1 = txtBoss1.text;
+        string dataBoss2 = txtBoss2.text;
         // Cleared first so a reload replaces rather than appends.
         BossController.dataBoss.Clear();
         int index = 0;
-        _typeBoss = JsonUtility.FromJson<Boss_Data.TypeBoss>(dataEnemy1);
+        _typeBoss = JsonUtility.FromJson<Boss_Data.TypeBoss>(dataBoss1);
         index = 0;
         while (index < _typeBoss.infoBoss.Count)
         {
@@ -599,7 +599,7 @@ public class LoadDataIngame : MonoBehaviour
             index += 1;
         }
 
-        _typeBoss = JsonUtility.FromJson<Boss_Data.TypeBoss>(dataEnemy2);
+        _typeBoss = JsonUtility.FromJson<Boss_Data.TypeBoss>(dataBoss2);
         index = 0;
         while (index < _typeBoss.infoBoss.Count)
         {
