@@ -386,7 +386,6 @@ public class LoadDataIngame : MonoBehaviour
 
         int index = 0;
         typeEne = JsonUtility.FromJson<TypeEnemy>(dataEnemy1);
-        index = 0;
         while (index < typeEne.infoEnemy.Count)
         {
             // Each infoEnemy entry is a JSON string that is parsed into its own InfoEnemy.
@@ -500,7 +499,6 @@ public class LoadDataIngame : MonoBehaviour
         MinibossController.dataMiniBoss.Clear();
         int index = 0;
         _typeMiniboss = JsonUtility.FromJson<Miniboss_Data.TypeMiniboss>(dataMiniboss1);
-        index = 0;
         while (index < _typeMiniboss.infoMinibosses.Count)
         {
             this._infoMiniboss = JsonUtility.FromJson<Miniboss_Data.InfoMiniboss>(_typeMiniboss.infoMinibosses[index]);
@@ -591,7 +589,6 @@ public class LoadDataIngame : MonoBehaviour
         BossController.dataBoss.Clear();
         int index = 0;
         _typeBoss = JsonUtility.FromJson<Boss_Data.TypeBoss>(dataBoss1);
-        index = 0;
         while (index < _typeBoss.infoBoss.Count)
         {
             _infoBoss = JsonUtility.FromJson<Boss_Data.InfoBoss>(_typeBoss.infoBoss[index]);
