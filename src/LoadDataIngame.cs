@@ -130,9 +130,7 @@ public class LoadDataIngame : MonoBehaviour
         string dataTurn = "";
         // PlayerPrefs.GetInt returns 0 when the key was never written, so a first run always takes
         // the first easy asset set.
-        int check = PlayerPrefs.GetInt("PlayerLoadData");
-
-        if (check == 0) // lần đầu
+        if (PlayerPrefs.GetInt(DataController.PLAYERLOADDATA) == 0) // lần đầu
         {
             dataLevel = txtLevel_easy.text;
             dataWave = txtWave_easy.text;
@@ -223,10 +221,9 @@ public class LoadDataIngame : MonoBehaviour
         string dataLevel = "";
         string dataWave = "";
         string dataTurn = "";
-        int check = PlayerPrefs.GetInt("PlayerLoadData");
 
         // A missing PlayerLoadData key reads as 0 and selects the first normal asset set.
-        if (check == 0) // lần đầu
+        if (PlayerPrefs.GetInt(DataController.PLAYERLOADDATA) == 0) // lần đầu
         {
             dataLevel = txtLevel_normal.text;
             dataWave = txtWave_normal.text;
@@ -299,10 +296,9 @@ public class LoadDataIngame : MonoBehaviour
         string dataLevel = "";
         string dataWave = "";
         string dataTurn = "";
-        int check = PlayerPrefs.GetInt("PlayerLoadData");
 
         // A missing PlayerLoadData key reads as 0 and selects the first hard asset set.
-        if (check == 0) // lần đầu
+        if (PlayerPrefs.GetInt(DataController.PLAYERLOADDATA) == 0) // lần đầu
         {
             dataLevel = txtLevel_hard.text;
             dataWave = txtWave_hard.text;
