@@ -63,14 +63,16 @@ public class Language
 	private readonly Dictionary<string, List<string>> texts = new Dictionary<string, List<string>>();
 
 	/// <summary>
-	/// Callers under the name LanguageManager: the key in the current language with {0} {1} {2}
-	/// filled by a, b, c.
+	/// The table, for callers that know it under the name LanguageManager.
 	/// </summary>
 	public static Language GetInstance()
 	{
 		return instance;
 	}
 
+	/// <summary>
+	/// The key in the current language with {0} {1} {2} filled by a, b, c.
+	/// </summary>
 	public string getIngame(string key, object a, object b, object c, bool translate)
 	{
 		return string.Format(GetValue(key), a, b, c);
