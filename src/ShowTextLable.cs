@@ -33,7 +33,7 @@ public class ShowTextLable : UnitParent
 		}
 		if (_damage > 0f)
 		{
-			this.txtShowDamage.text = "-" + Utilities.ConvertCash((double)_damage);
+			this.txtShowDamage.text = "-" + Utilities.ConvertCash(_damage);
 			return;
 		}
 		this.txtShowDamage.text = "+" + Utilities.ConvertCash(Mathf.Abs(_damage));
@@ -42,10 +42,6 @@ public class ShowTextLable : UnitParent
 	public void EventFalseObj()
 	{
 		base.gameObject.SetActive(false);
-	}
-
-	public ShowTextLable()
-	{
 	}
 
 	public Animator animText;
