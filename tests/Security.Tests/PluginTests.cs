@@ -1,4 +1,4 @@
-// The plugin examples and small helpers (issue 12), reached as the start reaches them: the Examples
+// The plugin examples and small helpers, reached as the start reaches them: the Examples
 // scene from Loading, the battle's camera, damage numbers and enemies from the menu.
 using System.Collections.Generic;
 using System.Reflection;

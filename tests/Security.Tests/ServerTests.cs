@@ -1,4 +1,4 @@
-// Analytics and the profile server (issue 13), from the start: the menu's settings save the profile
+// Analytics and the profile server, from the start: the menu's settings save the profile
 // to the server's stand-in and load it back.
 using System;
 using System.Collections.Generic;
