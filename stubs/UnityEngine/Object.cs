@@ -28,8 +28,8 @@ namespace UnityEngine
 
         public static bool operator ==(Object a, Object b)
         {
-            bool aa = Alive(a), bb = Alive(b);
-            if (!aa || !bb) return aa == bb;
+            bool aliveA = Alive(a), aliveB = Alive(b);
+            if (!aliveA || !aliveB) return aliveA == aliveB;
             return ReferenceEquals(a, b);
         }
 
