@@ -326,7 +326,7 @@ public class SettingPanel : PropertiesForPanel
 	{
 		// Load the saved avatar choice before DisplayAvatar so the panel shows the stored avatar,
 		// not a choice left over from an earlier visit that was never confirmed.
-		currentAvatar = Tags.currentAvatar;
+		currentAvatar = _dataController.player.currentAvatar;
 		// The avatar picker always starts hidden, even if it was left open when the panel last
 		// closed.
 		SelectAvatarPanel.SetActive(false);
@@ -335,7 +335,7 @@ public class SettingPanel : PropertiesForPanel
 		// ChangeTab runs after DisplaySetting, so the controls are already filled in when a tab
 		// becomes visible. index picks the tab that opens first.
 		ChangeTab(index);
-		processTextLevelUser.text = tags.ReturnAmonutType(typesOfAmount.E);
+		processTextLevelUser.text = _dataController.player.currentExp + "/" + _dataController.playerData.infoPlayer[_dataController.player.currentLevel - 1].Exp;
 		nameHeroText.text = _dataController.player.UserName;
 		DisplayAccountID();
 		// Application.version gets a "v" prefix, so version 1.2 shows as "v1.2".
@@ -347,8 +347,8 @@ public class SettingPanel : PropertiesForPanel
 		DisplayBtnAccount();
 		// The titles are translated on every open, so they follow a language change made while the
 		// panel was closed.
-		txtTitles[0].text = tags.ReturnContentTranslate("Setting");
-		txtTitles[1].text = tags.ReturnContentTranslate("Account");
+		txtTitles[0].text = Language.instance.GetValue("Setting");
+		txtTitles[1].text = Language.instance.GetValue("Account");
 	}
 
 	public void CloseMe()
@@ -358,25 +358,6 @@ public class SettingPanel : PropertiesForPanel
 		// animation is left to hide it.
 		animMe.SetInteger("Anim", 2);
 	}
-
-	/// <summary>
-	/// OpenMe reads the profile as Tags and the translations through tags.
-	/// </summary>
-	private Player Tags => _dataController.player;
-
-	private SettingPanel tags => this;
-
-	private string ReturnContentTranslate(string key) => Language.instance.GetValue(key);
-
-	/// <summary>
-	/// E: the user's exp over the exp of the level.
-	/// </summary>
-	private enum typesOfAmount
-	{
-		E
-	}
-
-	private string ReturnAmonutType(typesOfAmount type) => _dataController.player.currentExp + "/" + _dataController.playerData.infoPlayer[_dataController.player.currentLevel - 1].Exp;
 
 	/// <summary>
 	/// Saves the profile.
