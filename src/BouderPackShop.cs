@@ -170,26 +170,26 @@ public class BouderPackShop : MonoBehaviour
 
 	public void DisplayCountDownText()
 	{
-		int num = ShopPanel.GetInstance().GetDailyRewardPackTimeLeft(this.index);
-		string empty = string.Empty;
-		string empty2 = "0";
+		int secondsLeft = ShopPanel.GetInstance().GetDailyRewardPackTimeLeft(this.index);
+		string hours = string.Empty;
+		string minutes = "0";
 		// Seconds become hours and minutes. Minutes are only computed at 3660 or more, so 3600 to
 		// 3659 shows 1h 0m; 7325 shows 2h 2m and 1500 shows 0h 25m.
-		if (num >= 3600)
+		if (secondsLeft >= 3600)
 		{
-			empty = (num / 3600).ToString();
-			if (num >= 3660)
+			hours = (secondsLeft / 3600).ToString();
+			if (secondsLeft >= 3660)
 			{
-				num %= 3600;
-				empty2 = (num / 60).ToString();
+				secondsLeft %= 3600;
+				minutes = (secondsLeft / 60).ToString();
 			}
 		}
 		else
 		{
-			empty = "0";
-			empty2 = (num / 60).ToString();
+			hours = "0";
+			minutes = (secondsLeft / 60).ToString();
 		}
-		this.timeCountDownText.myKeyString = LanguageManager.GetInstance().getIngame("hourminuteleft", int.Parse(empty), int.Parse(empty2), 0, false);
+		this.timeCountDownText.myKeyString = LanguageManager.GetInstance().getIngame("hourminuteleft", int.Parse(hours), int.Parse(minutes), 0, false);
 		this.timeCountDownText.TranslateMe(0);
 	}
 
