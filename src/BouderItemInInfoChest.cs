@@ -9,8 +9,8 @@ public class BouderItemInInfoChest : UIBouder
 	{
 		// The row shows the drop rate, in whole percents, of the rarity at indexInContainer in the
 		// chest shown.
-		int num = (int)Math.Round(this.myInfoChestPanel.rates[this.indexInContainer]);
-		this.rateText.text = LanguageManager.GetInstance().getIngame("hero_amount", num, 0, 0, false);
+		int ratePercent = (int)Math.Round(this.myInfoChestPanel.rates[this.indexInContainer]);
+		this.rateText.text = LanguageManager.GetInstance().getIngame("hero_amount", ratePercent, 0, 0, false);
 		this.iconObj.gameObject.SetActive(false);
 		this.tierText.myKeyString = InfoChestPanel.tierKeyNameChestConst[this.indexInContainer];
 		this.tierText.TranslateMe(0);
