@@ -19,11 +19,11 @@ public class LevelBouder : MonoBehaviour
 		{
 			if (myMapManager.dataLevelBouder[this.index - 2].star == 0)
 			{
-				WarningPanel uiblockTime = MenuController.instance.warningPanel;
+				WarningPanel warningPanel = MenuController.instance.warningPanel;
 				// When the level is locked, the method returns here, so neither the click log nor
 				// the save happens.
-				uiblockTime.OpenMe("Need Complete previous level");
-				uiblockTime.timeCount = 1f;
+				warningPanel.OpenMe("Need Complete previous level");
+				warningPanel.timeCount = 1f;
 				return;
 			}
 			myMapManager.CloseMe();
