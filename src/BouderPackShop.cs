@@ -306,7 +306,7 @@ public class BouderPackShop : MonoBehaviour
 	/// </summary>
 	public void Load()
 	{
-		ShopPanel.GetInstance().LoadDailyQuestShopPack();
+		ShopPanel.GetInstance().LoadDailyRewardPacks();
 		ShopPanel.GetInstance().LoadCountBuyPackShop();
 		this.myTab.Load();
 	}

@@ -65,7 +65,7 @@ public class ShopPanel : PropertiesForPanel
 	/// </summary>
 	public void Load()
 	{
-		LoadDailyQuestShopPack();
+		LoadDailyRewardPacks();
 		LoadCountBuyPackShop();
 		tabs[currentTab].OpenMe();
 	}
@@ -87,7 +87,7 @@ public class ShopPanel : PropertiesForPanel
 	/// (dailyPackTracker, kept in SaveShop), one daily reward each day including the first; every
 	/// reward that came due and was not granted yet is granted now.
 	/// </summary>
-	public void LoadDailyQuestShopPack()
+	public void LoadDailyRewardPacks()
 	{
 		allItems = new List<ItemForShopPack>();
 		for (int tab = 0; tab < _dataController.shopData.dataShop.Count; tab++)
