@@ -149,7 +149,7 @@ public class ChestPanel : PropertiesForPanel
 
 	private List<ItemData.DataItemReadJson> lstitemRandom;
 
-	private ListItemRewardInfo _lstItemRewardChest;
+	private ListItemRewardInfo _itemRewardChest;
 
 	private int diamondTemp;
 
@@ -186,8 +186,8 @@ public class ChestPanel : PropertiesForPanel
 		// of this opening's rewards.
 		randomItem = UnityEngine.Random.Range(0, tempList.Count);
 		_dataController.AddItem(tempList[randomItem].typeItem, tempList[randomItem].indexInData);
-		_lstItemRewardChest = new ListItemRewardInfo { type = (int)tempList[randomItem].typeItem, indexInData = tempList[randomItem].indexInData, color = tempList[randomItem].Color };
-		lstItemRewardChest.Add(_lstItemRewardChest);
+		_itemRewardChest = new ListItemRewardInfo { type = (int)tempList[randomItem].typeItem, indexInData = tempList[randomItem].indexInData, color = tempList[randomItem].Color };
+		lstItemRewardChest.Add(_itemRewardChest);
 	}
 
 	public void BtnInfo(int index)
