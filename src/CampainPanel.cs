@@ -243,22 +243,22 @@ public class CampainPanel : PropertiesForPanel {
     }
 
     private void DisplayLockMode() {
-        int showFlag = 0;
+        int lastOpenMode = 0;
         if (game.chapterLock <= NUMBERLEVEL)
         {
-            showFlag = 0;
+            lastOpenMode = 0;
         }
         else if(game.chapterLock <= 2 * NUMBERLEVEL)
         {
-            showFlag = 1;
+            lastOpenMode = 1;
         }
         else
         {
-            showFlag = 2;
+            lastOpenMode = 2;
         }
         for (int i = 0; i < 3; i++)
         {
-                if (i > showFlag)
+                if (i > lastOpenMode)
                 {
                     lockModeObj[i].SetActive(true);
                 }
