@@ -815,7 +815,7 @@ public class CampainPanel : PropertiesForPanel {
         foreach (var item in mapManagers)
             item.gameObject.SetActive(false);
 
-        int[] temStarObj = new int[75];
+        int[] levelStars = new int[75];
 
         currentLevelMap = currentChapter == game.selectMap
             ? Mathf.Min(game.chapterCurrent - (currentMode * NUMBERLEVEL), NUMBERLEVEL)
@@ -875,7 +875,7 @@ public class CampainPanel : PropertiesForPanel {
                             }
                             else {
                                 for (int i = 0; i < NUMBERLEVEL; i++) {
-                                    temStarObj[i] = 0;
+                                    levelStars[i] = 0;
                                 }
                             }
 
@@ -887,14 +887,14 @@ public class CampainPanel : PropertiesForPanel {
                 for (int i = 0; i < NUMBERLEVEL; i++) {
                     switch (currentMode) {
                         case 0:
-                            temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i].star, 3);
+                            levelStars[i] = Mathf.Clamp(levelStars[i], game.levelCurrent[i].star, 3);
                             break;
                         case 1 or 2:
                             if (game.mode2LevelUnlockStamp[currentMap]) {
-                                temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i + (NUMBERLEVEL * currentMode)].star, 3);
+                                levelStars[i] = Mathf.Clamp(levelStars[i], game.levelCurrent[i + (NUMBERLEVEL * currentMode)].star, 3);
                             }
                             else {
-                                temStarObj[i] = 0;
+                                levelStars[i] = 0;
                             }
 
                             break;
@@ -904,7 +904,7 @@ public class CampainPanel : PropertiesForPanel {
         }
 
         countStar = 0;
-        foreach (int item in temStarObj) {
+        foreach (int item in levelStars) {
             if (item == 1)
                 countStar += 1;
             else if (item == 2)
