@@ -325,27 +325,27 @@ public class CampainPanel : PropertiesForPanel {
         }
         else
         {
-            string star = "";
+            string firstReward = "";
             switch (game.chapterLock - 1)
             {
                 case 0:
-                    star = "50";
+                    firstReward = "50";
                     break;
                 case 1:
-                    star = "100";
+                    firstReward = "100";
                     break;
                 case 2:
-                    star = "200";
+                    firstReward = "200";
                     break;
                 case 3:
-                    star = "300";
+                    firstReward = "300";
                     break;
                 default:
-                    star = "1k";
+                    firstReward = "1k";
                     break;
             }
 
-            numberFirstRewarText.text = star;
+            numberFirstRewarText.text = firstReward;
             bouderBooster.SetActive(false);
         }
     }
