@@ -500,7 +500,7 @@ public class CampainPanel : PropertiesForPanel {
             }
         }
 
-        int dem = 0;
+        int heroesUnlocked = 0;
         for (int i = 0; i < 5; i++)
         {
             if (string.Equals(game.firstRewardTrungMu[i], "0"))
@@ -523,9 +523,9 @@ public class CampainPanel : PropertiesForPanel {
                         DataController.instance.unlockHero5 = 5;
                         break;
                 }
-                dem += 1;
+                heroesUnlocked += 1;
             }
-            if (dem >= 5)
+            if (heroesUnlocked >= 5)
             {
                 finalClaim = true;
             }
@@ -556,7 +556,7 @@ public class CampainPanel : PropertiesForPanel {
                 }
             }
 
-            int dem = 0;
+            int heroesUnlocked = 0;
             for (int i = 0; i < 5; i++) {
                 if (string.Equals(game.firstRewardTrungMu[i], "0")) {
                     switch (i) {
@@ -576,9 +576,9 @@ public class CampainPanel : PropertiesForPanel {
                             DataController.instance.unlockHero5 = 5;
                             break;
                     }
-                    dem += 1;
+                    heroesUnlocked += 1;
                 }
-                if (dem >= 5) {
+                if (heroesUnlocked >= 5) {
                     finalClaim = true;
                 }
             }
@@ -615,7 +615,7 @@ public class CampainPanel : PropertiesForPanel {
                     }
                 }
 
-                int dem = 0;
+                int heroesUnlocked = 0;
                 for (int i = 0; i < 5; i++)
                 {
                     if (string.Equals(game.firstRewardTrungMu[i], "0"))
@@ -638,9 +638,9 @@ public class CampainPanel : PropertiesForPanel {
                                 DataController.instance.unlockHero5 = 5;
                                 break;
                         }
-                        dem += 1;
+                        heroesUnlocked += 1;
                     }
-                    if (dem >= 5)
+                    if (heroesUnlocked >= 5)
                     {
                         finalClaim = true;
                     }
@@ -759,7 +759,7 @@ public class CampainPanel : PropertiesForPanel {
                 }
             }
 
-            int dem = 0;
+            int heroesUnlocked = 0;
             for (int i = 0; i < 5; i++) {
                 if (string.Equals(game.firstRewardTrungMu[i], "0")) {
                     switch(i)
@@ -780,9 +780,9 @@ public class CampainPanel : PropertiesForPanel {
                             DataController.instance.unlockHero5 = 5;
                             break;
                     }
-                    dem += 1;
+                    heroesUnlocked += 1;
                 }
-                if(dem>=5)
+                if(heroesUnlocked>=5)
                 {
                     finalClaim = true;
                 }
