@@ -26,8 +26,8 @@ public class FirstPurchasePopUp : PropertiesForPopUp
 			UnityEngine.Object.Destroy(obj);
 		}
 		// The offer shows the rewards of the first store purchase, which the Purchaser grants.
-		FirstPurchaseData.InfoFirstPurchase pack2 = this._dataController.firstPurchaseData.infoFirstPurchase[0];
-		BouderDisplayForPack.DisplayRewards(this.bouderDisplayForPack[0], this.parent, new int[] { pack2.gold, pack2.stone, pack2.rune, pack2.sliver_key, 0, pack2.item });
+		FirstPurchaseData.InfoFirstPurchase firstPurchase = this._dataController.firstPurchaseData.infoFirstPurchase[0];
+		BouderDisplayForPack.DisplayRewards(this.bouderDisplayForPack[0], this.parent, new int[] { firstPurchase.gold, firstPurchase.stone, firstPurchase.rune, firstPurchase.sliver_key, 0, firstPurchase.item });
 	}
 
 	public void BtnRecharge()
