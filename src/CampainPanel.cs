@@ -243,22 +243,22 @@ public class CampainPanel : PropertiesForPanel {
     }
 
     private void DisplayLockMode() {
-        int showFlag = 0;
+        int lastOpenMode = 0;
         if (game.chapterLock <= NUMBERLEVEL)
         {
-            showFlag = 0;
+            lastOpenMode = 0;
         }
         else if(game.chapterLock <= 2 * NUMBERLEVEL)
         {
-            showFlag = 1;
+            lastOpenMode = 1;
         }
         else
         {
-            showFlag = 2;
+            lastOpenMode = 2;
         }
         for (int i = 0; i < 3; i++)
         {
-                if (i > showFlag)
+                if (i > lastOpenMode)
                 {
                     lockModeObj[i].SetActive(true);
                 }
@@ -325,27 +325,27 @@ public class CampainPanel : PropertiesForPanel {
         }
         else
         {
-            string star = "";
+            string firstReward = "";
             switch (game.chapterLock - 1)
             {
                 case 0:
-                    star = "50";
+                    firstReward = "50";
                     break;
                 case 1:
-                    star = "100";
+                    firstReward = "100";
                     break;
                 case 2:
-                    star = "200";
+                    firstReward = "200";
                     break;
                 case 3:
-                    star = "300";
+                    firstReward = "300";
                     break;
                 default:
-                    star = "1k";
+                    firstReward = "1k";
                     break;
             }
 
-            numberFirstRewarText.text = star;
+            numberFirstRewarText.text = firstReward;
             bouderBooster.SetActive(false);
         }
     }
@@ -500,7 +500,7 @@ public class CampainPanel : PropertiesForPanel {
             }
         }
 
-        int dem = 0;
+        int heroesUnlocked = 0;
         for (int i = 0; i < 5; i++)
         {
             if (string.Equals(game.firstRewardTrungMu[i], "0"))
@@ -523,9 +523,9 @@ public class CampainPanel : PropertiesForPanel {
                         DataController.instance.unlockHero5 = 5;
                         break;
                 }
-                dem += 1;
+                heroesUnlocked += 1;
             }
-            if (dem >= 5)
+            if (heroesUnlocked >= 5)
             {
                 finalClaim = true;
             }
@@ -556,7 +556,7 @@ public class CampainPanel : PropertiesForPanel {
                 }
             }
 
-            int dem = 0;
+            int heroesUnlocked = 0;
             for (int i = 0; i < 5; i++) {
                 if (string.Equals(game.firstRewardTrungMu[i], "0")) {
                     switch (i) {
@@ -576,9 +576,9 @@ public class CampainPanel : PropertiesForPanel {
                             DataController.instance.unlockHero5 = 5;
                             break;
                     }
-                    dem += 1;
+                    heroesUnlocked += 1;
                 }
-                if (dem >= 5) {
+                if (heroesUnlocked >= 5) {
                     finalClaim = true;
                 }
             }
@@ -615,7 +615,7 @@ public class CampainPanel : PropertiesForPanel {
                     }
                 }
 
-                int dem = 0;
+                int heroesUnlocked = 0;
                 for (int i = 0; i < 5; i++)
                 {
                     if (string.Equals(game.firstRewardTrungMu[i], "0"))
@@ -638,9 +638,9 @@ public class CampainPanel : PropertiesForPanel {
                                 DataController.instance.unlockHero5 = 5;
                                 break;
                         }
-                        dem += 1;
+                        heroesUnlocked += 1;
                     }
-                    if (dem >= 5)
+                    if (heroesUnlocked >= 5)
                     {
                         finalClaim = true;
                     }
@@ -759,7 +759,7 @@ public class CampainPanel : PropertiesForPanel {
                 }
             }
 
-            int dem = 0;
+            int heroesUnlocked = 0;
             for (int i = 0; i < 5; i++) {
                 if (string.Equals(game.firstRewardTrungMu[i], "0")) {
                     switch(i)
@@ -780,9 +780,9 @@ public class CampainPanel : PropertiesForPanel {
                             DataController.instance.unlockHero5 = 5;
                             break;
                     }
-                    dem += 1;
+                    heroesUnlocked += 1;
                 }
-                if(dem>=5)
+                if(heroesUnlocked>=5)
                 {
                     finalClaim = true;
                 }
@@ -815,7 +815,7 @@ public class CampainPanel : PropertiesForPanel {
         foreach (var item in mapManagers)
             item.gameObject.SetActive(false);
 
-        int[] temStarObj = new int[75];
+        int[] levelStars = new int[75];
 
         currentLevelMap = currentChapter == game.selectMap
             ? Mathf.Min(game.chapterCurrent - (currentMode * NUMBERLEVEL), NUMBERLEVEL)
@@ -875,7 +875,7 @@ public class CampainPanel : PropertiesForPanel {
                             }
                             else {
                                 for (int i = 0; i < NUMBERLEVEL; i++) {
-                                    temStarObj[i] = 0;
+                                    levelStars[i] = 0;
                                 }
                             }
 
@@ -887,14 +887,14 @@ public class CampainPanel : PropertiesForPanel {
                 for (int i = 0; i < NUMBERLEVEL; i++) {
                     switch (currentMode) {
                         case 0:
-                            temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i].star, 3);
+                            levelStars[i] = Mathf.Clamp(levelStars[i], game.levelCurrent[i].star, 3);
                             break;
                         case 1 or 2:
                             if (game.mode2LevelUnlockStamp[currentMap]) {
-                                temStarObj[i] = Mathf.Clamp(temStarObj[i], game.levelCurrent[i + (NUMBERLEVEL * currentMode)].star, 3);
+                                levelStars[i] = Mathf.Clamp(levelStars[i], game.levelCurrent[i + (NUMBERLEVEL * currentMode)].star, 3);
                             }
                             else {
-                                temStarObj[i] = 0;
+                                levelStars[i] = 0;
                             }
 
                             break;
@@ -904,7 +904,7 @@ public class CampainPanel : PropertiesForPanel {
         }
 
         countStar = 0;
-        foreach (int item in temStarObj) {
+        foreach (int item in levelStars) {
             if (item == 1)
                 countStar += 1;
             else if (item == 2)
