@@ -27,7 +27,7 @@ public class Enemy1 : UnitParent
 	float timeSpecialAttack;
 	[HideInInspector]
 	public float timeDelayAttack;
-	private int numberAttack1;
+	private int attackRange;
 	private bool isMove;
 	private bool isThrown;
 	private bool isFaraway;
@@ -76,7 +76,7 @@ public class Enemy1 : UnitParent
 		critical_damage = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Critical_Damage");
 		// AttackRange is truncated to int for the attack check, so a table value of 2.7 compares
 		// against 2.
-		numberAttack1 = (int)_datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
+		attackRange = (int)_datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
 		if (_isMiniboss)
 		{
 			damage_Ene *= _datacontrol.Target_miniboss.x;
@@ -212,7 +212,7 @@ public class Enemy1 : UnitParent
 				case 1:
 					// At or beyond the truncated range it takes attack 1; inside it, once the
 					// delay is zero and it has stopped, it rolls attack 2 to 4.
-					if (Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= numberAttack1)
+					if (Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= attackRange)
 					{
 						indexAttack = 1;
 						anitor_anim.SetInteger("IndexAttack", indexAttack);
