@@ -27,9 +27,9 @@ public class Enemy2 : UnitParent
     public Transform ikArrow;
     public MeshRenderer mesh;
     public _2DC_ShaderLerpDemo _shader_die;
-    private int numberAttack_normal;
+    private int attackRange;
     private int numberMaxAtk_normal;
-    private int numberHit;
+    private int closeAttackRange;
     private bool isThrown;
     private bool isFaraway;
     private DataTableManager _datacontrol;
@@ -90,12 +90,12 @@ public class Enemy2 : UnitParent
         speedMove = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "MoveSpeed");
         totalHealth = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Hp_Health");
         attackSpeed = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackSpeed");
-        // numberHit and numberAttack_normal both come from the truncated AttackRange; mode 1
-        // checks one and mode 2 the other, so they differ only if changed elsewhere.
-        numberHit = (int)_datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
+        // attackRange (checked in mode 1) and closeAttackRange (mode 2) both come from the
+        // truncated AttackRange, so they differ only if changed elsewhere.
+        closeAttackRange = (int)_datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
         critical_rate = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Critical_Rate");
         critical_damage = _datacontrol.EnemyTableProperties(_typeEne, _levelEne, "Critical_Damage");
-        numberAttack_normal = (int)_datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
+        attackRange = (int)_datacontrol.EnemyTableProperties(_typeEne, _levelEne, "AttackRange");
         if (_isMiniboss)
         {
             damage_Ene *= _datacontrol.Target_miniboss.x;
@@ -265,7 +265,7 @@ public class Enemy2 : UnitParent
                 case 1:
                     // At or beyond the truncated range the enemy shoots attack 1; closer, once
                     // idle with no delay, it rolls attack 2 to 4.
-                    if ((Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= numberAttack_normal))
+                    if ((Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= attackRange))
                     {
 
                         indexAttack = 1;
@@ -282,7 +282,7 @@ public class Enemy2 : UnitParent
                     }
                     break;
                 case 2:
-                    if ((Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= (numberHit)))
+                    if ((Vector2.Distance(transform.position, Mapcontroller.instance.targetHero.position) >= (closeAttackRange)))
                     {
                         indexAttack = 1;
                         typeAppear = 1;
