@@ -25,7 +25,7 @@ public class SetKeyBossMap1 : MonoBehaviour
 
     private Vector2 pos;
 
-    private float distanceAtk;
+    private float directionAtk;
 
     private int numberStone;
 
@@ -121,12 +121,12 @@ public class SetKeyBossMap1 : MonoBehaviour
         // Three stones (one of each kind) fly toward the hero's side and land 2, 4 and 6 units
         // away, further for a later point.
         numberStone = 3;
-        distanceAtk = Mathf.Sign(Mapcontroller.instance.targetHero.position.x - _bossmap1.transform.position.x);
+        directionAtk = Mathf.Sign(Mapcontroller.instance.targetHero.position.x - _bossmap1.transform.position.x);
         for (int i = 0; i < numberStone; i++)
         {
             _unitparent = Instantiate(Resources.Load<GameObject>("Enemy/Bullet_bossmap1"), spawnStone.position, Quaternion.identity).GetComponent<UnitParent>();
             _unitparent.SetEffectBossMap1(_bossmap1.damage_boss);
-            _unitparent.SetStoneBossMap1(i + 1, (int)distanceAtk * (2 + 2 * i + indexpoint));
+            _unitparent.SetStoneBossMap1(i + 1, (int)directionAtk * (2 + 2 * i + indexpoint));
         }
     }
 
