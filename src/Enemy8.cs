@@ -155,12 +155,12 @@ public class Enemy8 : UnitParent {
         var target = new Vector3(gamecontrol.pos_hero[0].transform.position.x,
             gamecontrol.pos_hero[0].transform.position.y, 0);
         var dirToTarget = (target - transform.position).normalized;
-        Vector2 temp = (new Vector2(target.x, target.y) - new Vector2(transform.position.x, transform.position.y))
+        Vector2 dirToTarget2D = (new Vector2(target.x, target.y) - new Vector2(transform.position.x, transform.position.y))
             .normalized;
 
         // It turns to the hero while the hero is within 30 degrees of level with it, not above or below.
-        if ((Mathf.Abs(Vector2.SignedAngle(Vector2.up, temp)) > 60 &&
-             (Mathf.Abs(Vector2.SignedAngle(Vector2.up, temp)) < 120))) {
+        if ((Mathf.Abs(Vector2.SignedAngle(Vector2.up, dirToTarget2D)) > 60 &&
+             (Mathf.Abs(Vector2.SignedAngle(Vector2.up, dirToTarget2D)) < 120))) {
             Vector3 scale = transform.localScale;
             scale.x = Mathf.Sign(dirToTarget.x);
             transform.localScale = scale;
