@@ -130,8 +130,7 @@ public class Boss_Map2 : UnitParent
 			return;
 		}
 		old_healthbar = currentHealth / totalHealth;
-		effectBloos = pos_collision.position;
-		Particle_collision(effectBloos);
+		Particle_collision(pos_collision.position);
 		numberShocked += 1;
 		if (numberShocked >= 5)
 		{
@@ -217,8 +216,6 @@ public class Boss_Map2 : UnitParent
 	private int randomAtk;
 
 	private int oldAtk;
-
-	private Vector2 effectBloos;
 
 	private GameObject effectcollision;
 
