@@ -49,7 +49,7 @@ public class Enemy7 : UnitParent {
     private Vector2 p2;
     private Vector2 p3;
     private Vector2 faceEne;
-    private UnitParent objPool;
+    private UnitParent bulletEne7;
     private Vector2 dicrection;
     private float angle;
     private Quaternion rota;
@@ -247,10 +247,10 @@ public class Enemy7 : UnitParent {
     /// </summary>
     private void LoadBulletBullet() {
         gamecontrol._musicgameplay.Ene7_AtkNormal();
-        objPool = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne7"), spawnBullet.position, Quaternion.identity).GetComponent<UnitParent>();
+        bulletEne7 = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne7"), spawnBullet.position, Quaternion.identity).GetComponent<UnitParent>();
         dicrection = new Vector2(-Mathf.Sign(transform.localScale.x), 1);
-        objPool.transform.localScale = dicrection;
-        objPool.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
+        bulletEne7.transform.localScale = dicrection;
+        bulletEne7.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
     }
 
     /// <summary>
