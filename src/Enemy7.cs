@@ -238,14 +238,14 @@ public class Enemy7 : UnitParent {
 
 
     public void Attack() {
-        LoadBulletBullet();
+        FireBullet();
     }
 
     /// <summary>
     /// Fires a BulletEne7 from spawnBullet toward the side the hero is on (the body faces the hero
     /// with a negative x scale on its right).
     /// </summary>
-    private void LoadBulletBullet() {
+    private void FireBullet() {
         gamecontrol._musicgameplay.Ene7_AtkNormal();
         bulletEne7 = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne7"), spawnBullet.position, Quaternion.identity).GetComponent<UnitParent>();
         dicrection = new Vector2(-Mathf.Sign(transform.localScale.x), 1);
