@@ -34,17 +34,17 @@ public class BulletEne2 : UnitParent
 	{
 		if (other)
 		{
-			Hero1 unitMove = other.transform.GetComponent<Hero1>();
-			if (unitMove)
+			Hero1 hero1 = other.transform.GetComponent<Hero1>();
+			if (hero1)
 			{
 				// An invulnerable (lockHit) or dead hero is passed through, and the bullet keeps flying.
-				if (!unitMove.lockHit && !unitMove.isDie)
+				if (!hero1.lockHit && !hero1.isDie)
 				{
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
 					// Hit effects are spawned before the damage is applied, at the bullet and at
 					// the target.
-					unitMove.SetHpHero1(this.damageBl);
+					hero1.SetHpHero1(this.damageBl);
 					// Hides the bullet so it can hit only once per activation; it also keeps
 					// moving, since isMove is reset only on enable.
 					this.FalseObj();
@@ -53,12 +53,12 @@ public class BulletEne2 : UnitParent
 			}
 			else
 			{
-				Hero2 charController = other.transform.GetComponent<Hero2>();
-				if (charController)
+				Hero2 hero2 = other.transform.GetComponent<Hero2>();
+				if (hero2)
 				{
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
-					charController.SetHpHero2(this.damageBl);
+					hero2.SetHpHero2(this.damageBl);
 					this.FalseObj();
 				}
 			}
