@@ -30,27 +30,27 @@ public class BulletEne7 : UnitParent
 	{
 		if (other)
 		{
-			Hero1 unitMove = other.transform.GetComponent<Hero1>();
-			if (unitMove)
+			Hero1 hero1 = other.transform.GetComponent<Hero1>();
+			if (hero1)
 			{
 				// Invulnerable or dead targets are passed through without stopping the bullet.
-				if (!unitMove.lockHit && !unitMove.isDie)
+				if (!hero1.lockHit && !hero1.isDie)
 				{
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
-					unitMove.SetHpHero1(this.damageBl);
+					hero1.SetHpHero1(this.damageBl);
 					this.FalseObj();
 					return;
 				}
 			}
 			else
 			{
-				Hero2 charController = other.transform.GetComponent<Hero2>();
-				if (charController)
+				Hero2 hero2 = other.transform.GetComponent<Hero2>();
+				if (hero2)
 				{
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("FxHit_Enemy"), base.transform.position, Quaternion.identity);
 					UnityEngine.Object.Instantiate<GameObject>(Resources.Load<GameObject>("TxtHit"), other.transform.position, Quaternion.identity);
-					charController.SetHpHero2(this.damageBl);
+					hero2.SetHpHero2(this.damageBl);
 					// FalseObj spawns a second FxHit_Enemy at the same point before hiding.
 					this.FalseObj();
 				}
