@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Ranged enemy that fires pooled bullets or arrows; isDie is a stage number: 0 alive, 1 dying, 2
+/// Ranged enemy that fires pooled bullets or arrows; dieStage is a stage number: 0 alive, 1 dying, 2
 /// ready for the death bookkeeping in OnDisable.
 /// </summary>
 public class Enemy2 : UnitParent
@@ -43,7 +43,7 @@ public class Enemy2 : UnitParent
     public float attackSpeed;
     float critical_rate;
     float critical_damage;
-    private int isDie;
+    private int dieStage;
     private Gamecontroller gamecontrol;
     public BoxCollider2D boxHit;
     [HideInInspector]
@@ -113,14 +113,14 @@ public class Enemy2 : UnitParent
         isFaraway = false;
         isThrown = false;
         // Back to the alive stage; only stage 2 triggers the rewards in OnDisable.
-        isDie = 0;
+        dieStage = 0;
     }
 
     void OnDisable()
     {
         // Only stage 2, set by FalseObject, runs the rewards and pool refill; an enemy disabled
         // while at stage 1 gives nothing.
-        if (isDie == 2)
+        if (dieStage == 2)
         {
             gamecontrol.EneDie(this);
         }
@@ -128,7 +128,7 @@ public class Enemy2 : UnitParent
 
     void Update()
     {
-        if (Gamecontroller.stategame != StateGame.GamePlay || isDie == 2)
+        if (Gamecontroller.stategame != StateGame.GamePlay || dieStage == 2)
         {
             return;
         }
@@ -308,7 +308,7 @@ public class Enemy2 : UnitParent
         anitor_anim.SetTrigger("ResetStandup");
         // A living enemy that stands up recovers full health; a dying one shows the stand-up
         // effect and is disabled.
-        if (isDie == 0)
+        if (dieStage == 0)
         {
             currentHealth = totalHealth;
         }
@@ -361,7 +361,7 @@ public class Enemy2 : UnitParent
             if (currentHealth <= 0)
             {
                 // Stage 1 means dying: Update still runs until FalseObject moves it to stage 2.
-                isDie = 1;
+                dieStage = 1;
                 if (isThrown == true && anitor_anim.GetCurrentAnimatorStateInfo(0).IsTag("Stunned") == false)
                 {
                     anitor_anim.SetTrigger("DieBack");
@@ -426,10 +426,10 @@ public class Enemy2 : UnitParent
                 // Only summoned Enemy2 units (typeSummon 1) still alive are forced to die.
                 if (ene.typeSummon == 1)
                 {
-                    if (ene.isDie == 0)
+                    if (ene.dieStage == 0)
                     {
                         ene.currentHealth = 1;
-                        ene.isDie = 1;
+                        ene.dieStage = 1;
                         ene.Particle_collision(ene.pos_collision);
                         if (ene.isThrown == false)
                         {
@@ -458,7 +458,7 @@ public class Enemy2 : UnitParent
             {
                 if (Mapcontroller.instance.allEnemySummon[i] == this)
                 {
-                    isDie = 2;
+                    dieStage = 2;
                 }
             }
         }
