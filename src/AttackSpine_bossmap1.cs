@@ -91,14 +91,12 @@ public class AttackSpine_bossmap1 : UnitParent
             enemy = Resources.Load<GameObject>("Enemy/Enemy" + _typeEnemy).GetComponent<UnitParent>();
         }
 
-        var _spon = transform.position;
-
         // Spawns only while this object's own active flag is set.
         // The summon (typeSummon 1) joins the enemies on screen and the wave's count, so the wave
         // waits for it too.
         if (gameObject.activeSelf)
         {
-            UnitParent summon = Instantiate(enemy.gameObject, _spon, transform.rotation).GetComponent<UnitParent>();
+            UnitParent summon = Instantiate(enemy.gameObject, transform.position, transform.rotation).GetComponent<UnitParent>();
             summon.LoadBaseDataEnemy(_typeEnemy - 1, 0, false, 1);
             Mapcontroller.instance.allEnemySummon.Add(summon);
             Mapcontroller.instance.allEnemyNormal += 1;
