@@ -103,7 +103,7 @@ public class SetKeyBossMap2 : MonoBehaviour
     public void InssBulletAtk2() {
         // One shot from spawnBl straight at the hero.
         direction = Mapcontroller.instance.targetHero.position - spawnBl.position;
-        InssBulletSkill3Pool(Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg);
+        InssBulletSkill3(Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg);
     }
 
     public void SetSpineSkill3() {
@@ -116,13 +116,13 @@ public class SetKeyBossMap2 : MonoBehaviour
         dicrection = Mapcontroller.instance.targetHero.position - spawnBl.position;
         angle = Mathf.Atan2(dicrection.y, dicrection.x) * Mathf.Rad2Deg;
         for (int i = 0; i < numberBullet; i++)
-            InssBulletSkill3Pool(angle + (i - (numberBullet - 1) / 2f) * plusAngle);
+            InssBulletSkill3(angle + (i - (numberBullet - 1) / 2f) * plusAngle);
     }
 
     /// <summary>
     /// The parameter hides the field of the same name inside this method.
     /// </summary>
-    private void InssBulletSkill3Pool(float angle) {
+    private void InssBulletSkill3(float angle) {
         // A flying rock moves along its left, so it is turned half a turn past the shot's angle.
         rota = Quaternion.Euler(0, 0, angle + 180);
         _unitparent = Instantiate(Resources.Load<GameObject>("Enemy/BulletBossMap2"), spawnBl.position, rota).GetComponent<UnitParent>();
