@@ -57,7 +57,7 @@ public class Enemy3 : UnitParent
     private GameObject bloodCollision;
     private Vector2 posBlood;
     private int ranBlood;
-    private GameObject enemy;
+    private GameObject aggroHero;
     private Vector2 localScale;
     private Vector2 posSpawn;
     /// <summary>
@@ -197,10 +197,10 @@ public class Enemy3 : UnitParent
             {
                 if (Mapcontroller.instance) // กรณีอยู่ในสถานะMainGame
                 {
-                    if (!enemy)
-                        enemy = Mapcontroller.instance.targetHero.gameObject;
-                    else if (enemy != Mapcontroller.instance.targetHero.gameObject)
-                        enemy = Mapcontroller.instance.targetHero.gameObject;
+                    if (!aggroHero)
+                        aggroHero = Mapcontroller.instance.targetHero.gameObject;
+                    else if (aggroHero != Mapcontroller.instance.targetHero.gameObject)
+                        aggroHero = Mapcontroller.instance.targetHero.gameObject;
                     else
                         return;
 
@@ -259,8 +259,8 @@ public class Enemy3 : UnitParent
                         }
                     }
                     // With aggro it turns toward the hero it picked.
-                    if (isAggro && enemy)
-                        ranDirection = enemy.transform.position.x > transform.position.x ? 1 : 0;
+                    if (isAggro && aggroHero)
+                        ranDirection = aggroHero.transform.position.x > transform.position.x ? 1 : 0;
                     // Patrol runs at half speed and is clamped to ±1.5 units around posSpawn. For
                     // example, a spawn at x = 10 keeps x between 8.5 and 11.5. The sprite is
                     // flipped by the sign of its x scale.
@@ -565,7 +565,7 @@ public class Enemy3 : UnitParent
         anim2.Play("isAppear", 0, 0);
         indexAttack = -1;
         counter = 0;
-        enemy = null;
+        aggroHero = null;
         isMove = true;
         isAggro = false;
         gameObject.SetActive(false);
