@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Uses the same menu path and file name as Enemy_Data, so both assets are created as EnemyData.
+/// Has the same default file name as Enemy_Data (EnemyData), under its own menu entry.
 /// </summary>
 [CreateAssetMenu(menuName = "SO_FILE/EnemyData", fileName = "EnemyData")]
 public class EnemyData : ScriptableObject {
