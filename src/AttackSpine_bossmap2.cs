@@ -7,12 +7,12 @@ public class AttackSpine_bossmap2 : UnitParent
     public GameObject boxCollision;
     private float damageBl;
     private float speedMove;
-    private GameObject _unitparent;
+    private GameObject _ownObject;
 
 
     void Start()
     {
-        _unitparent = gameObject;
+        _ownObject = gameObject;
     }
 
     void Update()
@@ -28,7 +28,7 @@ public class AttackSpine_bossmap2 : UnitParent
 
     private void OnBecameInvisible()
     {
-        _unitparent.SetActive(false);
+        _ownObject.SetActive(false);
     }
 
     /// <summary>
