@@ -49,7 +49,7 @@ public class Enemy7 : UnitParent {
     private Vector2 p2;
     private Vector2 p3;
     private Vector2 faceEne;
-    private UnitParent objPool;
+    private UnitParent bulletEne7;
     private Vector2 dicrection;
     private float angle;
     private Quaternion rota;
@@ -238,19 +238,19 @@ public class Enemy7 : UnitParent {
 
 
     public void Attack() {
-        LoadBulletBullet();
+        FireBullet();
     }
 
     /// <summary>
     /// Fires a BulletEne7 from spawnBullet toward the side the hero is on (the body faces the hero
     /// with a negative x scale on its right).
     /// </summary>
-    private void LoadBulletBullet() {
+    private void FireBullet() {
         gamecontrol._musicgameplay.Ene7_AtkNormal();
-        objPool = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne7"), spawnBullet.position, Quaternion.identity).GetComponent<UnitParent>();
+        bulletEne7 = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne7"), spawnBullet.position, Quaternion.identity).GetComponent<UnitParent>();
         dicrection = new Vector2(-Mathf.Sign(transform.localScale.x), 1);
-        objPool.transform.localScale = dicrection;
-        objPool.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
+        bulletEne7.transform.localScale = dicrection;
+        bulletEne7.BulletEnemy(TakeFinalDamage(out int criDMG, damage_Ene, critical_rate, critical_damage));
     }
 
     /// <summary>
