@@ -45,8 +45,7 @@ public class TutorialIngame : MonoBehaviour
 	{
 		// Steps 1 and any step above 3 have no completion check here, so they only advance through
 		// an outside call to EndStepTutorial.
-		int num = this.currentTuto;
-		if (num == 0)
+		if (this.currentTuto == 0)
 		{
 			if (Gamecontroller.instance._joystick.Direction != Vector2.zero)
 			{
@@ -54,7 +53,7 @@ public class TutorialIngame : MonoBehaviour
 				return;
 			}
 		}
-		else if (num == 2)
+		else if (this.currentTuto == 2)
 		{
 			// Switching weapon hides the hand hint but does not finish step 2; only firing does.
 			if (Gamecontroller.instance.numberSwaphero > 0)
@@ -69,7 +68,7 @@ public class TutorialIngame : MonoBehaviour
 				return;
 			}
 		}
-		else if (num == 3 && (Herocontroller.instance is Hero1 ? ((Hero1)Herocontroller.instance).isJump : ((Hero2)Herocontroller.instance).isJump))
+		else if (this.currentTuto == 3 && (Herocontroller.instance is Hero1 ? ((Hero1)Herocontroller.instance).isJump : ((Hero2)Herocontroller.instance).isJump))
 		{
 			this.EndStepTutorial(this.currentTuto);
 		}
