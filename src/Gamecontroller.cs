@@ -312,7 +312,7 @@ public partial class Gamecontroller : MonoBehaviour
                 mapName = "MapLevel13";
                 break;
         }
-        GameObject go = Instantiate(Resources.Load<GameObject>("mapforlevel/" + mapName));
+        Instantiate(Resources.Load<GameObject>("mapforlevel/" + mapName));
     }
     public void SpawnPlayer(Transform spawnTransform)
     {
