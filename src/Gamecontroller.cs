@@ -337,10 +337,10 @@ public partial class Gamecontroller : MonoBehaviour
         yield return new WaitForSeconds(timeDelay);
         // The prefab path uses the enum member's name, so each TypePopupIngame value needs a
         // matching prefab under Resources/UI/Ingame.
-        var a = Instantiate(Resources.Load<GameObject>("UI/Ingame/" + type));
-        a.SetActive(true);
-        a.transform.SetParent(container_popup);
-        a.transform.localPosition = Vector3.zero;
+        var popup = Instantiate(Resources.Load<GameObject>("UI/Ingame/" + type));
+        popup.SetActive(true);
+        popup.transform.SetParent(container_popup);
+        popup.transform.localPosition = Vector3.zero;
         if (type == TypePopupIngame.Victory)
         {
             _musicgameplay.OnPlayMusicVictoryOrLost();
