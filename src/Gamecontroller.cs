@@ -203,8 +203,8 @@ public partial class Gamecontroller : MonoBehaviour
         // Level numbers are 1-based with two stages per chapter. For level 5 the map is 5/100+1 =
         // 1, the chapter is 4/2+1 = 3 and typeMode is 4%2 = 0, so the wave text shows "3-1". Level
         // 6 gives "3-2".
-        currentMap = (int)((currentLevel * 1f) / 100) + 1;
-        currenChapter = (int)(((currentLevel - 1) * 1f) / 2) + 1;
+        currentMap = currentLevel / 100 + 1;
+        currenChapter = (currentLevel - 1) / 2 + 1;
         typeMode = (currentLevel - 1) % 2;
         SetMission();
         LoadLevelMap();
