@@ -132,7 +132,7 @@ public class Rocket_hero2 : UnitParent
     {
         if(textScore != "")
         {
-            var ctrUI = GameObject.Find("GameController");
+            var ctrUI = GameObject.Find(Gamecontroller.NameObject);
             var ui = ctrUI.GetComponent<Gamecontroller>();
 
             var _pointMove = ui.gameObject;
