@@ -132,14 +132,14 @@ public class Rocket_hero2 : UnitParent
     {
         if(textScore != "")
         {
-            var ctrUI = GameObject.Find(Gamecontroller.NameObject);
-            var ui = ctrUI.GetComponent<Gamecontroller>();
+            var controllerObject = GameObject.Find(Gamecontroller.NameObject);
+            var gamecontrol = controllerObject.GetComponent<Gamecontroller>();
 
-            var _pointMove = ui.gameObject;
+            var _pointMove = gamecontrol.gameObject;
             var point = Instantiate(GameObject.Find("pointText"), _pointMove.transform);
             point.gameObject.SetActive(true);
             point.GetComponent<TextMesh_Point>().CreateText(transform, textScore);
-            point.GetComponent<TextMesh_Point>().SetBox_SkillBet(ui.textPointBox.transform.position);
+            point.GetComponent<TextMesh_Point>().SetBox_SkillBet(gamecontrol.textPointBox.transform.position);
         }
 
         var trpTrigger = Herocontroller.IsEnemy(other) ? other.gameObject.GetComponent<UnitParent>() : null;
