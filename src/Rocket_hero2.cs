@@ -142,8 +142,8 @@ public class Rocket_hero2 : UnitParent
             point.GetComponent<TextMesh_Point>().SetBox_SkillBet(gamecontrol.textPointBox.transform.position);
         }
 
-        var trpTrigger = Herocontroller.IsEnemy(other) ? other.gameObject.GetComponent<UnitParent>() : null;
-        if (trpTrigger != null)
+        var enemy = Herocontroller.IsEnemy(other) ? other.gameObject.GetComponent<UnitParent>() : null;
+        if (enemy != null)
         {
             // Marks the hit so the end-of-path explosion in FalseObj is skipped.
             isCollision = true;
