@@ -29,9 +29,9 @@ public class UI_Revive : MonoBehaviour
     private bool clicked;
 
     /// <summary>
-    /// A bool that holds the chosen revive type.
+    /// Whether the revive chosen is the video one (else the diamond one).
     /// </summary>
-    private bool typeRevive;
+    private bool reviveByVideo;
 
     private void Awake()
     {
@@ -114,8 +114,8 @@ public class UI_Revive : MonoBehaviour
         {
             return;
         }
-        typeRevive = _revive == 1;
-        if (typeRevive)
+        reviveByVideo = _revive == 1;
+        if (reviveByVideo)
         {
             if (VideoMaster.instance.isAdReady("revive"))
             {
