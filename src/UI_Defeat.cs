@@ -28,13 +28,13 @@ public class UI_Defeat : MonoBehaviour
         currentStage.ChangeMyKey("Stage");
         currentStage.numberNeed = " " + gamecontrol.currenChapter + "-" + (gamecontrol.typeMode + 1);
         animTitle.AnimationState.SetAnimation(0, "ui_defeat", false);
-        StartCoroutine(DelayAnimStar(1f));
+        StartCoroutine(DelayLoopTitle(1f));
     }
 
     /// <summary>
     /// Coroutine that takes its wait time in seconds as a parameter.
     /// </summary>
-    private IEnumerator DelayAnimStar(float timeDelay)
+    private IEnumerator DelayLoopTitle(float timeDelay)
     {
         yield return new WaitForSeconds(timeDelay);
         animTitle.AnimationState.SetAnimation(0, "ui_defeat_loop", true);
