@@ -214,10 +214,10 @@ public class UI_Victory : MonoBehaviour
 
         // The full hierarchy path must match exactly. If any name along it changes, Find returns
         // null and the guide line stays on.
-        var temp = GameObject.Find("Spawn/SC_Hero/SC_Hero/base/master/body/shoeL_001/back_footL_Jnt/thigh1_001L_Jnt");
-        if (temp != null)
+        var thighJoint = GameObject.Find("Spawn/SC_Hero/SC_Hero/base/master/body/shoeL_001/back_footL_Jnt/thigh1_001L_Jnt");
+        if (thighJoint != null)
         {
-            var _guideLine = temp.GetComponent<LineRenderer>();
+            var _guideLine = thighJoint.GetComponent<LineRenderer>();
             _guideLine.enabled = false;
         }
     }
