@@ -256,10 +256,10 @@ public partial class Gamecontroller : MonoBehaviour
             Time.timeScale = 1;
         }
     }
-    public void SetHealthBar_Enemy(float _currentHealth, float _oldHealth, bool _isboss)
+    public void SetHealthBar_Enemy(float _currentHealth, float _totalHealth, bool _isboss)
     {
 
-        Gamecontroller.instance.healbar_enemy.UpdateHealthBar_Enemy(_oldHealth, _isboss, _currentHealth);
+        Gamecontroller.instance.healbar_enemy.UpdateHealthBar_Enemy(_totalHealth, _isboss, _currentHealth);
     }
 
 
