@@ -15,7 +15,7 @@ public class HeroAfkController : MonoBehaviour
     public AnimationReferenceAsset idle;
     private float timeDelayAttack;
     public bool haveEnemy;
-    private int random;
+    private int attackRoll;
     public MenuController _menuController;
     private int countshoot;
     private Bone bone;
@@ -52,8 +52,8 @@ public class HeroAfkController : MonoBehaviour
             return;
         }
         countshoot += 1;
-        random = Random.Range(0, attack.Length);
-        PlayAnim(countshoot % 4 == 0 && skill.Length > 0 ? skill[random % skill.Length] : attack[random], false);
+        attackRoll = Random.Range(0, attack.Length);
+        PlayAnim(countshoot % 4 == 0 && skill.Length > 0 ? skill[attackRoll % skill.Length] : attack[attackRoll], false);
     }
 
     /// <summary>
