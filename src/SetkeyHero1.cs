@@ -375,8 +375,7 @@ public class SetkeyHero1 : MonoBehaviour
     /// </summary>
     public void End_Skill()
     {
-        BoxCollider2D _b = _hero1.skillBoxs[2].GetComponent<BoxCollider2D>();
-        _b.enabled = false;
+        _hero1.skillBoxs[2].GetComponent<BoxCollider2D>().enabled = false;
         _hero1.isdashBegin = false;
         _hero1.confirmAtack = true;
         _hero1.isMove = false;
