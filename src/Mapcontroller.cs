@@ -267,7 +267,7 @@ public class Mapcontroller : MonoBehaviour
                 {
                     // Each InfoEnemy entry adds one to both counters; the loop variable itself is
                     // not used.
-                    foreach (Enemy_Data.InfoEnemy list in spawnWave[currentWave]._enemy2.information.infoEnemy)
+                    foreach (Enemy_Data.InfoEnemy enemy in spawnWave[currentWave]._enemy2.information.infoEnemy)
                     {
                         allEnemyNormal += 1;
                         numberEnemySummon += 1;
@@ -279,7 +279,7 @@ public class Mapcontroller : MonoBehaviour
                 }
                 else if (gamecontrol._CheckChapter == CheckChapter.chapter2)
                 {
-                    foreach (Enemy_Data.InfoEnemy list in spawnWave[currentWave]._enemy2.information.infoEnemy)
+                    foreach (Enemy_Data.InfoEnemy enemy in spawnWave[currentWave]._enemy2.information.infoEnemy)
                     {
                         allEnemyNormal += 1;
                         numberEnemySummon += 1;
@@ -291,7 +291,7 @@ public class Mapcontroller : MonoBehaviour
             case CheckModeMission.Normal:
                 if (gamecontrol._CheckChapter == CheckChapter.chapter1)
                 {
-                    foreach (Enemy_Data.InfoEnemy list in spawnWave[currentWave]._enemy2.information.infoEnemy)
+                    foreach (Enemy_Data.InfoEnemy enemy in spawnWave[currentWave]._enemy2.information.infoEnemy)
                     {
                         allEnemyNormal += 1;
                         numberEnemySummon += 1;
@@ -301,7 +301,7 @@ public class Mapcontroller : MonoBehaviour
                 }
                 else  if (gamecontrol._CheckChapter == CheckChapter.chapter2)
                 {
-                    foreach (Enemy_Data.InfoEnemy list in spawnWave[currentWave]._enemy2.information.infoEnemy)
+                    foreach (Enemy_Data.InfoEnemy enemy in spawnWave[currentWave]._enemy2.information.infoEnemy)
                     {
                         allEnemyNormal += 1;
                         numberEnemySummon += 1;
@@ -313,7 +313,7 @@ public class Mapcontroller : MonoBehaviour
             case CheckModeMission.Hard:
                 if (gamecontrol._CheckChapter == CheckChapter.chapter1)
                 {
-                    foreach (Enemy_Data.InfoEnemy list in spawnWave[currentWave]._enemy2.information.infoEnemy)
+                    foreach (Enemy_Data.InfoEnemy enemy in spawnWave[currentWave]._enemy2.information.infoEnemy)
                     {
                         allEnemyNormal += 1;
                         numberEnemySummon += 1;
@@ -322,7 +322,7 @@ public class Mapcontroller : MonoBehaviour
                     currentWave += 1;
                 } else if (gamecontrol._CheckChapter == CheckChapter.chapter2)
                 {
-                    foreach (Enemy_Data.InfoEnemy list in spawnWave[currentWave]._enemy2.information.infoEnemy)
+                    foreach (Enemy_Data.InfoEnemy enemy in spawnWave[currentWave]._enemy2.information.infoEnemy)
                     {
                         allEnemyNormal += 1;
                         numberEnemySummon += 1;
