@@ -74,7 +74,7 @@ public class EnemyAfkController : UnitParent
     }
     #endregion Coroutines
 
-    #region Override Fucntions
+    #region Override Functions
     // override parent function
     public override void EnemyAfkBegin(bool leftOrRight, AfkController _afkController)
     {
