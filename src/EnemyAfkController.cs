@@ -62,7 +62,7 @@ public class EnemyAfkController : UnitParent
     void DisableEvent() => _afkController.CallActiveReset();
     #endregion Core Functions
 
-    #region Coroutines
+    #region Death
     /// <summary>
     /// Plays the death animation and tells the manager to reset, without going through the die
     /// stage.
@@ -72,7 +72,7 @@ public class EnemyAfkController : UnitParent
         PlayAnim(die, false);
         DisableEvent();
     }
-    #endregion Coroutines
+    #endregion Death
 
     #region Override Functions
     // override parent function
