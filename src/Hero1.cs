@@ -542,8 +542,6 @@ public class Hero1 : Herocontroller, ISkillbaseHero1
 
     /// <summary>
     /// This is public, so other code can also call it directly besides Unity's trigger message.
-    /// </summary>
-    /// <summary>
     /// One of the hero's boxes reached an enemy: blood where it was hit.
     /// </summary>
     public void OnTriggerEnter2D(Collider2D other)
