@@ -203,8 +203,8 @@ public partial class Gamecontroller : MonoBehaviour
         // Level numbers are 1-based with two stages per chapter. For level 5 the map is 5/100+1 =
         // 1, the chapter is 4/2+1 = 3 and typeMode is 4%2 = 0, so the wave text shows "3-1". Level
         // 6 gives "3-2".
-        currentMap = (int)((currentLevel * 1f) / 100) + 1;
-        currenChapter = (int)(((currentLevel - 1) * 1f) / 2) + 1;
+        currentMap = currentLevel / 100 + 1;
+        currenChapter = (currentLevel - 1) / 2 + 1;
         typeMode = (currentLevel - 1) % 2;
         SetMission();
         LoadLevelMap();
@@ -256,10 +256,10 @@ public partial class Gamecontroller : MonoBehaviour
             Time.timeScale = 1;
         }
     }
-    public void SetHealthBar_Enemy(float _currentHealth, float _oldHealth, bool _isboss)
+    public void SetHealthBar_Enemy(float _currentHealth, float _totalHealth, bool _isboss)
     {
 
-        Gamecontroller.instance.healbar_enemy.UpdateHealthBar_Enemy(_oldHealth, _isboss, _currentHealth);
+        Gamecontroller.instance.healbar_enemy.UpdateHealthBar_Enemy(_totalHealth, _isboss, _currentHealth);
     }
 
 
@@ -312,7 +312,7 @@ public partial class Gamecontroller : MonoBehaviour
                 mapName = "MapLevel13";
                 break;
         }
-        GameObject go = Instantiate(Resources.Load<GameObject>("mapforlevel/" + mapName));
+        Instantiate(Resources.Load<GameObject>("mapforlevel/" + mapName));
     }
     public void SpawnPlayer(Transform spawnTransform)
     {
@@ -337,10 +337,10 @@ public partial class Gamecontroller : MonoBehaviour
         yield return new WaitForSeconds(timeDelay);
         // The prefab path uses the enum member's name, so each TypePopupIngame value needs a
         // matching prefab under Resources/UI/Ingame.
-        var a = Instantiate(Resources.Load<GameObject>("UI/Ingame/" + type));
-        a.SetActive(true);
-        a.transform.SetParent(container_popup);
-        a.transform.localPosition = Vector3.zero;
+        var popup = Instantiate(Resources.Load<GameObject>("UI/Ingame/" + type));
+        popup.SetActive(true);
+        popup.transform.SetParent(container_popup);
+        popup.transform.localPosition = Vector3.zero;
         if (type == TypePopupIngame.Victory)
         {
             _musicgameplay.OnPlayMusicVictoryOrLost();

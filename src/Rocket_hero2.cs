@@ -132,18 +132,18 @@ public class Rocket_hero2 : UnitParent
     {
         if(textScore != "")
         {
-            var ctrUI = GameObject.Find("GameController");
-            var ui = ctrUI.GetComponent<Gamecontroller>();
+            var controllerObject = GameObject.Find(Gamecontroller.NameObject);
+            var gamecontrol = controllerObject.GetComponent<Gamecontroller>();
 
-            var _pointMove = ui.gameObject;
+            var _pointMove = gamecontrol.gameObject;
             var point = Instantiate(GameObject.Find("pointText"), _pointMove.transform);
             point.gameObject.SetActive(true);
             point.GetComponent<TextMesh_Point>().CreateText(transform, textScore);
-            point.GetComponent<TextMesh_Point>().SetBox_SkillBet(ui.textPointBox.transform.position);
+            point.GetComponent<TextMesh_Point>().SetBox_SkillBet(gamecontrol.textPointBox.transform.position);
         }
 
-        var trpTrigger = Herocontroller.IsEnemy(other) ? other.gameObject.GetComponent<UnitParent>() : null;
-        if (trpTrigger != null)
+        var enemy = Herocontroller.IsEnemy(other) ? other.gameObject.GetComponent<UnitParent>() : null;
+        if (enemy != null)
         {
             // Marks the hit so the end-of-path explosion in FalseObj is skipped.
             isCollision = true;
