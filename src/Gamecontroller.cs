@@ -6,7 +6,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using MusicGameplay = MusicControlGameplay;
 
 public partial class Gamecontroller : MonoBehaviour
 {
@@ -189,7 +188,7 @@ public partial class Gamecontroller : MonoBehaviour
         stategame = StateGame.LoadPlayer;
         _datacontrol = DataController.instance;
 
-        _musicgameplay.SetMusicBackgroundGame(MusicGameplay.TypeBG.GamePlay);
+        _musicgameplay.SetMusicBackgroundGame(MusicControlGameplay.TypeBG.GamePlay);
         _musicgameplay.OnPlayMusicGamePlay(this.transform.position);
 
 
@@ -353,13 +352,13 @@ public partial class Gamecontroller : MonoBehaviour
                 yield return new WaitForSeconds(1.2f);
                 _musicgameplay.InitData();
 
-                _musicgameplay.SetMusicBackgroundGame(MusicGameplay.TypeBG.GamePlay);
+                _musicgameplay.SetMusicBackgroundGame(MusicControlGameplay.TypeBG.GamePlay);
                 _musicgameplay.OnPlayMusicGamePlay(this.transform.position);
             }
         }
         else if (type == TypePopupIngame.Fail)
         {
-            _musicgameplay.SetMusicBackgroundGame(MusicGameplay.TypeBG.Lost);
+            _musicgameplay.SetMusicBackgroundGame(MusicControlGameplay.TypeBG.Lost);
             _musicgameplay.OnPlayMusicVictoryOrLost();
         }
     }

@@ -4,7 +4,6 @@ using Random = UnityEngine.Random;
 using DG.Tweening;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using ControllerHero = Herocontroller;
 
 /// <summary>
 /// Creates spawners at the spawn points for the current mode and chapter, then each frame starts
@@ -352,7 +351,7 @@ public class Mapcontroller : MonoBehaviour
 
             if (currentMode == 1) //Mode chạy
             {
-                ControllerHero.instance.controllerSpeedHero = 2;
+                Herocontroller.instance.controllerSpeedHero = 2;
             }
             else if (currentMode == 2) // Mode nhảy
             {

@@ -5,7 +5,6 @@ using DG.Tweening;
 using Random = UnityEngine.Random;
 // The clips are MusicControlGameplay's, the play types SoundController's.
 using GameAssets = MusicControlGameplay;
-using SoundControlios = SoundController;
 
 /// <summary>
 /// Receives animation events from the hero and turns them into hit boxes, effects, sounds and state
@@ -508,27 +507,27 @@ public class SetkeyHero1 : MonoBehaviour
 
     public void Sound_dash()
     {
-        SoundController.instance.PlaySFXOneShot(GameAssets.instance._dash, SoundControlios.SoundPlayType.suboPerLow);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance._dash, SoundController.SoundPlayType.suboPerLow);
     }
 
     public void Sound_dash2()
     {
-        SoundController.instance.PlaySFXOneShot(GameAssets.instance.hero1_dash2, SoundControlios.SoundPlayType.suboPerLow);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance.hero1_dash2, SoundController.SoundPlayType.suboPerLow);
     }
 
     public void Sound_dashAtk()
     {
-        SoundController.instance.PlaySFXOneShot(GameAssets.instance._dash2, SoundControlios.SoundPlayType.suboPerLow);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance._dash2, SoundController.SoundPlayType.suboPerLow);
     }
 
     public void Sound_run()
     {
-        SoundController.instance.PlaySFXOneShot(GameAssets.instance._run, SoundControlios.SoundPlayType.suboMid);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance._run, SoundController.SoundPlayType.suboMid);
     }
 
     public void Sound_die()
     {
-        SoundController.instance.PlaySFXOneShot(GameAssets.instance.FX_SkinHero1[2],SoundControlios.SoundPlayType.playLowSkip);
+        SoundController.instance.PlaySFXOneShot(GameAssets.instance.FX_SkinHero1[2],SoundController.SoundPlayType.playLowSkip);
     }
 
     public void SetDieEvent()

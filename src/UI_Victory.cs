@@ -4,8 +4,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using Spine.Unity;
-using GameController = Gamecontroller;
-using TutorialController = TutorialIngame;
 public class UI_Victory : MonoBehaviour
 {
     public static UI_Victory instance;
@@ -76,7 +74,7 @@ public class UI_Victory : MonoBehaviour
     void Start()
     {
         _datacontrol = GameObject.Find("DataController").GetComponent<DataController>();
-        _healbar = GameController.instance.h_herocontrol;
+        _healbar = Gamecontroller.instance.h_herocontrol;
         _musiccontrol = MusicControlGameplay.instance;
         StartCoroutine(DelayShow());
     }
@@ -209,8 +207,8 @@ public class UI_Victory : MonoBehaviour
         if(isClickNext) return;
         isClickNext = true;
         PlayerPrefs.SetInt("CheckLat", 1);
-        if (TutorialController.instance != null) TutorialController.instance.isPlayTuTorial = false;
-        GameController.instance.AddActionNextLevel();
+        if (TutorialIngame.instance != null) TutorialIngame.instance.isPlayTuTorial = false;
+        Gamecontroller.instance.AddActionNextLevel();
 
         // The full hierarchy path must match exactly. If any name along it changes, Find returns
         // null and the guide line stays on.
