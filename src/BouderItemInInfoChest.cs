@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using LanguageManager = Language;
 using UnityEngine.UI;
 
 public class BouderItemInInfoChest : UIBouder
@@ -10,7 +9,7 @@ public class BouderItemInInfoChest : UIBouder
 		// The row shows the drop rate, in whole percents, of the rarity at indexInContainer in the
 		// chest shown.
 		int ratePercent = (int)Math.Round(this.myInfoChestPanel.rates[this.indexInContainer]);
-		this.rateText.text = LanguageManager.GetInstance().getIngame("hero_amount", ratePercent, 0, 0, false);
+		this.rateText.text = Language.GetInstance().getIngame("hero_amount", ratePercent, 0, 0, false);
 		this.iconObj.gameObject.SetActive(false);
 		this.tierText.myKeyString = InfoChestPanel.tierKeyNameChestConst[this.indexInContainer];
 		this.tierText.TranslateMe(0);

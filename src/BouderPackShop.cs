@@ -1,5 +1,4 @@
 using System;
-using LanguageManager = Language;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -149,7 +148,7 @@ public class BouderPackShop : MonoBehaviour
 		}
 		else
 		{
-			this.leftdayText.myKeyString = LanguageManager.GetInstance().getIngame("dayleft", this.myTab.dataPackShop[this.index].totalNumDayZone, 0, 0, false);
+			this.leftdayText.myKeyString = Language.GetInstance().getIngame("dayleft", this.myTab.dataPackShop[this.index].totalNumDayZone, 0, 0, false);
 			this.leftdayText.TranslateMe(0);
 		}
 		// Without an active daily reward pack only the buy button shows; otherwise it is replaced
@@ -189,7 +188,7 @@ public class BouderPackShop : MonoBehaviour
 			hours = "0";
 			minutes = (secondsLeft / 60).ToString();
 		}
-		this.timeCountDownText.myKeyString = LanguageManager.GetInstance().getIngame("hourminuteleft", int.Parse(hours), int.Parse(minutes), 0, false);
+		this.timeCountDownText.myKeyString = Language.GetInstance().getIngame("hourminuteleft", int.Parse(hours), int.Parse(minutes), 0, false);
 		this.timeCountDownText.TranslateMe(0);
 	}
 
@@ -229,7 +228,7 @@ public class BouderPackShop : MonoBehaviour
 			// out of maximumTurn. In both cases buying stops once the count reaches maximumTurn.
 			if (this.myTab.dataPackShop[this.index].maximumTurn == 1)
 			{
-				this.countBuyText.text = LanguageManager.GetInstance().getIngame("countBuyPack", num.ToString(), 0, 0, false);
+				this.countBuyText.text = Language.GetInstance().getIngame("countBuyPack", num.ToString(), 0, 0, false);
 				if (num >= this.myTab.dataPackShop[this.index].maximumTurn)
 				{
 					this.btnBuy.GetComponent<Button>().interactable = false;
@@ -241,7 +240,7 @@ public class BouderPackShop : MonoBehaviour
 			}
 			else
 			{
-				this.countBuyText.text = LanguageManager.GetInstance().getIngame("countValueBuyPack", num.ToString(), this.myTab.dataPackShop[this.index].maximumTurn, 0, false);
+				this.countBuyText.text = Language.GetInstance().getIngame("countValueBuyPack", num.ToString(), this.myTab.dataPackShop[this.index].maximumTurn, 0, false);
 				if (num >= this.myTab.dataPackShop[this.index].maximumTurn)
 				{
 					this.btnBuy.GetComponent<Button>().interactable = false;
@@ -254,7 +253,7 @@ public class BouderPackShop : MonoBehaviour
 		}
 		else
 		{
-			this.countBuyText.text = LanguageManager.GetInstance().getIngame("countBuyPack", "0", 0, 0, false);
+			this.countBuyText.text = Language.GetInstance().getIngame("countBuyPack", "0", 0, 0, false);
 			// A pack not yet counted is registered with zero so later lookups find it.
 			ShopPanel.GetInstance().countBuyPackShop.Add(text, 0);
 			this.btnBuy.GetComponent<Button>().interactable = true;

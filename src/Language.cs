@@ -63,7 +63,7 @@ public class Language
 	private readonly Dictionary<string, List<string>> texts = new Dictionary<string, List<string>>();
 
 	/// <summary>
-	/// The table, for callers that know it under the name LanguageManager.
+	/// The table, the same as instance.
 	/// </summary>
 	public static Language GetInstance()
 	{
