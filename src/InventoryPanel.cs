@@ -270,15 +270,15 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public int CountSetItem()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
 			if (this.EquipOf(i).Name != DataParam.NAMEEMPTYSLOT)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -436,19 +436,18 @@ public class InventoryPanel : PropertiesForPanel
 	{
 		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
-			int num = 0;
+			int best = 0;
 			List<SaveItem> list = DataController.instance.GetListItem((TYPEITEM)i).FindAll((SaveItem item) => item.typeItem == (TYPEITEM)i && !item.selected);
 			for (int j = 0; j < list.Count; j++)
 			{
-				if (list[j].Name != DataParam.NAMEEMPTYSLOT && list[j].Name != DataParam.NAMEEMPTYSLOT && list[j].powerItem > list[num].powerItem)
+				if (list[j].Name != DataParam.NAMEEMPTYSLOT && list[j].powerItem > list[best].powerItem)
 				{
-					num = j;
+					best = j;
 				}
 			}
-			if (list.Count > 0 && list[num].Name != DataParam.NAMEEMPTYSLOT && list[num].Level < 1000 && list[num].Level <= DataController.instance.saveHero[this.currentHero].currentLevel && list[num].powerItem >= this.EquipOf(i).powerItem)
+			if (list.Count > 0 && list[best].Name != DataParam.NAMEEMPTYSLOT && list[best].Level < 1000 && list[best].Level <= DataController.instance.saveHero[this.currentHero].currentLevel && list[best].powerItem >= this.EquipOf(i).powerItem)
 			{
-				SaveItem itemDataForSaveSlotEquip = list[num];
-				this.bouderEquipInventorys[i].SetDataSlotEquip(itemDataForSaveSlotEquip);
+				this.bouderEquipInventorys[i].SetDataSlotEquip(list[best]);
 			}
 		}
 		this.CalcualteAgainAfterChangeItemHero();
