@@ -345,9 +345,8 @@ public class InventoryPanel : PropertiesForPanel
 
 	public void BtnFullInfoHero()
 	{
-		int currentHero = this.currentHero;
 		// Hero 4 has no full info until it is unlocked.
-		if (currentHero == 4 && this.HeroLocked(4))
+		if (this.currentHero == 4 && this.HeroLocked(4))
 		{
 			return;
 		}
@@ -616,27 +615,27 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public void AddItemForPrepareSell(SaveItem _itemforsell)
 	{
-		bool flag = false;
-		int num = -1;
+		bool canAdd = false;
+		int freeIndex = -1;
 		for (int i = 0; i < this.sellListPanel.sellPrepareList.Count; i++)
 		{
 			if (this.sellListPanel.sellPrepareList[i] == null)
 			{
-				if (!flag)
+				if (!canAdd)
 				{
-					num = i;
-					flag = true;
+					freeIndex = i;
+					canAdd = true;
 				}
 			}
 			else if (this.sellListPanel.sellPrepareList[i] == _itemforsell)
 			{
-				flag = false;
+				canAdd = false;
 				break;
 			}
 		}
-		if (flag && num != -1 && _itemforsell != null)
+		if (canAdd && freeIndex != -1 && _itemforsell != null)
 		{
-			this.sellListPanel.sellPrepareList[num] = _itemforsell;
+			this.sellListPanel.sellPrepareList[freeIndex] = _itemforsell;
 			this.CalculateGoldSellItem();
 		}
 	}
@@ -659,27 +658,27 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public void AddItemForPrepareEnhance(SaveItem _itemforenhance)
 	{
-		bool flag = false;
-		int num = -1;
+		bool canAdd = false;
+		int freeIndex = -1;
 		for (int i = 0; i < this.enhancePanel.enhancePrepareList.Count; i++)
 		{
 			if (this.enhancePanel.enhancePrepareList[i] == null)
 			{
-				if (!flag)
+				if (!canAdd)
 				{
-					num = i;
-					flag = true;
+					freeIndex = i;
+					canAdd = true;
 				}
 			}
 			else if (this.enhancePanel.enhancePrepareList[i] == _itemforenhance)
 			{
-				flag = false;
+				canAdd = false;
 				break;
 			}
 		}
-		if (flag && num != -1 && _itemforenhance != null)
+		if (canAdd && freeIndex != -1 && _itemforenhance != null)
 		{
-			this.enhancePanel.enhancePrepareList[num] = _itemforenhance;
+			this.enhancePanel.enhancePrepareList[freeIndex] = _itemforenhance;
 			this.enhancePanel.UpdateMyUiEnhance();
 		}
 	}
@@ -727,7 +726,7 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public void SellItem()
 	{
-		bool flag = false;
+		bool soldChosen = false;
 		if (this.sellListPanel.sellPrepareList == null || this.sellListPanel.sellPrepareList.Count == 0)
 		{
 			return;
@@ -738,7 +737,7 @@ public class InventoryPanel : PropertiesForPanel
 			{
 				if (this.sellListPanel.sellPrepareList[i] == this.chosenItem)
 				{
-					flag = true;
+					soldChosen = true;
 				}
 				DataController.instance.RemoveItem(this.sellListPanel.sellPrepareList[i]);
 				this.sellListPanel.sellPrepareList[i] = null;
@@ -751,7 +750,7 @@ public class InventoryPanel : PropertiesForPanel
 		EventController.LogOP(EventController.keyOP.click_btnSellItem);
 		this.DisplayAllItemInInventory();
 		this.DisplayAgainLockAllSlot();
-		if (flag)
+		if (soldChosen)
 		{
 			this.chosenItem = null;
 		}
