@@ -10,8 +10,8 @@ using System;
 using Spine;
 using spine = Spine.Unity;
 /// <summary>
-/// Fuse screen: one item goes into the slot, the next-level preview is built, and fusing pays war
-/// coins for it.
+/// Fuse screen: one item goes into the slot, the next-level preview is built, and fusing pays gold
+/// for it.
 /// </summary>
 public class FusePanel : MonoBehaviour
 {
@@ -159,8 +159,8 @@ public class FusePanel : MonoBehaviour
 		btnFuse.gameObject.SetActive(true);
 		priceFuseText.text = new TextNeedTranslate("Price: ") + priceFuseItem.ToString();
 		// Affordable only when the gold reaches priceFuseItem; the price turns red otherwise.
-		bool flag = DataController.instance.player.gold >= priceFuseItem;
-		priceFuseText.color = (flag ? Color.white : Color.red);
+		bool affordable = DataController.instance.player.gold >= priceFuseItem;
+		priceFuseText.color = (affordable ? Color.white : Color.red);
 		// Gear uses the item layout with a passive description (its first property); runes use the
 		// rune layout with the power gained.
 		if (item.typeItem != TYPEITEM.RUNE)
@@ -249,24 +249,24 @@ public class FusePanel : MonoBehaviour
 			return;
 		}
 
-        List<BouderFuseSlot> bouderFuseItemSlots = this.bouderFuseItemSlots;
-		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
+        List<BouderFuseSlot> slots = this.bouderFuseItemSlots;
+		for (int i = 0; i < slots.Count; i++)
 		{
-			bouderFuseItemSlots[i].ChangeContainer(false);
+			slots[i].ChangeContainer(false);
 		}
-		bouderFuseItemSlots = bouderFuseRuneSlots;
-		for (int i = 0; i < bouderFuseItemSlots.Count; i++)
+		slots = bouderFuseRuneSlots;
+		for (int i = 0; i < slots.Count; i++)
 		{
-			bouderFuseItemSlots[i].ChangeContainer(false);
+			slots[i].ChangeContainer(false);
 		}
 		// The result slots for the item in the fuse slot (the rune ones for a rune) show what it fuses into.
 		if (itemInSlot.Count > 0)
 		{
-			bouderFuseItemSlots = (itemInSlot[0].typeItem == TYPEITEM.RUNE) ? bouderFuseRuneSlots : this.bouderFuseItemSlots;
-			for (int i = 0; i < bouderFuseItemSlots.Count; i++)
+			slots = (itemInSlot[0].typeItem == TYPEITEM.RUNE) ? bouderFuseRuneSlots : this.bouderFuseItemSlots;
+			for (int i = 0; i < slots.Count; i++)
 			{
-				bouderFuseItemSlots[i].myItem = newItem;
-				bouderFuseItemSlots[i].ChangeContainer(true);
+				slots[i].myItem = newItem;
+				slots[i].ChangeContainer(true);
 			}
 		}
 		for (int i = 0; i < bouderFuses.Count && i < listTempFuse.Count; i++)
