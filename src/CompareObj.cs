@@ -35,10 +35,6 @@ public class CompareObj : UnitParent
 		this.animObj.SetActive(false);
 	}
 
-	public CompareObj()
-	{
-	}
-
 	public GameObject animObj;
 
 	public TextNeedTranslate desText;

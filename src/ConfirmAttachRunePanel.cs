@@ -27,10 +27,6 @@ public class ConfirmAttachRunePanel : PropertiesForPopUp
 		this.CloseMe();
 	}
 
-	public ConfirmAttachRunePanel()
-	{
-	}
-
 	/// <summary>
 	/// Hidden in the Inspector, so it has to be assigned in code before the Yes button is used.
 	/// </summary>

@@ -32,10 +32,6 @@ public class ConfirmPanelInInventory : PropertiesForPopUp
 		base.gameObject.SetActive(false);
 	}
 
-	public ConfirmPanelInInventory()
-	{
-	}
-
 	/// <summary>
 	/// Hidden in the Inspector, so the owning inventory panel has to assign it in code.
 	/// </summary>
