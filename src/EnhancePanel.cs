@@ -248,7 +248,7 @@ public class EnhancePanel : MonoBehaviour
 	/// </summary>
 	private bool stoneCanRemove(SaveItem _saveItem)
 	{
-		return default(bool);
+		return false;
 	}
 
 	private void EndCalculate()

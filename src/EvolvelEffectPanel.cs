@@ -21,10 +21,9 @@ public class EvolvelEffectPanel : PropertiesForPopUp
 		{
 			index = DataController.instance.saveHero.Count - 1;
 		}
-		spine.SkeletonGraphic skeletonGraphic = this.parentEffect;
-		if (skeletonGraphic != null)
+		if (this.parentEffect != null)
 		{
-			skeletonGraphic.transform.GetChild(index);
+			this.parentEffect.transform.GetChild(index);
 		}
 	}
 
