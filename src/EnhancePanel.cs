@@ -85,7 +85,7 @@ public class EnhancePanel : MonoBehaviour
 		this.btnEnhance.interactable = this.totalExp > 0;
 	}
 
-	private void GetToTalExp()
+	private void GetTotalExp()
 	{
 		this.totalExp = 0;
 		foreach (SaveItem saveItem in this.enhancePrepareList)
@@ -173,7 +173,7 @@ public class EnhancePanel : MonoBehaviour
 		{
 			return;
 		}
-		this.GetToTalExp();
+		this.GetTotalExp();
 		this.GetTotalGold();
 		this.levelCanUp = this.GetLevelCanUp();
 		this.DisplayInfoItem();

@@ -355,7 +355,7 @@ public class InventoryPanel : PropertiesForPanel
 		{
 			this.fullInfoHeroPanel.OpenMe(this.currentHero);
 		});
-		// The full-info panel opens from the listener handed to showAdsIfCanShow, not directly.
+		// The full-info panel opens from the listener handed to ShowAdsIfCanShow, not directly.
 		this.ShowAdsIfCanShow(unityEvent);
 	}
 
