@@ -270,15 +270,15 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public int CountSetItem()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
 			if (this.EquipOf(i).Name != DataParam.NAMEEMPTYSLOT)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -345,9 +345,8 @@ public class InventoryPanel : PropertiesForPanel
 
 	public void BtnFullInfoHero()
 	{
-		int currentHero = this.currentHero;
 		// Hero 4 has no full info until it is unlocked.
-		if (currentHero == 4 && this.HeroLocked(4))
+		if (this.currentHero == 4 && this.HeroLocked(4))
 		{
 			return;
 		}
@@ -356,7 +355,7 @@ public class InventoryPanel : PropertiesForPanel
 		{
 			this.fullInfoHeroPanel.OpenMe(this.currentHero);
 		});
-		// The full-info panel opens from the listener handed to showAdsIfCanShow, not directly.
+		// The full-info panel opens from the listener handed to ShowAdsIfCanShow, not directly.
 		this.ShowAdsIfCanShow(unityEvent);
 	}
 
@@ -436,19 +435,18 @@ public class InventoryPanel : PropertiesForPanel
 	{
 		for (int i = 0; i < this.bouderEquipInventorys.Count; i++)
 		{
-			int num = 0;
+			int best = 0;
 			List<SaveItem> list = DataController.instance.GetListItem((TYPEITEM)i).FindAll((SaveItem item) => item.typeItem == (TYPEITEM)i && !item.selected);
 			for (int j = 0; j < list.Count; j++)
 			{
-				if (list[j].Name != DataParam.NAMEEMPTYSLOT && list[j].Name != DataParam.NAMEEMPTYSLOT && list[j].powerItem > list[num].powerItem)
+				if (list[j].Name != DataParam.NAMEEMPTYSLOT && list[j].powerItem > list[best].powerItem)
 				{
-					num = j;
+					best = j;
 				}
 			}
-			if (list.Count > 0 && list[num].Name != DataParam.NAMEEMPTYSLOT && list[num].Level < 1000 && list[num].Level <= DataController.instance.saveHero[this.currentHero].currentLevel && list[num].powerItem >= this.EquipOf(i).powerItem)
+			if (list.Count > 0 && list[best].Name != DataParam.NAMEEMPTYSLOT && list[best].Level < 1000 && list[best].Level <= DataController.instance.saveHero[this.currentHero].currentLevel && list[best].powerItem >= this.EquipOf(i).powerItem)
 			{
-				SaveItem itemDataForSaveSlotEquip = list[num];
-				this.bouderEquipInventorys[i].SetDataSlotEquip(itemDataForSaveSlotEquip);
+				this.bouderEquipInventorys[i].SetDataSlotEquip(list[best]);
 			}
 		}
 		this.CalcualteAgainAfterChangeItemHero();
@@ -617,27 +615,27 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public void AddItemForPrepareSell(SaveItem _itemforsell)
 	{
-		bool flag = false;
-		int num = -1;
+		bool canAdd = false;
+		int freeIndex = -1;
 		for (int i = 0; i < this.sellListPanel.sellPrepareList.Count; i++)
 		{
 			if (this.sellListPanel.sellPrepareList[i] == null)
 			{
-				if (!flag)
+				if (!canAdd)
 				{
-					num = i;
-					flag = true;
+					freeIndex = i;
+					canAdd = true;
 				}
 			}
 			else if (this.sellListPanel.sellPrepareList[i] == _itemforsell)
 			{
-				flag = false;
+				canAdd = false;
 				break;
 			}
 		}
-		if (flag && num != -1 && _itemforsell != null)
+		if (canAdd && freeIndex != -1 && _itemforsell != null)
 		{
-			this.sellListPanel.sellPrepareList[num] = _itemforsell;
+			this.sellListPanel.sellPrepareList[freeIndex] = _itemforsell;
 			this.CalculateGoldSellItem();
 		}
 	}
@@ -660,27 +658,27 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public void AddItemForPrepareEnhance(SaveItem _itemforenhance)
 	{
-		bool flag = false;
-		int num = -1;
+		bool canAdd = false;
+		int freeIndex = -1;
 		for (int i = 0; i < this.enhancePanel.enhancePrepareList.Count; i++)
 		{
 			if (this.enhancePanel.enhancePrepareList[i] == null)
 			{
-				if (!flag)
+				if (!canAdd)
 				{
-					num = i;
-					flag = true;
+					freeIndex = i;
+					canAdd = true;
 				}
 			}
 			else if (this.enhancePanel.enhancePrepareList[i] == _itemforenhance)
 			{
-				flag = false;
+				canAdd = false;
 				break;
 			}
 		}
-		if (flag && num != -1 && _itemforenhance != null)
+		if (canAdd && freeIndex != -1 && _itemforenhance != null)
 		{
-			this.enhancePanel.enhancePrepareList[num] = _itemforenhance;
+			this.enhancePanel.enhancePrepareList[freeIndex] = _itemforenhance;
 			this.enhancePanel.UpdateMyUiEnhance();
 		}
 	}
@@ -728,7 +726,7 @@ public class InventoryPanel : PropertiesForPanel
 	/// </summary>
 	public void SellItem()
 	{
-		bool flag = false;
+		bool soldChosen = false;
 		if (this.sellListPanel.sellPrepareList == null || this.sellListPanel.sellPrepareList.Count == 0)
 		{
 			return;
@@ -739,7 +737,7 @@ public class InventoryPanel : PropertiesForPanel
 			{
 				if (this.sellListPanel.sellPrepareList[i] == this.chosenItem)
 				{
-					flag = true;
+					soldChosen = true;
 				}
 				DataController.instance.RemoveItem(this.sellListPanel.sellPrepareList[i]);
 				this.sellListPanel.sellPrepareList[i] = null;
@@ -752,7 +750,7 @@ public class InventoryPanel : PropertiesForPanel
 		EventController.LogOP(EventController.keyOP.click_btnSellItem);
 		this.DisplayAllItemInInventory();
 		this.DisplayAgainLockAllSlot();
-		if (flag)
+		if (soldChosen)
 		{
 			this.chosenItem = null;
 		}
