@@ -9,7 +9,7 @@ using GameAssets = MusicControlGameplay;
 
 
 /// <summary>
-/// Flies along a copy of a DOTween path and explodes either on hitting a trap or when the path
+/// Flies along a copy of a DOTween path and explodes either on hitting an enemy or when the path
 /// ends.
 /// </summary>
 public class Rocket_hero2 : UnitParent
@@ -125,7 +125,7 @@ public class Rocket_hero2 : UnitParent
         transform.DOKill();
     }
     /// <summary>
-    /// Any trigger contact shows the score text if one is set; only a TrapController makes the
+    /// Any trigger contact shows the score text if one is set; only an enemy makes the
     /// rocket explode.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D other)
@@ -147,7 +147,7 @@ public class Rocket_hero2 : UnitParent
         {
             // Marks the hit so the end-of-path explosion in FalseObj is skipped.
             isCollision = true;
-            // Turns off the collider so the same flight cannot hit a second trap.
+            // Turns off the collider so the same flight cannot hit a second enemy.
             transform.GetComponent<BoxCollider2D>().enabled = false;
             rocket.SetActive(false);
             boomExplosion.transform.localScale = transform.localScale;
@@ -175,7 +175,7 @@ public class Rocket_hero2 : UnitParent
     }
 
     /// <summary>
-    /// Runs when the path finishes and plays the end explosion only if no trap was hit first.
+    /// Runs when the path finishes and plays the end explosion only if no enemy was hit first.
     /// </summary>
     private void FalseObj()
     {
