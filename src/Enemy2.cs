@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Ranged enemy that fires pooled bullets or arrows; dieStage is a stage number: 0 alive, 1 dying, 2
+/// Ranged enemy that fires new bullets or arrows; dieStage is a stage number: 0 alive, 1 dying, 2
 /// ready for the death bookkeeping in OnDisable.
 /// </summary>
 public class Enemy2 : UnitParent
@@ -209,7 +209,7 @@ public class Enemy2 : UnitParent
             comparing_dmg = _datacontrol.HalfDef_Value;
         }
 
-        // Attack 1 always uses muzzle 0 and the bullet pool, turned 180 degrees when facing left.
+        // Attack 1 always uses muzzle 0 and a new bullet, turned 180 degrees when facing left.
         if (indexAttack == 1)
         {
             if (spawnBullet[0] != null)
@@ -230,7 +230,7 @@ public class Enemy2 : UnitParent
         }
         else
         {
-            // Attack n uses muzzle n-1 from the arrow pool, so index 0 would read spawnBullet[-1]
+            // Attack n shoots a new arrow from muzzle n-1, so index 0 would read spawnBullet[-1]
             // and go out of range; spawnBullet must hold at least as many entries as the highest
             // attack index.
             if (faceEne == Vector2.left)

@@ -337,7 +337,7 @@ public class Enemy4 : UnitParent
     public void BulletEnemy() // เอาpacticle_effect พุ่งใส่ Player
     {
         ranBlood = Random.Range(0, 3);
-        // Takes a pooled bullet, which is then parented and placed at a fixed local offset of 1.35
+        // Makes a new bullet, which is then parented and placed at a fixed local offset of 1.35
         // above this enemy.
         bulletEne4 = Instantiate(Resources.Load<GameObject>("Enemy/BulletEne4")).GetComponent<UnitParent>();
         if (!boss)
